@@ -1,0 +1,860 @@
+namespace PritaVia
+{
+    using PritaVia.Classes;
+    using System;
+    using System.Collections;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    public partial class ZalbeRo : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Narrows a list of candidate HM records to one by asking the user about each attribute
+        /// where the candidates differ, in this order: packing group, poison zone, class, PIH,
+        /// proper shipping name, then solid or liquid. It returns as soon as one candidate is left,
+        /// and may return several if the questions never separate them.
+        /// </summary>
+        public System.Collections.ArrayList Filter(System.Collections.ArrayList HMListTemp)
+        {
+            System.Collections.ArrayList toBeDeletedAry = new System.Collections.ArrayList();
+
+            // This makes toBeDeletedAry the same list object as HMListTemp, so the RemoveAt calls
+            // further down shrink the caller's list as well. The empty list allocated above is
+            // dropped.
+            toBeDeletedAry = HMListTemp;
+            //First, if there is only one product, return that product. 
+            if (HMListTemp.Count == 1)
+            {
+                return toBeDeletedAry;
+            }
+            //Second, check the PG's. 
+            if (!PGSame(toBeDeletedAry))
+            {
+                PGList = this.GetPGList(toBeDeletedAry);
+
+                System.Collections.ArrayList fullHM = this.GetFullHM("pg", this.GetPGFromUser(), toBeDeletedAry);
+                toBeDeletedAry = fullHM;
+                if (toBeDeletedAry.Count == 1)
+                {
+                    return toBeDeletedAry;
+                }
+            }
+            //Third, check the PIH's.
+            if (AllHmPIH(HMListTemp))
+            {
+                // PoisonZoneList is a field, and GetPoisonZoneFromUser is called after it is
+                // filled, so the list has to be built before the prompt.
+                PoisonZoneList = GetPoisonZoneList(toBeDeletedAry);
+                System.Collections.ArrayList fullHM = this.GetFullHM("zone", this.GetPoisonZoneFromUser(), toBeDeletedAry);
+                toBeDeletedAry = fullHM;
+                if (toBeDeletedAry.Count == 1)
+                {
+                    return toBeDeletedAry;
+                }
+            }
+            //Third, check the classes. 
+            if (!SameClass(toBeDeletedAry))
+            {
+                ClassList = GetClassList(toBeDeletedAry);
+                System.Collections.ArrayList fullHM = this.GetFullHM("classID", this.GetClassIDFromUser(), toBeDeletedAry);
+                toBeDeletedAry = fullHM;
+                if (toBeDeletedAry.Count == 1)
+                {
+                    return toBeDeletedAry;
+                }
+            }
+            //Check pih
+            if (!AllHmPIH(toBeDeletedAry) && AtLeastOnePIH(toBeDeletedAry))
+            {
+                System.Windows.Forms.DialogResult pihResult = System.Windows.Forms.MessageBox.Show("Is It a PIH?",
+                   "PIH", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+
+                if (pihResult == System.Windows.Forms.DialogResult.Yes)
+                {
+                    //Called again because PGsame check may have already been done. 
+                    PoisonZoneList.Clear();
+                    PoisonZoneList = GetPoisonZoneList(toBeDeletedAry);
+                    if (PoisonZoneList.Count == 1)
+                    {
+                        // With only one zone in the remaining candidates, that zone is applied
+                        // directly and the user is not asked to pick.
+                        toBeDeletedAry = this.GetFullHM("zone", (string)PoisonZoneList[0], toBeDeletedAry);
+                    }
+                    else
+                        if (PoisonZoneList.Count > 1)
+                        {
+                            toBeDeletedAry = this.GetFullHM("zone", this.GetPoisonZoneFromUser(), toBeDeletedAry);
+                        }
+
+                    if (toBeDeletedAry.Count == 1)
+                    {
+                        return toBeDeletedAry;
+                    }
+                }
+                else
+                    if (pihResult == DialogResult.No)
+                    {
+                        /*User is saying that they do not want any HM that 'is' 
+                       * a 'PIH'. Which means...we remove ALL such HM's.
+                       * */
+                        int i = 0;
+                        // The index goes back to 0 after each removal, so the loop starts over on
+                        // the shortened list. Nothing is skipped, and the loop ends once no
+                        // remaining entry is a PIH. If every candidate was a PIH, the list comes
+                        // out empty.
+                        while (i < toBeDeletedAry.Count)
+                        {
+                            HM thisHM = (HM)toBeDeletedAry[i];
+
+                            if (IsPIH(thisHM.Provisions) != null)
+                            {
+                                toBeDeletedAry.RemoveAt(i);
+                                //retry from begining of while loop, with new toBeDeletedAry
+                                i = 0;
+                            }
+                            else
+                            {
+                                i++;
+                            }
+                        }
+
+                        if (toBeDeletedAry.Count == 1)
+                        {
+                            return toBeDeletedAry;
+                        }
+                    }
+            }
+            //Fourth, check the proper shipping names. 
+            if (!ProperNameSame(toBeDeletedAry))
+            {
+                ProperNameList = GetProperNameList(toBeDeletedAry);
+                System.Collections.ArrayList fullHM = this.GetFullHM("properName", this.GetProperNameFromUser(), toBeDeletedAry);
+                toBeDeletedAry = fullHM;
+                if (toBeDeletedAry.Count == 1)
+                {
+                    return toBeDeletedAry;
+                }
+            }
+            //Fifth, check for like solids and liquids. 
+            if (toBeDeletedAry.Count == 2 && IsSolidOrLiquid(toBeDeletedAry))
+            {
+                string state = null;
+                state = GetStateFromUser();
+
+                HM thisHM = (HM)toBeDeletedAry[0];
+                if (Found(thisHM.ShippingName, state))
+                {
+                    toBeDeletedAry.RemoveAt(1);
+                    return toBeDeletedAry;
+                }
+
+                thisHM = (HM)toBeDeletedAry[1];
+                if (Found(thisHM.ShippingName, state))
+                {
+                    toBeDeletedAry.RemoveAt(0);
+                    return toBeDeletedAry;
+                }
+            }
+            // When neither shipping name contains the chosen state, both candidates are returned
+            // unchanged.
+            return toBeDeletedAry;
+        }
+
+        /// <summary>
+        /// Checks hm against every entry in hmList and adds incompatibility or separation warnings
+        /// to WarningsList. The first pass looks for "X" (cannot load together) and explosive-group
+        /// codes and returns true on the first hard incompatibility. The second pass adds "O" (keep
+        /// at least 4 feet apart) warnings. The liquid flag refers to hm itself; each SelectedHM
+        /// carries its own Liquid flag.
+        /// </summary>
+        private bool Segregate(HM hm, System.Collections.ArrayList hmList, bool liquid)
+        {
+            /*This Sub procedure adds the segregation or incompatibility warning to 
+             * the WarningsList.
+            */
+
+            //This HM
+            string matchingIndex = null;
+            string subNumber = null;
+
+            /*This and the next HM that may, or may not match this HM.*/
+            ArrayList sendingArray = new System.Collections.ArrayList();
+            string loaded = null;
+            string requested = null;
+            string msg = null;
+
+            //declared once for use in for-next loop two
+            SelectedHM selhm;
+
+            string segregationCode = null;
+            int classColIndex = 0;
+            int classRowIndex = 0;
+
+            bool aret = false;
+            /* Matchup HM's to hmList member-by-member.
+             */
+            System.Collections.ArrayList subClassOfIndex = new System.Collections.ArrayList();
+            System.Collections.ArrayList subClassOfIndex2 = new System.Collections.ArrayList();
+
+            subClassOfIndex = GetListOfAllSubs(hm);
+            if (subClassOfIndex.Count > 0)
+            {
+                // The primary class is added to the subsidiary list so that every class hm
+                // carries, subsidiary or primary, is tested against the other load.
+                if (!HasClass(hm, subClassOfIndex))
+                {
+                    subClassOfIndex.Add(hm.ClassID);
+                }
+
+                int subClassOfIndexIndex = 0;
+                int i = 0;
+                int it = 0;
+                int itj = 0;
+                int subClassOfIndex2Index = 0;
+                for (subClassOfIndexIndex = 0; subClassOfIndexIndex < subClassOfIndex.Count; subClassOfIndexIndex++)
+                {
+                    matchingIndex = (string)subClassOfIndex[subClassOfIndexIndex];
+
+                    for (i = 0; i < hmList.Count; i++)
+                    {
+                        selhm = (SelectedHM)hmList[i];
+                        // Entries with the same primary class as hm are skipped, so hm is never
+                        // compared with itself or with a material of its own class.
+                        if (selhm.Hm.ClassID != hm.ClassID)
+                        {
+                            subClassOfIndex2 = GetListOfAllSubs(selhm.Hm);
+                            if (!HasClass(selhm.Hm, subClassOfIndex2))
+                            {
+                                subClassOfIndex2.Add((String)selhm.Hm.ClassID);
+                            }
+
+                            int subClassOfIndex2Count = subClassOfIndex2.Count;
+                            for (subClassOfIndex2Index = 0; subClassOfIndex2Index < subClassOfIndex2Count; subClassOfIndex2Index++)
+                            {
+                                subNumber = (string)subClassOfIndex2[subClassOfIndex2Index];
+
+                                // A cyanide and acid pairing is rejected in either direction,
+                                // before the segregation table is consulted, because that check
+                                // ignores class.
+                                if ((selhm.Cyan && this.HasAcid(hm.ShippingName)) || (selhm.Acid && this.HasCyan(hm.ShippingName)))
+                                {
+                                    msg = "INCOMPATIBILITY. CANNOT LOAD " + loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                        + " with " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " +
+                                        selhm.Hm.ID + ". " + _177_848_c;
+                                    AddToWarningsList(msg);
+                                    return true;
+                                }
+
+                                // Class 8 only takes part in the check when the material is a
+                                // liquid. Class 2.3 only takes part when the PIH zone is 1 or 2.
+                                // Class 6.1 only takes part for a liquid. Each condition is
+                                // applied to both sides of the pair.
+                                if (matchingIndex != "8" || liquid)
+                                {
+                                    if (subNumber != "8" || selhm.Liquid)
+                                    {
+                                        if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
+                                        {
+                                            if (subNumber != "2.3" || selhm.PIH == "2" || selhm.PIH == "1")
+                                            {
+                                                if (matchingIndex != "6.1" || liquid)
+                                                {
+                                                    if (subNumber != "6.1" || selhm.Liquid)
+                                                    {
+                                                        classColIndex = ClassToIndex(hm, matchingIndex);
+                                                        classRowIndex = ClassToIndex(selhm.Hm, subNumber);
+                                                        // The table is indexed by hm's class as the column
+                                                        // and the other material's class as the row.
+                                                        // ClassToIndex returns 0 for anything it cannot map,
+                                                        // so unknown classes all read from the same row or
+                                                        // column 0.
+                                                        segregationCode = SegregationTable[classColIndex, classRowIndex];
+
+                                                        // The ammonium nitrate exemption is checked before
+                                                        // the "X" test. When it matches, the method adds the
+                                                        // exemption note and returns false straight away, so
+                                                        // no later pairs in hmList are examined for hm.
+                                                        if (hm.ID == "UN1942" || (this.Found(hm.ShippingName, "ammonium") && this.Found(hm.ShippingName, "nitrate") && this.Found(hm.ShippingName, "fertilizer")))
+                                                        {
+                                                            if (subNumber.StartsWith("1.1") || subNumber.StartsWith("1.5"))
+                                                            {
+                                                                msg = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded " +
+                                                                    "or stored with Division 1.1 (explosive) or Division 1.5 materials.";
+                                                                this.AddToWarningsList(msg);
+                                                                return false;
+                                                            }
+                                                        }
+
+                                                        if (selhm.Hm.ID == "UN1942" || (this.Found(selhm.Hm.ShippingName, "ammonium") && this.Found(selhm.Hm.ShippingName, "nitrate") && this.Found(selhm.Hm.ShippingName, "fertilizer")))
+                                                        {
+                                                            if (matchingIndex.StartsWith("1.1") || matchingIndex.StartsWith("1.5"))
+                                                            {
+                                                                msg = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded " +
+                                                                    "or stored with Division 1.1 (explosive) or Division 1.5 materials.";
+                                                                this.AddToWarningsList(msg);
+                                                                return false;
+                                                            }
+                                                        }
+
+                                                        if (segregationCode == "X")
+                                                        {
+                                                            // GetProper is assumed to return at least one
+                                                            // element, because element 0 is read without
+                                                            // checking the count.
+                                                            sendingArray = GetProper(hm.ShippingName);
+                                                            loaded = (string)sendingArray[0];
+                                                            sendingArray.Clear();
+                                                            sendingArray = GetProper(selhm.Hm.ShippingName);
+                                                            requested = (string)sendingArray[0];
+                                                            sendingArray.Clear();
+
+                                                            msg = "INCOMPATIBILITY. CANNOT LOAD " + loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                                                 + " with " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
+
+                                                            AddToWarningsList(msg);
+                                                            return true;
+                                                        }
+
+                                                        // "*" in the main table means two explosives, so the
+                                                        // outcome comes from a second table indexed by
+                                                        // compatibility group letter. The 1.4S fireworks
+                                                        // rule below is checked against the class strings no
+                                                        // matter which explosive code comes back.
+                                                        if (segregationCode == "*")
+                                                        {
+                                                            classColIndex = ClassToIndexX(GetExplosiveIndex(hm, matchingIndex));
+                                                            classRowIndex = ClassToIndexX(GetExplosiveIndex(selhm.Hm, subNumber));
+                                                            segregationCode = ExplosiveSegTable[classColIndex, classRowIndex];
+
+                                                            // A 4-character class string is a division plus a
+                                                            // compatibility group letter, for example "1.4S".
+                                                            if (matchingIndex.Length == 4)
+                                                            {
+                                                                if (matchingIndex.StartsWith("1.4S"))
+                                                                {
+                                                                    if (this.Found(hm.ShippingName, "fireworks"))
+                                                                    {
+                                                                        if (subNumber.StartsWith("1.1") || subNumber.StartsWith("1.2"))
+                                                                        {
+                                                                            msg = "177.848(g)(3)(v)...Division 1.4S fireworks may not be loaded on the same transport vehicle with Division 1.1 or 1.2 (explosive) materials.";
+                                                                            AddToWarningsList(msg);
+                                                                            return true;
+                                                                        }
+                                                                    }
+                                                                }
+
+                                                                if (subNumber.StartsWith("1.4S"))
+                                                                {
+                                                                    if (this.Found(selhm.Hm.ShippingName, "fireworks"))
+                                                                    {
+                                                                        if (matchingIndex.StartsWith("1.1") || matchingIndex.StartsWith("1.2"))
+                                                                        {
+                                                                            msg = "177.848(g)(3)(v)...Division 1.4S fireworks may not be loaded on the same transport vehicle with Division 1.1 or 1.2 (explosive) materials.";
+                                                                            AddToWarningsList(msg);
+                                                                            return true;
+                                                                        }
+                                                                    }
+                                                                }
+                                                            }
+
+                                                            // Codes "1" through "6" only add advisory text and
+                                                            // loop on. Only "X" ends the check with true.
+                                                            if (segregationCode == "1")
+                                                            {
+                                                                msg = "177.848(g)(3)(i)...an explosive from compatibility group L shall only be carried on the same transport vehicle with an identical explosive.";
+                                                                AddToWarningsList(msg);
+                                                            }
+                                                            else
+                                                                if (segregationCode == "2")
+                                                                {
+                                                                    msg = "177.848(g)(3)(ii)...any combination of explosives from compatibility groups C, D, or E is assigned to compatibility group E.";
+                                                                    AddToWarningsList(msg);
+                                                                }
+                                                                else
+                                                                    if (segregationCode == "3")
+                                                                    {
+                                                                        msg = "177.848(g)(3)(iii)...any combination of explosives from compatibility groups C, D, or E with those in compatibility group N is assigned to compatibility group D.";
+                                                                        AddToWarningsList(msg);
+                                                                    }
+                                                                    else
+                                                                        if (segregationCode == "4")
+                                                                        {
+                                                                            msg = "177.848(g)(3)(iv)...see §177.835(g) when transporting detonators.";
+                                                                            AddToWarningsList(msg);
+                                                                        }
+                                                                        else
+                                                                            if (segregationCode == "4.5")
+                                                                            {
+                                                                                msg = "177.848(g)(3)(v)...see §177.835(g) when transporting detonators. Division 1.4S fireworks may not be loaded on the same transport vehicle with Division 1.1 or 1.2 (explosive) materials.";
+                                                                                AddToWarningsList(msg);
+                                                                            }
+                                                                            else
+                                                                                if (segregationCode == "6")
+                                                                                {
+                                                                                    msg = "177.848(g)(3)(vi)...(i) When Division 1.5 materials, compatibility group D, are transported in the same freight container as Division 1.2 (explosive) materials, compatibility group D, the shipment must be transported as Division 1.1 (explosive) materials, compatibility group D.";
+                                                                                    msg += "(h) Except as provided in paragraph (i) of this section, explosives of the same compatibility group but of different divisions may be transported together provided that the whole shipment is transported as though its entire contents were of the lower numerical division (i.e., Division 1.1 being lower than Division 1.2). For example, a mixed shipment of Division 1.2 (explosive) materials and Division 1.4 (explosive) materials, both of compatibility group D, must be transported as Division 1.2 (explosive) materials.";
+                                                                                    msg += " (i) When Division 1.5 materials, compatibility group D, are transported in the same freight container as Division 1.2 (explosive) materials, compatibility group D, the shipment must be transported as Division 1.1 (explosive) materials, compatibility group D.";
+                                                                                    AddToWarningsList(msg);
+                                                                                }
+                                                                                else
+                                                                                {
+                                                                                    if (segregationCode == "X")
+                                                                                    {
+                                                                                        sendingArray = GetProper(hm.ShippingName);
+                                                                                        loaded = (string)sendingArray[0];
+                                                                                        sendingArray.Clear();
+
+                                                                                        sendingArray = GetProper(selhm.Hm.ShippingName);
+                                                                                        requested = (string)sendingArray[0];
+                                                                                        sendingArray.Clear();
+
+                                                                                        msg = "INCOMPATIBILITY. CANNOT LOAD " + loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                                                                            + " with " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
+
+                                                                                        AddToWarningsList(msg);
+                                                                                        return true;
+                                                                                    }
+                                                                                }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+
+                // The second pass goes over the same pairs again looking for separation code "O".
+                // It runs only if the first pass did not return.
+                int subClassOfIndexCount = subClassOfIndex.Count;
+                for (it = 0; it < subClassOfIndexCount; it++)
+                {
+                    matchingIndex = (string)subClassOfIndex[it];
+
+                    for (itj = 0; itj < hmList.Count; itj++)
+                    {
+                        selhm = (SelectedHM)hmList[itj];
+                        if (selhm.Hm.ClassID != hm.ClassID)
+                        {
+
+                            subClassOfIndex2 = GetListOfAllSubs(selhm.Hm);
+                            if (!HasClass(selhm.Hm, subClassOfIndex2))
+                            {
+                                subClassOfIndex2.Add((String)selhm.Hm.ClassID);
+                            }
+
+
+                            for (subClassOfIndex2Index = 0; subClassOfIndex2Index < subClassOfIndex2.Count; subClassOfIndex2Index++)
+                            {
+                                subNumber = (string)subClassOfIndex2[subClassOfIndex2Index];
+
+                                if (matchingIndex != "8" || liquid)
+                                {
+                                    if (subNumber != "8" || selhm.Liquid)
+                                    {
+                                        // This condition is stricter than the one on the next
+                                        // line, so a 2.3 in zone 1 on hm's side is skipped here
+                                        // while the same material on the other side is checked.
+                                        if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2")
+                                        {
+                                            if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
+                                            {
+                                                if (subNumber != "2.3" || selhm.PIH == "2" || selhm.PIH == "1")
+                                                {
+                                                    if (matchingIndex != "6.1" || liquid || hm.PG == "I" || IsPIH(hm.Provisions) == "1")
+                                                    {
+                                                        if (subNumber != "6.1" || selhm.Liquid || selhm.Hm.PG == "I" || selhm.PIH == "1")
+                                                        {
+
+                                                            classColIndex = this.ClassToIndex(hm, matchingIndex);
+                                                            classRowIndex = this.ClassToIndex(selhm.Hm, subNumber);
+                                                            segregationCode = SegregationTable[classColIndex, classRowIndex];
+
+                                                            if (segregationCode == "O")
+                                                            {
+                                                                sendingArray = GetProper(hm.ShippingName);
+                                                                loaded = (string)sendingArray[0];
+                                                                sendingArray.Clear();
+                                                                sendingArray = GetProper(selhm.Hm.ShippingName);
+                                                                requested = (string)sendingArray[0];
+                                                                sendingArray.Clear();
+                                                                msg = loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                                                    + " must be separated at least 4 feet from " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
+
+                                                                AddToWarningsList(msg);
+                                                            }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            // aret is never set to true, so reaching this point always means no hard
+            // incompatibility was found. "O" warnings may still have been added.
+            return aret;
+        }
+
+        /// <summary>
+        /// Maps a hazard class label to its column or row in SegregationTable. 1.1 and 1.2 share
+        /// index 1. A trailing compatibility letter is removed first, so "1.4S" becomes "1.4".
+        /// Unknown labels and empty labels give 0, and so do 2.3 outside zones 1 and 2 and 6.1
+        /// unless it is zone 1 and packing group I.
+        /// </summary>
+        private int ClassToIndex(HM hm, string label)
+        {
+            int ret = 0;
+            string z = null;
+            if (label != null && label != "")
+            {
+                if (label.Length == 4 && label.StartsWith("1"))
+                {
+                    label = label.Substring(0, 3);
+                }
+
+                switch (label)
+                {
+                    case "1.1":
+                        return 1;
+                    case "1.2":
+                        return 1;
+                    case "1.3":
+                        return 2;
+                    case "1.4":
+                        return 3;
+                    case "1.5":
+                        return 4;
+                    case "1.6":
+                        return 5;
+                    case "2.1":
+                        return 6;
+                    case "2.2":
+                        return 7;
+                    case "2.3":
+                        z = GetZone(hm.Provisions);
+                        if (z == "1")
+                        {
+                            return 8;
+                        }
+                        else
+                            if (z == "2")
+                            {
+                                return 9;
+                            }
+                            else
+                            {
+                                return 0;
+                            }
+                    case "3":
+                        return 10;
+                    case "4.1":
+                        return 11;
+                    case "4.2":
+                        return 12;
+                    case "4.3":
+                        return 13;
+                    case "5.1":
+                        return 14;
+                    case "5.2":
+                        return 15;
+                    case "6.1":
+                        z = GetZone(hm.Provisions);
+                        if (z == "1" && hm.PG == "I")
+                        {
+                            return 16;
+                        }
+                        else
+                        {
+                            return 0;
+                        }
+                    case "7":
+                        return 17;
+                    case "8":
+                        return 18;
+                    case "9":
+                        return 19;
+                }
+
+                return ret;
+            }
+            else
+            {
+                return 0;
+            }
+        }
+
+        private int ClassToIndexX(string group)
+        {
+            if (group != null)
+            {
+                int ret;
+                try
+                {
+                    switch (group.ToUpper())
+                    {
+                        case "A":
+                            ret = 0;
+                            break;
+                        case "B":
+                            ret = 1;
+                            break;
+                        case "C":
+                            ret = 2;
+                            break;
+                        case "D":
+                            ret = 3;
+                            break;
+                        case "E":
+                            ret = 4;
+                            break;
+                        case "F":
+                            ret = 5;
+                            break;
+                        case "G":
+                            ret = 6;
+                            break;
+                        case "H":
+                            ret = 7;
+                            break;
+                        case "J":
+                            ret = 8;
+                            break;
+                        case "K":
+                            ret = 9;
+                            break;
+                        case "L":
+                            ret = 10;
+                            break;
+                        case "N":
+                            ret = 11;
+                            break;
+                        case "S":
+                            ret = 12;
+                            break;
+                        default:
+                            ret = -1;
+                            break;
+                    }
+                }
+                catch (Exception e)
+                {
+                    System.Windows.Forms.MessageBox.Show(e.Message, "error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    return -1;
+                }
+
+                return ret;
+            }
+            else
+            {
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// Gives the compatibility group letter to use for an explosive label such as "1.4D".
+        /// Letters other than C, D, E and N come back unchanged. For C, D, E and N the whole
+        /// selected load is scanned: if two or more of C, D and E are present, the group becomes E,
+        /// or D when N is also present. Labels that are not 4 characters long give null.
+        /// </summary>
+        private string GetExplosiveIndex(HM inHM, string label)
+        {
+            bool found1 = false;
+            bool found2 = false;
+            bool found3 = false;
+            bool found4 = false;
+            string matchingIndex = null;
+            string subNumber = null;
+            System.Collections.ArrayList subClassOfIndex2 = new System.Collections.ArrayList();
+            string loaded = null;
+
+            if (label.Length == 4)
+            {
+                try
+                {
+                    loaded = label.Substring(3, 1);
+                    if (loaded != "C" && loaded != "D" && loaded != "E" && loaded != "N")
+                    {
+                        return loaded;
+                    }
+
+                    SelectedHM selhm;
+                    int i;
+                    int j;
+                    for (i = 0; i < SelectedHMList.Count; i++)
+                    {
+                        selhm = (SelectedHM)SelectedHMList[i];
+
+                        subClassOfIndex2 = GetListOfAllSubs(selhm.Hm);
+                        if (!HasClass(selhm.Hm, subClassOfIndex2))
+                        {
+                            subClassOfIndex2.Add((String)selhm.Hm.ClassID);
+                        }
+
+                        for (j = 0; j < subClassOfIndex2.Count; j++)
+                        {
+                            matchingIndex = (string)subClassOfIndex2[j];
+                            if (matchingIndex.Length == 4)
+                            {
+                                subNumber = matchingIndex.Substring(3, 1);
+                                // The label's own letter is ORed into every flag test, so its own
+                                // group always counts as found, as long as at least one
+                                // 4-character class exists anywhere in the load.
+                                if (subNumber == "C" || loaded == "C")
+                                {
+                                    found1 = true;
+                                }
+
+                                if (subNumber == "D" || loaded == "D")
+                                {
+                                    found2 = true;
+                                }
+
+                                if (subNumber == "E" || loaded == "E")
+                                {
+                                    found3 = true;
+                                }
+
+                                if (subNumber == "N" || loaded == "N")
+                                {
+                                    found4 = true;
+                                }
+                            }
+                        }
+                    }
+
+                    // The three-way case is already covered by the pairwise tests. The inner
+                    // else-if is always true when reached, so the method never falls through to
+                    // null from here.
+                    if ((found1 && found2) || (found1 && found3) || (found2 && found3) || (found1 && found2 && found3))
+                    {
+                        if (!found4)
+                        {
+                            return "E";
+                        }
+                        else
+                            if (found4)
+                            {
+                                return "D";
+                            }
+                    }
+                    else
+                    {
+                        return loaded;
+                    }
+                }
+                catch (Exception e)
+                {
+                    System.Windows.Forms.MessageBox.Show(e.Message, "error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Adds msg unless the same text, compared case-insensitively, is already in the list, so
+        /// repeated pair checks do not stack up duplicate warnings.
+        /// </summary>
+        private void AddToWarningsList(string msg)
+        {
+            //Check for duplicates.
+            string tmpStr = null;
+            bool found = false;
+
+            if (WarningsList.Count == 0)
+            {
+                WarningsList.Add(msg);
+            }
+            else
+            {
+                if (WarningsList.Count > 0)
+                {
+                    for (int i = 0; i < WarningsList.Count; i++)
+                    {
+                        tmpStr = (string)WarningsList[i];
+                        if (tmpStr.ToUpper() == msg.ToUpper())
+                        {
+                            found = true;
+                            break;
+                        }
+                    }
+
+                    if (!found)
+                    {
+                        WarningsList.Add(msg);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Every placard container list is emptied here, including the over-limit and zone lists.
+        /// </summary>
+        private void ClearContainers()
+        {
+            //This method clears all the arrayLists of any objects they might contain. 
+            //Used when not auto placarding. 
+            this.ExplosiveOneContainer.Clear();
+            this.ExplosiveTwoContainer.Clear();
+            this.ExplosiveThreeContainer.Clear();
+            this.ExplosiveFourContainer.Clear();
+            this.ExplosiveFiveContainer.Clear();
+            this.ExplosiveSixContainer.Clear();
+            this.FlammableContainer.Clear();
+            this.FlammableSolidContainer.Clear();
+            this.CombustibleContainer.Clear();
+            this.SpontaneouslyCombustibleContainer.Clear();
+            this.DangerousWhenWetContainer.Clear();
+            this.FlammableGasContainer.Clear();
+            this.NonFlammableGasContainer.Clear();
+            this.OxygenContainer.Clear();
+            this.PoisonGasContainer.Clear();
+            this.OxidizerContainer.Clear();
+            this.OrganicPeroxideContainer.Clear();
+            this.OrganicPeroxideTableIContainer.Clear();
+            this.PIHContainer.Clear();
+            this.PoisonContainer.Clear();
+            this.PoisonPGIIIContainer.Clear();
+            this.RadioActiveContainer.Clear();
+            this.CorrosiveContainer.Clear();
+            this.Class_9_Container.Clear();
+            this.SubsidiaryContainer.Clear();
+            this.SubAndTableIWithSubContainer.Clear();
+            this.SubAndTableIContainer.Clear();
+            this.DangerousContainer.Clear();
+            this.TableIIOver.Clear();
+            this.ZoneB2Over.Clear();
+            this.ZoneA2Over.Clear();
+            this.Zone2Array.Clear();
+        }
+
+        /// <summary>
+        /// When there are no placards, the no-placard notice is shown and nothing is drawn. The
+        /// notice is never hidden again here, so code elsewhere has to reset it once placards
+        /// exist.
+        /// </summary>
+        private void ZalbeRo_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+        {
+            if (g_PlacardList.Count == 0)
+            {
+                NoPlcrdngRqrdMsg.Visible = true;
+                AlternatePlacardLabel.Text = "";
+                return;
+            }
+            // Drawing goes to a fresh Graphics from CreateGraphics instead of e.Graphics. The
+            // using block disposes it after each paint.
+            using (Graphics graph = this.CreateGraphics())
+            {
+                this.DrawAllPlacards(graph);
+            }
+        }
+    }
+}

@@ -1,4 +1,4 @@
-namespace PritaVia
+namespace PritaVia.Classes
 {
 	/// <summary>
 	/// One row of the hazardous materials table.

@@ -178,7 +178,7 @@ namespace PritaVia
 				{
 					//Boolean values to determine if the HM was selected
 					bool bResult = false, checkResult = false;
-					HM tableHM = null;
+					HM tableHM = new HM();
 
 					//Gets the HMTableList and Creates the HMTable form
 					HMTable instance = new HMTable();

@@ -139,7 +139,7 @@ namespace PritaVia
 		DateTime TrialDate;
 		TimeSpan TrialSpan;
 		bool good;
-		private string [,] SegregationTable = new string [19,19];
+		private string [,] SegregationTable = new string [20,20];
 		private System.Windows.Forms.ToolBarButton Help;
 		private System.Windows.Forms.ToolBarButton BillOfLading;
 		private System.Windows.Forms.ToolBarButton Internet;
@@ -147,8 +147,79 @@ namespace PritaVia
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem menuItem1;
 		private System.Windows.Forms.ToolBarButton Buy;
-		private string [,] ExplosiveSegTable = new string[6,6];
+		private string [,] ExplosiveSegTable = new string[13,13];
 		
+		/// <summary>
+		/// Builds the form, the regulation messages and the 177.848 segregation tables. Table
+		/// rows are in the index order of ClassToIndex (0..19) and ClassToIndexX (groups A..S).
+		/// </summary>
+		public ZalbeRo()
+		{
+			InitializeComponent();
+			MSGAndWARNINGLIST = new ArrayList();
+			IDRect.Size = new Size(48, 25);
+
+			_172_203_i = "172.203(i)...for transportation by water, the shipping paper must also show the type and number of packages, the gross weight of each type of package and, for a Class 3 material, its flash point.";
+			_173_150_f = "173.150(f)(1)...a flammable liquid with a flash point at or above 38 C (100 F) may be reclassed as a combustible liquid. This does not apply to transportation by vessel or aircraft.";
+			_173_150_f_2 = "173.150(f)(2)...the requirements of this subchapter do not apply to a combustible liquid in a non-bulk packaging unless it is a hazardous substance, a hazardous waste or a marine pollutant.";
+			_172_504_f_3 = "172.504(f)(3)...a NON-FLAMMABLE GAS placard is not required on a transport vehicle that contains non-flammable gas if it also contains flammable gas or oxygen and is placarded FLAMMABLE GAS or OXYGEN.";
+			_172_202_a_2_ii = "172.202...the hazard class need not be included in the shipping description of a combustible liquid.";
+			_172_500_b_6 = "172.500(b)(6)...placarding does not apply to a combustible liquid in a non-bulk packaging.";
+			_177_848_c = "177.848(c)...cyanides, cyanide mixtures or solutions may not be stored, loaded and transported with acids if a mixture of the materials would generate hydrogen cyanide.";
+			_173_320_a = "173.320(a)...atmospheric gases and helium as cryogenic liquids in Dewar flasks, insulated cylinders or insulated packagings that keep the pressure at or below 25.3 psig are excepted, apart from the listed conditions.";
+			_172_322_b_1_2 = "172.322(b)(1)-(2)...a bulk packaging containing a marine pollutant must be marked MARINE POLLUTANT on two opposing sides if under 3,785 L (1,000 gallons), or on each end and each side if 3,785 L or more.";
+
+			// 177.848(d): one row per ClassToIndex index, cells separated by '|'.
+			string [] segregation = {
+				"|||||||||||||||||||",
+				"|*|*|*|*|*|X|X|X|X|X|X|X|X|X|X|X|X|X|",
+				"|*|*|*|*|*|X||X|X|X||X|X|X|X|X||X|",
+				"|*|*|*|*|*|O||O|O|O||O||||O||O|",
+				"|*|*|*|*|*|X|X|X|X|X|X|X|X|X|X|X|X|X|",
+				"|*|*|*|*|*||||||||||||||",
+				"|X|X|O|X||||X|O|||||||O|O||",
+				"|X|||X|||||||||||||||",
+				"|X|X|O|X||X||||X|X|X|X|X|X|||X|",
+				"|X|X|O|X||O||||O|O|O|O|O|O|||O|",
+				"|X|X|O|X||||X|O|||||O||X|||",
+				"|X|||X||||X|O|||||||X||O|",
+				"|X|X|O|X||||X|O|||||||X||X|",
+				"|X|X||X||||X|O|||||||X||O|",
+				"|X|X||X||||X|O|O||||||X||O|",
+				"|X|X||X||||X|O|||||||X||O|",
+				"|X|X|O|X||O||||X|X|X|X|X|X|||X|",
+				"|X|||X||O|||||||||||||",
+				"|X|X|O|X||||X|O||O|X|O|O|O|X|||",
+				"|||||||||||||||||||"};
+			// 177.848(f) compatibility table, groups A B C D E F G H J K L N S.
+			string [] explosive = {
+				"|X|X|X|X|X|X|X|X|X|X|X|X",
+				"X||X|4|X|X|X|X|X|X|X|X|4.5",
+				"X|X||2|2|X|6|X|X|X|X|3|4.5",
+				"X|4|2||2|X|6|X|X|X|X|3|4.5",
+				"X|X|2|2||X|6|X|X|X|X|3|4.5",
+				"X|X|X|X|X||X|X|X|X|X|X|4.5",
+				"X|X|6|6|6|X||X|X|X|X|X|4.5",
+				"X|X|X|X|X|X|X||X|X|X|X|4.5",
+				"X|X|X|X|X|X|X|X||X|X|X|4.5",
+				"X|X|X|X|X|X|X|X|X||X|X|4.5",
+				"X|X|X|X|X|X|X|X|X|X|1|X|X",
+				"X|X|3|3|3|X|X|X|X|X|X||4.5",
+				"X|4.5|4.5|4.5|4.5|4.5|4.5|4.5|4.5|4.5|X|4.5|"};
+			for (int i = 0; i < 20; i++)
+			{
+				string [] cells = segregation[i].Split('|');
+				for (int j = 0; j < 20; j++)
+					SegregationTable[i, j] = cells[j];
+			}
+			for (int i = 0; i < 13; i++)
+			{
+				string [] cells = explosive[i].Split('|');
+				for (int j = 0; j < 13; j++)
+					ExplosiveSegTable[i, j] = cells[j];
+			}
+		}
+
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
@@ -631,9 +702,9 @@ namespace PritaVia
 			
 			while ((Line = input.ReadLine()) != null)
 			{
-				// Fixed-width columns: 0-7 ID, 8-457 name, 458-472 class, 473-482 PolZone, 483-487
-				// PackageGroup, 488-517 label, 518-607 menu text. A line shorter than 608
-				// characters makes Substring throw.
+				// Fixed-width columns, in the order of the HM constructor: 0-7 symbols, 8-457
+				// shipping name, 458-472 class, 473-482 ID, 483-487 packing group, 488-517 labels,
+				// 518-607 special provisions. A line shorter than 608 characters makes Substring throw.
 				string Id = Line.Substring(0, 8);
 				string Name = Line.Substring(8, 450);
 				string Class = Line.Substring(458, 15);

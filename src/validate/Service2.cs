@@ -20,7 +20,9 @@ namespace PritaVia.validate {
         /// to point one instance elsewhere.
         /// </summary>
         public Service2() {
-            this.Url = "https://www.zalbero.example/Service2.asmx";
+            string urlSetting = System.Configuration.ConfigurationSettings.AppSettings["PritaVia.validate.Service2"];
+            if ((urlSetting != null)) this.Url = urlSetting;
+            else this.Url = "https://www.zalbero.example/Service2.asmx";
         }
         
         /// <summary>

@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>
+	/// Drives the program's forms as a user would: starts the main form as Main does, presses
+	/// toolbar buttons and answers each modal dialog that a handler opens, from a timer that runs
+	/// inside the dialog's own message loop.
+	/// </summary>
+	static class Ui
+	{
+		const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+		/// <summary>Texts of the message boxes shown, in order.</summary>
+		public static List<string> Messages = new List<string>();
+		/// <summary>Answers for the next message boxes; when empty the first button is pressed.</summary>
+		public static Queue<DialogResult> Replies = new Queue<DialogResult>();
+
+		public static object Call(object o, string method, params object[] args)
+		{
+			try { return o.GetType().GetMethod(method, All).Invoke(o, args); }
+			catch (TargetInvocationException e) { throw e.InnerException; }
+		}
+
+		public static T Get<T>(object o, string field)
+		{
+			return (T)o.GetType().GetField(field, All).GetValue(o);
+		}
+
+		public static void Set(object o, string field, object value)
+		{
+			o.GetType().GetField(field, All).SetValue(o, value);
+		}
+
+		public static T Find<T>(Control form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		public static void Press(Control form, string button)
+		{
+			Find<Button>(form, button).PerformClick();
+		}
+
+		/// <summary>Shows the main form as Application.Run does, which runs its Load handler.</summary>
+		public static PritaVia.ZalbeRo Start()
+		{
+			Messages.Clear();
+			Replies.Clear();
+			var z = new PritaVia.ZalbeRo();
+			z.Show();
+			Application.DoEvents();
+			return z;
+		}
+
+		/// <summary>Closes the main form, answering No when it offers to save the load.</summary>
+		public static void Stop(PritaVia.ZalbeRo z)
+		{
+			Replies.Clear();
+			Replies.Enqueue(DialogResult.No);
+			Answer(z.Close);
+		}
+
+		/// <summary>Presses the toolbar button at index, as ZalbeRoToolBar_ButtonClick receives it.</summary>
+		public static void Toolbar(PritaVia.ZalbeRo z, int index, params Action<Form>[] dialogs)
+		{
+			var bar = Get<ToolBar>(z, "ZalbeRoToolBar");
+			Answer(() => Call(z, "ZalbeRoToolBar_ButtonClick", bar, new ToolBarButtonClickEventArgs(bar.Buttons[index])), dialogs);
+		}
+
+		/// <summary>
+		/// Runs act; each modal form it opens, other than a message box, is handed to the next of
+		/// dialogs. A form left without a step is cancelled and noted in Messages.
+		/// </summary>
+		public static void Answer(Action act, params Action<Form>[] dialogs)
+		{
+			var steps = new Queue<Action<Form>>(dialogs);
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				Form top = null;
+				foreach (Form f in Application.OpenForms)
+					if (f.Modal && f.Visible && f.DialogResult == DialogResult.None)
+						top = f;
+				if (top == null)
+					return;
+				var text = top.GetType().GetField("msgbox_text", All);
+				if (text != null)
+				{
+					Messages.Add((string)text.GetValue(top));
+					var buttons = (Button[])top.GetType().GetField("buttons", All).GetValue(top);
+					top.DialogResult = Replies.Count > 0 ? Replies.Dequeue() : buttons[0].DialogResult;
+				}
+				else if (steps.Count > 0)
+					steps.Dequeue()(top);
+				else
+				{
+					Messages.Add("unexpected " + top.GetType().Name);
+					top.DialogResult = DialogResult.Cancel;
+				}
+			};
+			timer.Start();
+			try { act(); }
+			finally { timer.Dispose(); }
+		}
+	}
+}

@@ -8,7 +8,7 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 if ! lpstat -d 2>/dev/null | grep -q PDF; then
 	pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
-	sleep 1
+	for i in 1 2 3 4 5; do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
 	lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd
 	lpoptions -d PDF >/dev/null
 fi

@@ -16,8 +16,9 @@ namespace PritaVia.validate {
     public class Service2 : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <summary>
-        /// Every new instance starts at this endpoint. Callers can change Url before the first call
-        /// to point one instance elsewhere.
+        /// Every new instance starts at the endpoint in the appSettings key
+        /// "PritaVia.validate.Service2", or at the fixed address when there is none. Callers can
+        /// change Url before the first call to point one instance elsewhere.
         /// </summary>
         public Service2() {
             string urlSetting = System.Configuration.ConfigurationSettings.AppSettings["PritaVia.validate.Service2"];

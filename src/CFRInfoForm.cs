@@ -1575,7 +1575,7 @@ namespace PritaVia
 									new Point(e.X, e.Y),
 									(Rectangle)part.RecArray[0]);
 								break;
-							case "Packaging Group":
+							case "PG Number":
 								str = "Packaging Group: " + hm.Hm.PG;
 								ShowToolTip(
 									tip = new ToolTip(),
@@ -1583,7 +1583,7 @@ namespace PritaVia
 									new Point(e.X, e.Y),
 									(Rectangle)part.RecArray[0]);
 								break;
-							case "PG":
+							case "PG Name":
 								str = "The word PG is optional";
 								ShowToolTip(
 									tip = new ToolTip(),
@@ -1591,7 +1591,7 @@ namespace PritaVia
 									new Point(e.X, e.Y),
 									(Rectangle)part.RecArray[0]);
 								break;
-							case "Subsidiary":
+							case "Sub Numeric":
 								strArray = GetLabelList(hm);
 								str = "Subsidiary: ";
 								for (int i=0; i < strArray.Length; i++)

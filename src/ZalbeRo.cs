@@ -146,6 +146,7 @@ namespace PritaVia
 		private System.Windows.Forms.ToolBarButton Glossary;
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem menuItem2;
 		private System.Windows.Forms.ToolBarButton Buy;
 		private string [,] ExplosiveSegTable = new string[13,13];
 		
@@ -257,6 +258,7 @@ namespace PritaVia
 			this.LoadName = new System.Windows.Forms.Label();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
 			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.menuItem2 = new System.Windows.Forms.MenuItem();
 			this.SuspendLayout();
 			// 
 			// ButtonImageList
@@ -516,13 +518,20 @@ namespace PritaVia
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					   this.menuItem1});
+																					   this.menuItem1,
+																					   this.menuItem2});
 			// 
 			// menuItem1
 			// 
 			this.menuItem1.Index = 0;
 			this.menuItem1.Text = "Registration key";
 			this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+			// 
+			// menuItem2
+			// 
+			this.menuItem2.Index = 1;
+			this.menuItem2.Text = "49 CFR search";
+			this.menuItem2.Click += new System.EventHandler(this.cfr_Click);
 			// 
 			// ZalbeRo
 			// 

@@ -169,7 +169,6 @@ namespace PritaVia
 								}
 							}
 						}
-						richTextBox.Text += 26;
 					}
 					sourceStream.Close();
 					reader.Close();

@@ -110,14 +110,6 @@ namespace PritaVia
 				bool found22=false;
 				bool found21=false;				
 				this.NoPlcrdngRqrdMsg.Visible=true;
-				if(this.g_PlacardList.Count==1)
-				{
-					this.NoPlcrdngRqrdMsg.Text = this.g_PlacardList.Count+" placard required.";
-				}
-				else if(this.g_PlacardList.Count>1)
-				{
-					this.NoPlcrdngRqrdMsg.Text = this.g_PlacardList.Count+" placards required.";
-				}
 				for(int p=0; p<(this.g_PlacardList.Count); p++)
 				{
 					Placard _placard=(Placard)this.g_PlacardList[p];
@@ -181,6 +173,14 @@ namespace PritaVia
 
 			// Exceptions and warnings are worked out only after g_PlacardList is complete.
 			this.GetPlacardingExceptions();
+			if(this.g_PlacardList.Count==1)
+			{
+				this.NoPlcrdngRqrdMsg.Text = this.g_PlacardList.Count+" placard required.";
+			}
+			else if(this.g_PlacardList.Count>1)
+			{
+				this.NoPlcrdngRqrdMsg.Text = this.g_PlacardList.Count+" placards required.";
+			}
 			this.Refresh();
 			this.LoadWarningList();
 			// The warnings box is emptied again after LoadWarningList, and both placard trees are

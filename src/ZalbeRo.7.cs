@@ -78,7 +78,7 @@ namespace PritaVia
 				}
 				if(!PL.b_Marked)
 				{
-					if(PL.s_ClassName == "Non Flammable Gas")
+					if(PL.s_ClassName == "Nonflammable Gas")
 					{
 						HasNonFlammable = true;
 						DangerIndex = i;

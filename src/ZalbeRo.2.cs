@@ -238,6 +238,8 @@ namespace PritaVia
                                 // ignores class.
                                 if ((selhm.Cyan && this.HasAcid(hm.ShippingName)) || (selhm.Acid && this.HasCyan(hm.ShippingName)))
                                 {
+                                    loaded = (string)GetProper(hm.ShippingName)[0];
+                                    requested = (string)GetProper(selhm.Hm.ShippingName)[0];
                                     msg = "INCOMPATIBILITY. CANNOT LOAD " + loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
                                         + " with " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " +
                                         selhm.Hm.ID + ". " + _177_848_c;

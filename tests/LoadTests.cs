@@ -139,7 +139,7 @@ namespace Tests
 			Add(z, "UN1789", "300", Pick("PGListBox", "II"), Ok);
 			Ui.Messages.Clear();
 			Add(z, "UN1689", "100");
-			Assert.Contains(Ui.Messages, m => m.StartsWith("INCOMPATIBILITY") && m.Contains("UN1689") && m.Contains("177.848(c)"));
+			Assert.Contains(Ui.Messages, m => m.StartsWith("INCOMPATIBILITY. CANNOT LOAD Sodium cyanide, solid 6.1 Poison UN1689 with Hydrochloric acid 8") && m.Contains("177.848(c)"));
 			Ui.Messages.Clear();
 			Add(z, "UN3077", "100");
 			Assert.Empty(Ui.Messages);

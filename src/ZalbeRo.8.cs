@@ -475,7 +475,6 @@ namespace PritaVia
 
 
 								myFile.Close();
-								pBitmap.Dispose();
 								drawFont.Dispose();
 								tempBrush.Dispose();
 								
@@ -525,9 +524,6 @@ namespace PritaVia
 							cg.DrawString(un_id,drawFont,tempBrush,28,20);
 							this.AlternatePlacardImageList.Images.Add(pMyDogImage);
 							this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,1,1));
-							// The panel bitmap is disposed right after being added to the image
-							// list.
-							pMyDogImage.Dispose();
 							p.Dispose();
 							tempBrush.Dispose();
 							drawFont.Dispose();

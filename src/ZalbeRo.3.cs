@@ -844,8 +844,7 @@ namespace PritaVia
 			{
 				string warningString = null;
 
-				// Warnings are printed starting from index 0 on every call.
-				for(int i=0; i<WarningsList.Count; i++)
+				for(int i=PrintWarningsIndex; i<WarningsList.Count; i++)
 				{
 					warningString = (string)WarningsList[i];
 
@@ -854,13 +853,13 @@ namespace PritaVia
 					
 					if(Y > pageHeight)
 					{
-						if(i+1==this.WarningsList.Count)
+						if(i+1!=this.WarningsList.Count)
 						{
 							PrintWarningsIndex=i+1;
+							PrintPlacardIndex=this.g_PlacardList.Count;
 							e.HasMorePages=true;
 						}
-						else
-							return;
+						return;
 					}
 				}
 			}

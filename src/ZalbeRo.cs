@@ -407,7 +407,6 @@ namespace PritaVia
 			// 
 			this.PrintLoad.ImageIndex = 17;
 			this.PrintLoad.ToolTipText = "Print Load";
-			this.PrintLoad.Visible = false;
 			// 
 			// ClipBoard
 			// 

@@ -109,6 +109,7 @@ namespace Tests
 			Assert.Equal(7, z.WarningsList.Count);
 			int pages = 0;	// a preview that runs away is stopped at four pages
 			Ui.Get<PrintDocument>(z, "printDocument").PrintPage += (s, e) => { if (++pages == 4) e.HasMorePages = false; };
+			Assert.True(Ui.Get<ToolBar>(z, "ZalbeRoToolBar").Buttons[9].Visible);
 			Ui.Toolbar(z, 9, f => { Assert.IsType<PrintPreviewDialog>(f); Application.DoEvents(); f.Close(); });
 			Assert.Equal(2, pages);
 			Ui.Stop(z);

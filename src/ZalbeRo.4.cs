@@ -373,7 +373,7 @@ namespace PritaVia
           // every load.
           listOfSubs = GetListOfSubs(tempHM);
 
-          SelectedHM tempSelectedHM = new SelectedHM(tempHM,className,Bulk,RQ,LastContained,MarinePollutant,LimitedQuantity,weight,PIH,isFivePIH,DWW,Table1,listOfSubs,Liquid,Toxic,Poison,SecondaryPoison,MixtureOrSolution,Cyan,Acid, Water);
+          SelectedHM tempSelectedHM = new SelectedHM(tempHM,className,Bulk,RQ,LastContained,MarinePollutant,LimitedQuantity,weight,PIH,isFivePIH,DWW,Table1,listOfSubs,Liquid,Toxic,Poison,SecondaryPoison,MixtureOrSolution,Acid,Cyan, Water);
           //add to HMList          
           SelectedHMList.Add(tempSelectedHM);
           //add to treeview
@@ -568,7 +568,7 @@ namespace PritaVia
           HM tempHM = new HM(symbols,shippingName,classID,ID,PG,label,provisions);
           listOfSubs = GetListOfSubs(tempHM);
 
-          SelectedHM tempSelectedHM = new SelectedHM(tempHM,className,Bulk,RQ,LastContained,MarinePollutant,LimitedQuantity,weight,PIH,isFivePIH,DWW,Table1,listOfSubs,Liquid,Toxic,Poison,SecondaryPoison,MixtureOrSolution,Cyan,Acid,Water);
+          SelectedHM tempSelectedHM = new SelectedHM(tempHM,className,Bulk,RQ,LastContained,MarinePollutant,LimitedQuantity,weight,PIH,isFivePIH,DWW,Table1,listOfSubs,Liquid,Toxic,Poison,SecondaryPoison,MixtureOrSolution,Acid,Cyan,Water);
 
           SelectedHMList.Add(tempSelectedHM);
           AddToHMTreeView(tempSelectedHM);

@@ -154,7 +154,7 @@ namespace PritaVia
         temp += TempSelectedHM.Weight.ToString() + "|";
 
         // A null PIH is written as an empty field so the record still has 26 fields; on reading it
-        // comes back as "" rather than null.
+        // comes back as null.
         if(TempSelectedHM.PIH == null){ temp += "|";}
         else{temp += TempSelectedHM.PIH + "|";}
 
@@ -301,6 +301,7 @@ namespace PritaVia
           weight = Double.Parse(tempArray[13].Trim());
           
           PIH = tempArray[14].Trim();
+          if(PIH == ""){PIH = null;}
 
           temp = tempArray[15].Trim();
           if(temp == "true")
@@ -498,6 +499,7 @@ namespace PritaVia
 
           weight = Double.Parse(tempArray[13].Trim());
           PIH = tempArray[14].Trim();
+          if(PIH == ""){PIH = null;}
 
           temp = tempArray[15].Trim();
           if(temp == "true")

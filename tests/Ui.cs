@@ -94,7 +94,11 @@ namespace Tests
 				{
 					Messages.Add((string)text.GetValue(top));
 					var buttons = (Button[])top.GetType().GetField("buttons", All).GetValue(top);
-					top.DialogResult = Replies.Count > 0 ? Replies.Dequeue() : buttons[0].DialogResult;
+					// Mono's Yes button has no DialogResult of its own: its click sets the answer.
+					if (Replies.Count > 0)
+						top.DialogResult = Replies.Dequeue();
+					else
+						buttons[0].PerformClick();
 				}
 				else if (steps.Count > 0)
 					steps.Dequeue()(top);

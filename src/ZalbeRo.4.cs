@@ -251,12 +251,13 @@ namespace PritaVia
           tempArray = temp.Split('|');
           // Each record must split into exactly 26 fields, the count ParseSaveFile writes (25
           // separators). Any other count rejects the whole file, and records already read are
-          // cleared so no partial load remains in SelectedHMList.
+          // cleared so no partial load remains in SelectedHMList or the tree.
           if(tempArray.Length != 26)
           {
             MessageBox.Show("CANNOT OPEN FILE","ERROR!",MessageBoxButtons.OK, MessageBoxIcon.Warning);
             //clear SelectedHMList
             SelectedHMList.Clear();
+            this.HMTreeView.Nodes.Clear();
             //close file
             myOpen.Close();
             return false;
@@ -458,6 +459,7 @@ namespace PritaVia
             MessageBox.Show("CANNOT OPEN FILE","ERROR!",MessageBoxButtons.OK, MessageBoxIcon.Warning);
             //clear SelectedHMList
             SelectedHMList.Clear();
+            this.HMTreeView.Nodes.Clear();
             //close file
             myOpen.Close();
             return false;

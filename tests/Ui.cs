@@ -89,6 +89,8 @@ namespace Tests
 						top = f;
 				if (top == null)
 					return;
+				top.VisibleChanged -= Reshown;
+				top.VisibleChanged += Reshown;
 				var text = top.GetType().GetField("msgbox_text", All);
 				if (text != null)
 				{
@@ -111,6 +113,15 @@ namespace Tests
 			timer.Start();
 			try { act(); }
 			finally { timer.Dispose(); }
+		}
+
+		/// <summary>Mono keeps a form's last DialogResult when it is shown again (a file dialog's
+		/// form is reused); .NET's ShowDialog starts it from None.</summary>
+		static void Reshown(object sender, EventArgs e)
+		{
+			var f = (Form)sender;
+			if (f.Visible)
+				f.DialogResult = DialogResult.None;
 		}
 	}
 }

@@ -154,7 +154,7 @@ namespace PritaVia
         temp += TempSelectedHM.Weight.ToString() + "|";
 
         // A null PIH is written as an empty field so the record still has 26 fields; on reading it
-        // comes back as "" rather than null.
+        // comes back as null.
         if(TempSelectedHM.PIH == null){ temp += "|";}
         else{temp += TempSelectedHM.PIH + "|";}
 
@@ -251,12 +251,13 @@ namespace PritaVia
           tempArray = temp.Split('|');
           // Each record must split into exactly 26 fields, the count ParseSaveFile writes (25
           // separators). Any other count rejects the whole file, and records already read are
-          // cleared so no partial load remains in SelectedHMList.
+          // cleared so no partial load remains in SelectedHMList or the tree.
           if(tempArray.Length != 26)
           {
             MessageBox.Show("CANNOT OPEN FILE","ERROR!",MessageBoxButtons.OK, MessageBoxIcon.Warning);
             //clear SelectedHMList
             SelectedHMList.Clear();
+            this.HMTreeView.Nodes.Clear();
             //close file
             myOpen.Close();
             return false;
@@ -301,6 +302,7 @@ namespace PritaVia
           weight = Double.Parse(tempArray[13].Trim());
           
           PIH = tempArray[14].Trim();
+          if(PIH == ""){PIH = null;}
 
           temp = tempArray[15].Trim();
           if(temp == "true")
@@ -373,7 +375,7 @@ namespace PritaVia
           // every load.
           listOfSubs = GetListOfSubs(tempHM);
 
-          SelectedHM tempSelectedHM = new SelectedHM(tempHM,className,Bulk,RQ,LastContained,MarinePollutant,LimitedQuantity,weight,PIH,isFivePIH,DWW,Table1,listOfSubs,Liquid,Toxic,Poison,SecondaryPoison,MixtureOrSolution,Cyan,Acid, Water);
+          SelectedHM tempSelectedHM = new SelectedHM(tempHM,className,Bulk,RQ,LastContained,MarinePollutant,LimitedQuantity,weight,PIH,isFivePIH,DWW,Table1,listOfSubs,Liquid,Toxic,Poison,SecondaryPoison,MixtureOrSolution,Acid,Cyan, Water);
           //add to HMList          
           SelectedHMList.Add(tempSelectedHM);
           //add to treeview
@@ -457,6 +459,7 @@ namespace PritaVia
             MessageBox.Show("CANNOT OPEN FILE","ERROR!",MessageBoxButtons.OK, MessageBoxIcon.Warning);
             //clear SelectedHMList
             SelectedHMList.Clear();
+            this.HMTreeView.Nodes.Clear();
             //close file
             myOpen.Close();
             return false;
@@ -498,6 +501,7 @@ namespace PritaVia
 
           weight = Double.Parse(tempArray[13].Trim());
           PIH = tempArray[14].Trim();
+          if(PIH == ""){PIH = null;}
 
           temp = tempArray[15].Trim();
           if(temp == "true")
@@ -568,7 +572,7 @@ namespace PritaVia
           HM tempHM = new HM(symbols,shippingName,classID,ID,PG,label,provisions);
           listOfSubs = GetListOfSubs(tempHM);
 
-          SelectedHM tempSelectedHM = new SelectedHM(tempHM,className,Bulk,RQ,LastContained,MarinePollutant,LimitedQuantity,weight,PIH,isFivePIH,DWW,Table1,listOfSubs,Liquid,Toxic,Poison,SecondaryPoison,MixtureOrSolution,Cyan,Acid,Water);
+          SelectedHM tempSelectedHM = new SelectedHM(tempHM,className,Bulk,RQ,LastContained,MarinePollutant,LimitedQuantity,weight,PIH,isFivePIH,DWW,Table1,listOfSubs,Liquid,Toxic,Poison,SecondaryPoison,MixtureOrSolution,Acid,Cyan,Water);
 
           SelectedHMList.Add(tempSelectedHM);
           AddToHMTreeView(tempSelectedHM);

@@ -80,6 +80,7 @@ namespace Tests
 		public static void Answer(Action act, params Action<Form>[] dialogs)
 		{
 			var steps = new Queue<Action<Form>>(dialogs);
+			var shown = new List<Form>();
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += delegate
 			{
@@ -89,6 +90,8 @@ namespace Tests
 						top = f;
 				if (top == null)
 					return;
+				if (top.GetType().Assembly == typeof(PritaVia.ZalbeRo).Assembly && !shown.Contains(top))
+					shown.Add(top);
 				top.VisibleChanged -= Reshown;
 				top.VisibleChanged += Reshown;
 				var text = top.GetType().GetField("msgbox_text", All);
@@ -113,6 +116,10 @@ namespace Tests
 			timer.Start();
 			try { act(); }
 			finally { timer.Dispose(); }
+			// The program never disposes these dialogs. Mono's finalizer of one that owned a
+			// message box lays it out again with fonts already finalized, and the run aborts.
+			foreach (var f in shown)
+				f.Dispose();
 		}
 
 		/// <summary>Mono keeps a form's last DialogResult when it is shown again (a file dialog's

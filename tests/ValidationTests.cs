@@ -81,10 +81,8 @@ namespace Tests
 			var z = Ui.Start();
 			Reply(DialogResult.OK, DialogResult.OK, DialogResult.OK);
 			// OK is pressed after the step returns, so the timer can answer the message box it shows.
-			Form shown = null;
 			Func<string, Action<Form>> key = k => f =>
 			{
-				shown = f;
 				Ui.Find<TextBox>(f, "KeyTextBox").Text = k;
 				f.BeginInvoke(new Action(() => Ui.Press(f, "OKButton")));
 			};
@@ -93,7 +91,6 @@ namespace Tests
 				f => { StopStub(); key("ABCD-1234-EFGH")(f); },
 				key(" "),
 				f => Ui.Press(f, "CancelKeyButton"));
-			shown.Dispose(); // a dialog left to the finalizer can break Mono's domain unload
 			Assert.Equal(new[] { "The registration key was not accepted",
 				"Check your internet connection, could not open the web", "Please enter your registration key" }, Ui.Messages);
 			Assert.EndsWith("(locked)", z.Text);
@@ -106,13 +103,14 @@ namespace Tests
 		public void BuyButtonShowsThePurchaseDialog()
 		{
 			var z = Ui.Start();
-			Form shown = null;
-			Ui.Toolbar(z, 15, f => { shown = f; Ui.Press(f, "OKButton"); });
-			using (shown)
+			string text = null;
+			Ui.Toolbar(z, 15, f =>
 			{
-				Assert.IsType<PritaVia.BuyForm>(shown);
-				Assert.Contains("www.zalbero.example", Ui.Find<Label>(shown, "BuyLabel").Text);
-			}
+				Assert.IsType<PritaVia.BuyForm>(f);
+				text = Ui.Find<Label>(f, "BuyLabel").Text;
+				Ui.Press(f, "OKButton");
+			});
+			Assert.Contains("www.zalbero.example", text);
 			Assert.Empty(Ui.Messages);
 			Ui.Stop(z);
 		}

@@ -16,7 +16,8 @@ X=""; [ -n "${DISPLAY:-}" ] || X="xvfb-run -a"
 case "${1:-test}" in
 test)
 	dotnet build tests/Tests.csproj
-	$X mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Debug/net48/Tests.dll
+	# A fresh HOME, so Mono's file dialog starts without a last folder left by an earlier run.
+	HOME=$(mktemp -d) $X mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Debug/net48/Tests.dll
 	;;
 start)
 	dotnet build src/PritaVia.csproj

@@ -102,10 +102,7 @@ namespace Tests
 		{
 			var z = Ui.Start();
 			foreach (var id in new[] { "UN1203", "UN3077" })
-				Ui.Toolbar(z, 0,
-					f => { Ui.Find<TextBox>(f, "IDNumberTextBox").Text = id; Ui.Press(f, "OKButton"); },
-					f => Ui.Press(f, "OKButton"),
-					f => { Ui.Find<TextBox>(f, "WeightTextBox").Text = id == "UN1203" ? "1500" : "200"; Ui.Press(f, "OKButton"); });
+				Ui.Add(z, id, id == "UN1203" ? "1500" : "200");
 			Ui.Replies.Enqueue(DialogResult.Yes);
 			Bol(z, b =>
 			{

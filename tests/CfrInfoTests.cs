@@ -12,15 +12,6 @@ namespace Tests
 {
 	public class CfrInfoTests
 	{
-		/// <summary>Adds a material with toolbar 0: ID, additional info as it comes, 1000 lb.</summary>
-		static void Add(ZalbeRo z, string id)
-		{
-			Ui.Toolbar(z, 0,
-				f => { Ui.Find<TextBox>(f, "IDNumberTextBox").Text = id; Ui.Press(f, "OKButton"); },
-				f => Ui.Press(f, "OKButton"),
-				f => { Ui.Find<TextBox>(f, "WeightTextBox").Text = "1000"; Ui.Press(f, "OKButton"); });
-		}
-
 		static void Select(ZalbeRo z, TreeNode node)
 		{
 			Ui.Get<TreeView>(z, "HMTreeView").SelectedNode = node;
@@ -63,7 +54,7 @@ namespace Tests
 		public void CfrInfoDrawsChlorinePartByPartStepsViewsAndTips()
 		{
 			var z = Ui.Start();
-			Add(z, "UN1017");
+			Ui.Add(z, "UN1017", "1000");
 			Select(z, Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
 			Ui.Toolbar(z, 3, f =>
 			{
@@ -113,7 +104,7 @@ namespace Tests
 		public void PackingGroupPartsOpenTheirTipsAndEveryPartHasTextsInBothViews()
 		{
 			var z = Ui.Start();
-			Add(z, "UN3082");
+			Ui.Add(z, "UN3082", "1000");
 			Select(z, Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
 			Ui.Toolbar(z, 3, f =>
 			{
@@ -151,7 +142,7 @@ namespace Tests
 		public void SpecialProvisionsAndSymbolsShowTheirTexts()
 		{
 			var z = Ui.Start();
-			Add(z, "UN3082");
+			Ui.Add(z, "UN3082", "1000");
 			var root = Ui.Get<TreeView>(z, "HMTreeView").Nodes[0];
 			Select(z, Child(root, "Special Provisions"));
 			Ui.Toolbar(z, 3, f =>

@@ -46,19 +46,6 @@ namespace Tests
 			f.Controls.OfType<Button>().First(b => b.Text == "Cancel").PerformClick();
 		}
 
-		/// <summary>Load HM (0): the ID, a packing group when asked, Additional Info, the weight.</summary>
-		static void Add(ZalbeRo z, string id, string pg, string weight)
-		{
-			Action<Form> idStep = f => { Ui.Find<TextBox>(f, "IDNumberTextBox").Text = id; Ui.Press(f, "OKButton"); };
-			Action<Form> pgStep = f => { Ui.Find<ListBox>(f, "PGListBox").SelectedItem = pg; Ui.Press(f, "OKButton"); };
-			Action<Form> info = f => Ui.Press(f, "OKButton");
-			Action<Form> weigh = f => { Ui.Find<TextBox>(f, "WeightTextBox").Text = weight; Ui.Press(f, "OKButton"); };
-			if (pg == null)
-				Ui.Toolbar(z, 0, idStep, info, weigh);
-			else
-				Ui.Toolbar(z, 0, idStep, pgStep, info, weigh);
-		}
-
 		static string[] IDs(ZalbeRo z)
 		{
 			return Ui.Get<ArrayList>(z, "SelectedHMList").Cast<SelectedHM>().Select(h => h.Hm.ID).ToArray();
@@ -76,8 +63,8 @@ namespace Tests
 			var path = Path.Combine(dir, "trip1.ezh");
 			var z = Ui.Start();
 			Ui.Toolbar(z, 7, f => { Ui.Find<TextBox>(f, "TrailerNumberTextBox").Text = "T100"; Ui.Press(f, "OKButton"); });
-			Add(z, "UN1789", "II", "500");   // asks "Is It a Liquid": Yes
-			Add(z, "UN1203", null, "1000");
+			Ui.Add(z, "UN1789", "500", Ui.Pick("PGListBox", "II"), Ui.Ok);   // asks "Is It a Liquid": Yes
+			Ui.Add(z, "UN1203", "1000");
 			string placards = Placards(z), warnings = Ui.Get<TextBox>(z, "WarningsTextBox").Text;
 			Ui.Toolbar(z, 5, Choose(path));
 			var lines = File.ReadAllLines(path);

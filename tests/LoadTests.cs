@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using PritaVia;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -15,33 +16,13 @@ namespace Tests
 	/// </summary>
 	public class LoadTests
 	{
-		static readonly Action<Form> Ok = f => Ui.Press(f, "OKButton");
 		static readonly Action<Form> Bulk = f => { Ui.Find<CheckBox>(f, "BulkCheckBox").Checked = true; Ui.Press(f, "OKButton"); };
-
-		static Action<Form> Type(string box, string text)
-		{
-			return f => { Ui.Find<TextBox>(f, box).Text = text; Ui.Press(f, "OKButton"); };
-		}
-
-		static Action<Form> Pick(string list, string item)
-		{
-			return f => { Ui.Find<ListBox>(f, list).SelectedItem = item; Ui.Press(f, "OKButton"); };
-		}
 
 		static ZalbeRo NewLoad(string trailer)
 		{
 			var z = Ui.Start();
 			Ui.Toolbar(z, 7, Type("TrailerNumberTextBox", trailer));
 			return z;
-		}
-
-		/// <summary>Load HM (button 0): the ID, any table question, AdditionalInfo, the weight.</summary>
-		static void Add(ZalbeRo z, string id, string pounds, params Action<Form>[] between)
-		{
-			var steps = new List<Action<Form>> { Type("IDNumberTextBox", id) };
-			steps.AddRange(between.Length > 0 ? between : new[] { Ok });
-			steps.Add(Type("WeightTextBox", pounds));
-			Ui.Toolbar(z, 0, steps.ToArray());
 		}
 
 		static string Count(ZalbeRo z) { return Ui.Get<Label>(z, "NoPlcrdngRqrdMsg").Text; }

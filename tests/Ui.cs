@@ -58,6 +58,27 @@ namespace Tests
 			return z;
 		}
 
+		public static readonly Action<Form> Ok = f => Ui.Press(f, "OKButton");
+
+		public static Action<Form> Type(string box, string text)
+		{
+			return f => { Ui.Find<TextBox>(f, box).Text = text; Ui.Press(f, "OKButton"); };
+		}
+
+		public static Action<Form> Pick(string list, string item)
+		{
+			return f => { Ui.Find<ListBox>(f, list).SelectedItem = item; Ui.Press(f, "OKButton"); };
+		}
+
+		/// <summary>Load HM (button 0): the ID, any table question, AdditionalInfo, the weight.</summary>
+		public static void Add(PritaVia.ZalbeRo z, string id, string pounds, params Action<Form>[] between)
+		{
+			var steps = new List<Action<Form>> { Type("IDNumberTextBox", id) };
+			steps.AddRange(between.Length > 0 ? between : new[] { Ok });
+			steps.Add(Type("WeightTextBox", pounds));
+			Toolbar(z, 0, steps.ToArray());
+		}
+
 		/// <summary>Closes the main form, answering No when it offers to save the load.</summary>
 		public static void Stop(PritaVia.ZalbeRo z)
 		{

@@ -133,6 +133,8 @@ namespace PritaVia
       catch
       {
         MessageBox.Show("Please enter the weight in pounds as a number", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        // Mono keeps the closed message box among this form's owned forms; its finalizer would lay this form out with fonts already finalized.
+        foreach (Form box in this.OwnedForms) box.Owner = null;
         return;
       }
 

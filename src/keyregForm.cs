@@ -122,6 +122,8 @@ namespace PritaVia
 			if(key == "")
 			{
 				MessageBox.Show("Please enter your registration key", "zalbero", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				// Mono keeps the closed message box among this form's owned forms; its finalizer would lay this form out with fonts already finalized.
+				foreach (Form box in this.OwnedForms) box.Owner = null;
 				return;
 			}
 
@@ -135,6 +137,7 @@ namespace PritaVia
 			{
 				MessageBox.Show("Check your internet connection, could not open the web", "zalbero", MessageBoxButtons.OK,
 					MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
+				foreach (Form box in this.OwnedForms) box.Owner = null;
 				return;
 			}
 
@@ -149,6 +152,7 @@ namespace PritaVia
 			else
 			{
 				MessageBox.Show("The registration key was not accepted", "zalbero", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				foreach (Form box in this.OwnedForms) box.Owner = null;
 			}
 		} // ends OKButton_Click
 	} // ends keyregForm class

@@ -558,6 +558,9 @@ namespace PritaVia
 					bol bolInstance = new bol();
 					bolInstance.SetList = this.SelectedHMList;
 					bolInstance.ShowDialog();
+					// Mono's finalizer of an undisposed bol form lays out the close prompt it owned
+					// with fonts already finalized, which aborts the program.
+					bolInstance.Dispose();
 
 					break;
 

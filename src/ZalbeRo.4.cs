@@ -788,6 +788,9 @@ namespace PritaVia
     
     private void HMTreeView_Leave(object sender, System.EventArgs e)
     {
+      // On Mono a press on the toolbar gives it the focus; hiding the buttons then would move the pressed one.
+      if(this.ActiveControl == this.ZalbeRoToolBar)
+        return;
       this.ZalbeRoToolBar.Buttons[3].Visible = false;
       this.ZalbeRoToolBar.Buttons[10].Visible = false;
       this.ZalbeRoToolBar.Buttons[1].Visible = false;

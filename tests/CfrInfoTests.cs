@@ -14,6 +14,8 @@ namespace Tests
 	{
 		static void Select(ZalbeRo z, TreeNode node)
 		{
+			// A click on the node gives the tree the focus.
+			Ui.Get<TreeView>(z, "HMTreeView").Focus();
 			Ui.Get<TreeView>(z, "HMTreeView").SelectedNode = node;
 		}
 

@@ -147,6 +147,7 @@ namespace Tests
 			Assert.Equal("4.3; 3", Placards(z));
 
 			var tree = Ui.Get<TreeView>(z, "HMTreeView");
+			tree.Focus();
 			tree.SelectedNode = tree.Nodes[1];
 			Ui.Toolbar(z, 1);
 			Assert.Single(tree.Nodes);

@@ -87,11 +87,26 @@ namespace Tests
 			Answer(z.Close);
 		}
 
-		/// <summary>Presses the toolbar button at index, as ZalbeRoToolBar_ButtonClick receives it.</summary>
+		/// <summary>
+		/// Presses the toolbar button at index, as ZalbeRoToolBar_ButtonClick receives it. As a click
+		/// on Mono does, the press first gives the toolbar the focus; the release then lands on the
+		/// button that is under the pointer after the toolbar has laid itself out again.
+		/// </summary>
 		public static void Toolbar(PritaVia.ZalbeRo z, int index, params Action<Form>[] dialogs)
 		{
 			var bar = Get<ToolBar>(z, "ZalbeRoToolBar");
-			Answer(() => Call(z, "ZalbeRoToolBar_ButtonClick", bar, new ToolBarButtonClickEventArgs(bar.Buttons[index])), dialogs);
+			var pressed = bar.Buttons[index];
+			if (pressed.Visible)
+			{
+				var at = pressed.Rectangle.Location + new System.Drawing.Size(2, 2);
+				bar.Focus();
+				Application.DoEvents();
+				pressed = null;
+				foreach (ToolBarButton b in bar.Buttons)
+					if (b.Visible && b.Rectangle.Contains(at))
+						pressed = b;
+			}
+			Answer(() => Call(z, "ZalbeRoToolBar_ButtonClick", bar, new ToolBarButtonClickEventArgs(pressed)), dialogs);
 		}
 
 		/// <summary>

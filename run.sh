@@ -4,6 +4,8 @@
 # Both bring up what the program needs on this host: the cups-pdf printer stand-in, the
 # validation service stand-in in stubs/ (start only; the tests start their own), MONO_IOMAP and Xvfb.
 set -eu
+# A load path is taken from the folder the command was given in.
+[ "${1:-}" = start ] && [ $# -gt 1 ] && set -- start "$(realpath -m "$2")"
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 if ! lpstat -d 2>/dev/null | grep -q PDF; then

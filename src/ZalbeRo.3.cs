@@ -299,6 +299,8 @@ namespace PritaVia
 						{
 							break;
 						}
+						this.LoadPlacards();
+						this.GetMessages();
 					}
 
 					else if(SelectedHMList.Count > 0 && LoadName.Text != "")
@@ -383,6 +385,9 @@ namespace PritaVia
 						{
 							break;
 						}
+						this.WarningsTextBox.Text = "";
+						this.LoadPlacards();
+						this.GetMessages();
 					}
 					
 					else if(SelectedHMList.Count > 0 && LoadName.Text != "")

@@ -43,7 +43,7 @@ namespace PritaVia
     private string SetFileName(bool type)
     {
       string tempName= null;
-      char[] getip={'.','\\'};
+      char[] getip={'.','\\','/'};
       string[] tempip = null;
 
       //0==openFileDialog
@@ -57,7 +57,7 @@ namespace PritaVia
         tempName = this.saveFileDialog.FileName;
       }
 
-      // Splitting on both '.' and '\\' and taking the second-to-last piece yields the bare name
+      // Splitting on '.', '\\' and '/' and taking the second-to-last piece yields the bare name
       // only when the file name holds a single dot. Example: "C:\\loads\\trip.ezh" splits to
       // {"C:","loads","trip","ezh"}, giving "trip"; "trip.v2.ezh" would give "v2".
       tempip = tempName.Split(getip);
@@ -582,7 +582,7 @@ namespace PritaVia
         this.LoadName.Enabled = true;
         // The load name is set only when the path has a directory part and the file name has
         // exactly one dot; otherwise the previous LoadName text is kept.
-        fileSeparator = file.Split('\\');
+        fileSeparator = file.Split('\\','/');
         if(fileSeparator.Length > 1)
         {
           string temp1 = fileSeparator[fileSeparator.Length-1];

@@ -70,13 +70,13 @@ namespace Tests
 			var lines = File.ReadAllLines(path);
 			Assert.Equal(new[] { "UN1789", "UN1203" }, lines.Select(l => l.Split('|')[3]));
 			Assert.All(lines, l => Assert.Equal(26, l.Split('|').Length));
-			Assert.EndsWith("trip1", Ui.Get<Label>(z, "LoadName").Text);
+			Assert.Equal("trip1", Ui.Get<Label>(z, "LoadName").Text);
 			Ui.Stop(z);
 
 			z = Ui.Start();
 			Ui.Toolbar(z, 6, Choose(path));
 			Assert.Equal(new[] { "UN1789", "UN1203" }, IDs(z));
-			Assert.EndsWith("trip1", Ui.Get<Label>(z, "LoadName").Text);
+			Assert.Equal("trip1", Ui.Get<Label>(z, "LoadName").Text);
 			Assert.Equal(placards, Placards(z));
 			Assert.Equal(warnings, Ui.Get<TextBox>(z, "WarningsTextBox").Text);
 			// The reopened acid still meets a cyanide with the 177.848(c) incompatibility.
@@ -89,13 +89,13 @@ namespace Tests
 		[Fact]
 		public void OpensTheLoadNamedOnTheCommandLine()
 		{
-			// The program itself, started as a user starts it with a backslash path; the runtime's
+			// The program itself, started as run.sh starts it with the load's full path; the runtime's
 			// trace shows what the load file code was handed and what it did.
 			Directory.CreateDirectory(Path.Combine(dir, "loads"));
 			Write(Path.Combine("loads", "trip1.ezh"), Acid, Gasoline);
 			var start = new ProcessStartInfo("mono",
 				"--trace=M:PritaVia.ZalbeRo:OpenLoadFileArgument,M:PritaVia.ZalbeRo:AddToHMTreeView,M:System.Windows.Forms.Label:set_Text \""
-				+ Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PritaVia.exe") + "\" \"loads\\trip1.ezh\"")
+				+ Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PritaVia.exe") + "\" \"" + Path.Combine(dir, "loads", "trip1.ezh") + "\"")
 				{ WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
 			start.EnvironmentVariables["MONO_IOMAP"] = "all";
 			var trace = new System.Collections.Generic.List<string>();
@@ -111,7 +111,7 @@ namespace Tests
 			}
 			lock (trace)
 			{
-				Assert.Contains(trace, l => l.Contains("ENTER: PritaVia.ZalbeRo:OpenLoadFileArgument") && l.EndsWith(":loads\\trip1.ezh])"));
+				Assert.Contains(trace, l => l.Contains("ENTER: PritaVia.ZalbeRo:OpenLoadFileArgument") && l.EndsWith("/loads/trip1.ezh])"));
 				Assert.Contains(trace, l => l.Contains("LEAVE: PritaVia.ZalbeRo:OpenLoadFileArgument") && l.EndsWith("result=1"));
 				Assert.Equal(2, trace.Count(l => l.Contains("ENTER: PritaVia.ZalbeRo:AddToHMTreeView")));
 				var after = trace.SkipWhile(l => !l.Contains("LEAVE: PritaVia.ZalbeRo:AddToHMTreeView")).ToList();
@@ -137,6 +137,34 @@ namespace Tests
 			Assert.Empty(IDs(z));
 			Assert.Equal(0, Ui.Get<TreeView>(z, "HMTreeView").Nodes.Count);
 			Assert.Equal("", Ui.Get<Label>(z, "LoadName").Text);
+
+			// A load opened as the command line opens it is named, so it can be deleted too.
+			path = Write("trip2.ezh", Gasoline);
+			Ui.Call(z, "OpenLoadFileArgument", path);
+			Ui.Toolbar(z, 8);
+			Assert.False(File.Exists(path));
+			Ui.Stop(z);
+		}
+
+		[Fact]
+		public void OpenOrNewLoadInPlaceOfAnUnnamedLoadRecomputesThePlacards()
+		{
+			var z = Ui.Start();
+			Ui.Add(z, "UN1203", "1500");
+			Assert.Equal("1 placard required.:Flammable Liquid", Placards(z));
+			Ui.Replies.Enqueue(DialogResult.No);
+			Ui.Toolbar(z, 6, Choose(Write("trip1.ezh", Acid)));
+			Assert.Equal(new[] { "UN1789" }, IDs(z));
+			Assert.Equal("No Placarding Required:", Placards(z));
+			Ui.Stop(z);
+
+			z = Ui.Start();
+			Ui.Add(z, "UN1203", "1500");
+			Ui.Replies.Enqueue(DialogResult.No);
+			Ui.Toolbar(z, 7);
+			Assert.Empty(IDs(z));
+			Assert.Equal("No Placarding Required:", Placards(z));
+			Assert.Equal("", Ui.Get<TextBox>(z, "WarningsTextBox").Text);
 			Ui.Stop(z);
 		}
 
@@ -161,7 +189,7 @@ namespace Tests
 			Ui.Toolbar(z, 6, Choose(saved), Choose(Write("trip2.ezh", Acid)));
 			Assert.Equal(new[] { Gasoline }, File.ReadAllLines(saved));
 			Assert.Equal(new[] { "UN1789" }, IDs(z));
-			Assert.EndsWith("trip2", Ui.Get<Label>(z, "LoadName").Text);
+			Assert.Equal("trip2", Ui.Get<Label>(z, "LoadName").Text);
 
 			// A cancelled save keeps the load, but the open dialog still comes; a record without
 			// 26 fields refuses the whole file and leaves an empty load.

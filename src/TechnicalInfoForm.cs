@@ -131,6 +131,8 @@ namespace PritaVia
         if((this.textBox1.Text == null) || (this.textBox1.Text == ""))
         {
           MessageBox.Show("Please provide technical inforamtion", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+          // Mono keeps the closed message box among this form's owned forms; its finalizer would lay this form out with fonts already finalized.
+          foreach (Form box in this.OwnedForms) box.Owner = null;
           return;
         }
         else
@@ -172,6 +174,7 @@ namespace PritaVia
         if((this.textBox1.Text == null) || (this.textBox1.Text == ""))
         {
           MessageBox.Show("Please provide technical inforamtion", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+          foreach (Form box in this.OwnedForms) box.Owner = null;
           e.Cancel = true;
           return;
         }

@@ -1038,14 +1038,12 @@ namespace PritaVia
                     //show the listofcommodities in datagrid
                     if(ListOfCommodities.Count>0)
                     {
-                        // The grid is bound only when something was added; an empty list leaves it
-                        // unbound.
                         bolDataGrid.DataSource=ListOfCommodities;
                     }
-                    //if no commodities, clear the datagrid
+                    //if no commodities, clear the datagrid (bound to the empty list)
                     if(ListOfCommodities.Count==0)
                     {
-                        bolDataGrid.DataSource=null;
+                        bolDataGrid.DataSource=ListOfCommodities;
                         return;
                     }
                 }
@@ -1053,12 +1051,15 @@ namespace PritaVia
                 {
                     //close form and clear datagrid
                     this.Close();
-                    // Close in Load still goes through bol_Closing. The DataSource reset after it
-                    // runs whether or not the user kept the form open.
-                    bolDataGrid.DataSource=null;
+                    // Close in Load still goes through bol_Closing. The grid is bound to the empty
+                    // list after it, whether or not the user kept the form open.
+                    bolDataGrid.DataSource=ListOfCommodities;
                     return;
                 }
             }
+            // The grid is bound to the commodity list, empty or not: Mono's DataGrid ends the
+            // current edit of its list when it loses the focus, and throws when it has none.
+            bolDataGrid.DataSource=ListOfCommodities;
         }
 
         //putting values into hazmatlist
@@ -2384,10 +2385,10 @@ namespace PritaVia
                         bolDataGrid.DataSource=null;
                         bolDataGrid.DataSource=ListOfCommodities;
                     }
-                    //if no commodities, clear the datagrid
+                    //if no commodities, clear the datagrid (bound to the empty list)
                     if(ListOfCommodities.Count==0)
                     {
-                        bolDataGrid.DataSource=null;
+                        bolDataGrid.DataSource=ListOfCommodities;
                         return;
                     }
                 }

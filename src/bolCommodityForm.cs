@@ -326,6 +326,8 @@ namespace PritaVia
 			catch
 			{
 				MessageBox.Show("Please enter the number of packages as a whole number", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				// Mono keeps the closed message box among this form's owned forms; its finalizer would lay this form out with fonts already finalized.
+				foreach (Form box in this.OwnedForms) box.Owner = null;
 				return;
 			}
 			try
@@ -335,6 +337,7 @@ namespace PritaVia
 			catch
 			{
 				MessageBox.Show("Please enter the weight in lbs as a number", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				foreach (Form box in this.OwnedForms) box.Owner = null;
 				return;
 			}
 

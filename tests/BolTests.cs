@@ -103,6 +103,9 @@ namespace Tests
 			var z = Ui.Start();
 			foreach (var id in new[] { "UN1203", "UN3077" })
 				Ui.Add(z, id, id == "UN1203" ? "1500" : "200");
+			// Forms still owned by the technical name and commodity forms after their refusals: a
+			// closed refusal box left owned makes the form's finalizer abort the program.
+			int owned = -1;
 			Ui.Replies.Enqueue(DialogResult.Yes);
 			Bol(z, b =>
 			{
@@ -115,6 +118,7 @@ namespace Tests
 				Form add = null;
 				Ui.Answer(() => Ui.Press(b, "AddCommodityButton"),
 					f => Refused(Line("1.5", "20", "Labels"), add = f), f => Refused(Line("1", "x"), f), Line("1", "20"));
+				owned += add.OwnedForms.Length;
 				add.Dispose();
 				Assert.Equal(3, Lines(b).Count);
 				var added = (BolCommodity)Lines(b)[2];
@@ -140,17 +144,45 @@ namespace Tests
 					Assert.Equal("1500", Ui.Find<TextBox>(f, "WeightTextBox").Text);
 					Line("3")(f);
 				},
-				f => { Ui.Find<TextBox>(f, "textBox1").Text = "zinc oxide"; Ui.Press(f, "button1"); },
+				f =>
+				{
+					Refused(t => Ui.Press(t, "button1"), f);
+					owned = f.OwnedForms.Length;
+					Ui.Find<TextBox>(f, "textBox1").Text = "zinc oxide";
+					Ui.Press(f, "button1");
+				},
 				f =>
 				{
 					Assert.Equal("Commodity 2 of  2", Ui.Find<Label>(f, "NumberOfHMLabel").Text);
 					Assert.Contains("Technical name", Ui.Find<Label>(f, "ReminderLabel").Text);
 					Line("2")(f);
 				});
+			Assert.Equal(0, owned);
 			var lines = Ui.Messages.FindAll(m => m.StartsWith("Please enter"));
 			Assert.Equal(new[] { "Please enter the number of packages as a whole number", "Please enter the weight in lbs as a number" }, lines);
 			Assert.Equal(2, Ui.Messages.FindAll(m => m.Contains("are you sure you want to quit")).Count);
 			Assert.DoesNotContain(Ui.Messages, m => m.StartsWith("unexpected"));
+			Ui.Stop(z);
+		}
+
+		[Fact]
+		public void ABillIsMadeByHandWhenTheImportIsCancelledAndTheFormKept()
+		{
+			var z = Ui.Start();
+			Ui.Add(z, "UN1203", "1500");
+			Ui.Replies.Enqueue(DialogResult.Cancel);
+			Ui.Replies.Enqueue(DialogResult.No);
+			Bol(z, b =>
+			{
+				Ui.Find<TextBox>(b, "ConsNameTextBox").Focus();
+				Ui.Answer(() => Ui.Press(b, "AddCommodityButton"), Line("1", "20", "Labels"));
+				Assert.Single(Lines(b));
+				Ui.Replies.Enqueue(DialogResult.OK);
+				Ui.Answer(() => Ui.Press(b, "DeleteCommodity"));
+				Assert.Empty(Lines(b));
+				Close(b);
+			});
+			Assert.Equal(2, Ui.Messages.FindAll(m => m.Contains("are you sure you want to quit")).Count);
 			Ui.Stop(z);
 		}
 
@@ -210,6 +242,8 @@ namespace Tests
 			float weight = 0;
 			Bol(z, b =>
 			{
+				// A click in a box takes the focus from the grid, which has it when the form opens.
+				Ui.Find<TextBox>(b, "ShipNameTextBox").Focus();
 				Ui.Find<TextBox>(b, "ShipNameTextBox").Text = "Acme Chemicals";
 				Ui.Find<TextBox>(b, "ShipCityStateZipTextBox").Text = "Reno NV 89501";
 				Ui.Find<TextBox>(b, "ERNumberTextBox").Text = "800-555-0100";

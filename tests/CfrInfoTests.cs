@@ -12,13 +12,6 @@ namespace Tests
 {
 	public class CfrInfoTests
 	{
-		static void Select(ZalbeRo z, TreeNode node)
-		{
-			// A click on the node gives the tree the focus.
-			Ui.Get<TreeView>(z, "HMTreeView").Focus();
-			Ui.Get<TreeView>(z, "HMTreeView").SelectedNode = node;
-		}
-
 		static TreeNode Child(TreeNode root, string text)
 		{
 			return root.Nodes.Cast<TreeNode>().Single(n => n.Text == text).Nodes[0];
@@ -57,7 +50,7 @@ namespace Tests
 		{
 			var z = Ui.Start();
 			Ui.Add(z, "UN1017", "1000");
-			Select(z, Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
+			Ui.Select(Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
 			Ui.Toolbar(z, 3, f =>
 			{
 				var text = Ui.Find<TextBox>(f, "CFRTextBox");
@@ -107,7 +100,7 @@ namespace Tests
 		{
 			var z = Ui.Start();
 			Ui.Add(z, "UN3082", "1000");
-			Select(z, Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
+			Ui.Select(Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
 			Ui.Toolbar(z, 3, f =>
 			{
 				f.Refresh();
@@ -146,14 +139,14 @@ namespace Tests
 			var z = Ui.Start();
 			Ui.Add(z, "UN3082", "1000");
 			var root = Ui.Get<TreeView>(z, "HMTreeView").Nodes[0];
-			Select(z, Child(root, "Special Provisions"));
+			Ui.Select(Child(root, "Special Provisions"));
 			Ui.Toolbar(z, 3, f =>
 			{
 				var lines = Ui.Find<RichTextBox>(f, "richTextSP").Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 				Assert.Equal(new[] { "8", "IB3", "T4", "TP1", "TP29" }, lines.Select(l => l.Split()[0]));
 				f.Close();
 			});
-			Select(z, Child(root, "Symbols"));
+			Ui.Select(Child(root, "Symbols"));
 			Ui.Toolbar(z, 3, f =>
 			{
 				Assert.Equal("Symbols", f.Text);

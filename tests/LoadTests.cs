@@ -147,8 +147,7 @@ namespace Tests
 			Assert.Equal("4.3; 3", Placards(z));
 
 			var tree = Ui.Get<TreeView>(z, "HMTreeView");
-			tree.Focus();
-			tree.SelectedNode = tree.Nodes[1];
+			Ui.Select(tree.Nodes[1]);
 			Ui.Toolbar(z, 1);
 			Assert.Single(tree.Nodes);
 			Assert.Equal("UN1203", Hm(z, 0).Hm.ID);

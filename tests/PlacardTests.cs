@@ -120,9 +120,7 @@ namespace Tests
 		{
 			var z = Ui.Start();
 			Add(z, "UN1203", "100");
-			var tree = Ui.Get<TreeView>(z, "HMTreeView");
-			tree.Focus();
-			tree.SelectedNode = tree.Nodes[0];
+			Ui.Select(Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
 			Ui.Toolbar(z, 10);
 			Assert.Equal("UN1203 Gasoline 3 II", Clipboard.GetText());
 			Ui.Stop(z);

@@ -47,6 +47,13 @@ namespace Tests
 			Find<Button>(form, button).PerformClick();
 		}
 
+		/// <summary>Selects node as a click on it does, which also gives its tree the focus.</summary>
+		public static void Select(TreeNode node)
+		{
+			node.TreeView.Focus();
+			node.TreeView.SelectedNode = node;
+		}
+
 		/// <summary>Shows the main form as Application.Run does, which runs its Load handler.</summary>
 		public static PritaVia.ZalbeRo Start()
 		{

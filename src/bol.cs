@@ -2137,6 +2137,9 @@ namespace PritaVia
                     }
                     catch
                     {
+                        // A page that fails would fail again, as index and morePage have not
+                        // moved, so the count stops at the pages counted so far.
+                        Simulate=false;
                     }
                 }
                 //incase there's a problem

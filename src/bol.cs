@@ -804,9 +804,17 @@ namespace PritaVia
             {
                 // The key is created with an empty value so that PreviewPrintBOL_Click, which
                 // writes only when the key already exists, can save shipper details later. An
-                // empty value splits into one field and fills nothing.
-                key = Registry.LocalMachine.CreateSubKey("Software\\zalbero_bol_shipper_info");
-                key.SetValue("key", "");
+                // empty value splits into one field and fills nothing. A user without the rights
+                // to write under LocalMachine gets no key, and the shipper details are not saved.
+                try
+                {
+                    key = Registry.LocalMachine.CreateSubKey("Software\\zalbero_bol_shipper_info");
+                    key.SetValue("key", "");
+                }
+                catch
+                {
+
+                }
             }
             else
             {
@@ -1579,7 +1587,7 @@ namespace PritaVia
                 //and save them in regystry
                 RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\zalbero_bol_shipper_info");
                 // The key is opened read-only here. It is written only when it already exists,
-                // which bol_Load ensures by creating it.
+                // which bol_Load ensures by creating it when the user has the rights.
                 if(key!=null)
                 {
                     string TheValue=null;

@@ -810,6 +810,7 @@ namespace PritaVia
                 {
                     key = Registry.LocalMachine.CreateSubKey("Software\\zalbero_bol_shipper_info");
                     key.SetValue("key", "");
+                    key.Close();
                 }
                 catch
                 {
@@ -852,6 +853,7 @@ namespace PritaVia
                 {
 
                 }
+                key.Close();
 
             }
             
@@ -1610,8 +1612,10 @@ namespace PritaVia
                     // is opened again through CreateSubKey to get one that accepts SetValue.
                     // Writing under LocalMachine can be refused for users without the rights; the
                     // catch then drops the save and printing continues.
+                    key.Close();
                     key = Registry.LocalMachine.CreateSubKey("Software\\zalbero_bol_shipper_info");
                     key.SetValue("key",TheValue);
+                    key.Close();
                 }
             }
             catch

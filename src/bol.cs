@@ -1383,8 +1383,8 @@ namespace PritaVia
                 if(lables.Length>1)
                 {
                     // The bracket is built only when there are at least two labels. Entries equal
-                    // to ClassID are skipped, and the trailing space is trimmed before ")". Labels
-                    // "3, 6.1" with class 3 give "(6.1)".
+                    // to ClassID are skipped, and a trailing comma and space are trimmed before ")".
+                    // Labels "3, 6.1" and "6.1, 3" with class 3 both give "(6.1)".
                     subLables="(";
                     //go through sub labels
                     for(int i=0; i<lables.Length;i++)
@@ -1402,7 +1402,7 @@ namespace PritaVia
                         //if it is the mother class ignore it, because it exists already
                     }
                     //put together the subs
-                    subLables=subLables.Trim();
+                    subLables=subLables.Trim().TrimEnd(',');
                     subLables+=")";
                     Desc+=subLables;
                     Desc+=" ";

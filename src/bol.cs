@@ -2949,6 +2949,7 @@ namespace PritaVia
                                 DialogResult result = BDform.ShowDialog();
                                 if(result==DialogResult.Cancel)
                                 {
+                                    sr.Close();
                                     return false;
                                 }
                                 BolCommodity BC=BDform.GetCommodity;

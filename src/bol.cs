@@ -2767,9 +2767,10 @@ namespace PritaVia
                 
                 StreamReader sr;
                 sr = new StreamReader(OpenConsngAddrssDialog.FileName);
-                // Only the first line is read. An empty file returns null here, so the Split
-                // throws and the caller's catch swallows it.
+                // Only the first line is read, and the file is closed at once. An empty file
+                // returns null here, so the Split throws and the caller's catch swallows it.
                 strToRead=sr.ReadLine();
+                sr.Close();
 
                 //delimieted by pipeline
                 Extract=strToRead.Split(new char[] {'|'});

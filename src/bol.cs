@@ -1641,6 +1641,7 @@ namespace PritaVia
                 PrintPreviewDialog printPreviewDialog1 = new PrintPreviewDialog();
                 printPreviewDialog1.Document=printBOL;
                 printPreviewDialog1.ShowDialog();
+                printPreviewDialog1.Dispose();
             }
             catch
             {

@@ -2537,7 +2537,7 @@ namespace PritaVia
             if(ConsNameTextBox.Text!="" && ConsNameTextBox.Text!=null)
             {
                 SaveConsngAddrssDialog.Filter="ezc files|*.ezc";
-                SaveConsngAddrssDialog.InitialDirectory="mydocuments\\";
+                SaveConsngAddrssDialog.InitialDirectory=Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
                 SaveConsngAddrssDialog.RestoreDirectory=true;
                 SaveConsngAddrssDialog.FileName=ConsNameTextBox.Text;
                 // The consignee name is proposed as the file name. FileFullPath holds that
@@ -2711,7 +2711,7 @@ namespace PritaVia
             if(ConsNameTextBox.Text!="" && ConsNameTextBox.Text!=null)
             {
                 SaveConsngAddrssDialog.Filter="ezt files|*.ezt";
-                SaveConsngAddrssDialog.InitialDirectory="mydocuments\\";
+                SaveConsngAddrssDialog.InitialDirectory=Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
                 SaveConsngAddrssDialog.RestoreDirectory=true;
                 SaveConsngAddrssDialog.FileName=ConsNameTextBox.Text;
                 FileFullPath = SaveConsngAddrssDialog.FileName;

@@ -2145,6 +2145,7 @@ namespace PritaVia
                         else
                         {
                             Simulate=false;
+                            g.Dispose();
                             return numofpages;
                         }
                     }
@@ -2156,6 +2157,7 @@ namespace PritaVia
                     }
                 }
                 //incase there's a problem
+                g.Dispose();
                 return numofpages;
         }
         #region Buttons

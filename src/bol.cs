@@ -804,9 +804,18 @@ namespace PritaVia
             {
                 // The key is created with an empty value so that PreviewPrintBOL_Click, which
                 // writes only when the key already exists, can save shipper details later. An
-                // empty value splits into one field and fills nothing.
-                key = Registry.LocalMachine.CreateSubKey("Software\\zalbero_bol_shipper_info");
-                key.SetValue("key", "");
+                // empty value splits into one field and fills nothing. A user without the rights
+                // to write under LocalMachine gets no key, and the shipper details are not saved.
+                try
+                {
+                    key = Registry.LocalMachine.CreateSubKey("Software\\zalbero_bol_shipper_info");
+                    key.SetValue("key", "");
+                    key.Close();
+                }
+                catch
+                {
+
+                }
             }
             else
             {
@@ -844,6 +853,7 @@ namespace PritaVia
                 {
 
                 }
+                key.Close();
 
             }
             
@@ -1373,8 +1383,8 @@ namespace PritaVia
                 if(lables.Length>1)
                 {
                     // The bracket is built only when there are at least two labels. Entries equal
-                    // to ClassID are skipped, and the trailing space is trimmed before ")". Labels
-                    // "3, 6.1" with class 3 give "(6.1)".
+                    // to ClassID are skipped, and a trailing comma and space are trimmed before ")".
+                    // Labels "3, 6.1" and "6.1, 3" with class 3 both give "(6.1)".
                     subLables="(";
                     //go through sub labels
                     for(int i=0; i<lables.Length;i++)
@@ -1392,7 +1402,7 @@ namespace PritaVia
                         //if it is the mother class ignore it, because it exists already
                     }
                     //put together the subs
-                    subLables=subLables.Trim();
+                    subLables=subLables.Trim().TrimEnd(',');
                     subLables+=")";
                     Desc+=subLables;
                     Desc+=" ";
@@ -1579,7 +1589,7 @@ namespace PritaVia
                 //and save them in regystry
                 RegistryKey key = Registry.LocalMachine.OpenSubKey("Software\\zalbero_bol_shipper_info");
                 // The key is opened read-only here. It is written only when it already exists,
-                // which bol_Load ensures by creating it.
+                // which bol_Load ensures by creating it when the user has the rights.
                 if(key!=null)
                 {
                     string TheValue=null;
@@ -1602,8 +1612,10 @@ namespace PritaVia
                     // is opened again through CreateSubKey to get one that accepts SetValue.
                     // Writing under LocalMachine can be refused for users without the rights; the
                     // catch then drops the save and printing continues.
+                    key.Close();
                     key = Registry.LocalMachine.CreateSubKey("Software\\zalbero_bol_shipper_info");
                     key.SetValue("key",TheValue);
+                    key.Close();
                 }
             }
             catch
@@ -1629,6 +1641,7 @@ namespace PritaVia
                 PrintPreviewDialog printPreviewDialog1 = new PrintPreviewDialog();
                 printPreviewDialog1.Document=printBOL;
                 printPreviewDialog1.ShowDialog();
+                printPreviewDialog1.Dispose();
             }
             catch
             {
@@ -2132,14 +2145,19 @@ namespace PritaVia
                         else
                         {
                             Simulate=false;
+                            g.Dispose();
                             return numofpages;
                         }
                     }
                     catch
                     {
+                        // A page that fails would fail again, as index and morePage have not
+                        // moved, so the count stops at the pages counted so far.
+                        Simulate=false;
                     }
                 }
                 //incase there's a problem
+                g.Dispose();
                 return numofpages;
         }
         #region Buttons
@@ -2521,7 +2539,7 @@ namespace PritaVia
             if(ConsNameTextBox.Text!="" && ConsNameTextBox.Text!=null)
             {
                 SaveConsngAddrssDialog.Filter="ezc files|*.ezc";
-                SaveConsngAddrssDialog.InitialDirectory="mydocuments\\";
+                SaveConsngAddrssDialog.InitialDirectory=Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
                 SaveConsngAddrssDialog.RestoreDirectory=true;
                 SaveConsngAddrssDialog.FileName=ConsNameTextBox.Text;
                 // The consignee name is proposed as the file name. FileFullPath holds that
@@ -2695,7 +2713,7 @@ namespace PritaVia
             if(ConsNameTextBox.Text!="" && ConsNameTextBox.Text!=null)
             {
                 SaveConsngAddrssDialog.Filter="ezt files|*.ezt";
-                SaveConsngAddrssDialog.InitialDirectory="mydocuments\\";
+                SaveConsngAddrssDialog.InitialDirectory=Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
                 SaveConsngAddrssDialog.RestoreDirectory=true;
                 SaveConsngAddrssDialog.FileName=ConsNameTextBox.Text;
                 FileFullPath = SaveConsngAddrssDialog.FileName;
@@ -2752,9 +2770,10 @@ namespace PritaVia
                 
                 StreamReader sr;
                 sr = new StreamReader(OpenConsngAddrssDialog.FileName);
-                // Only the first line is read. An empty file returns null here, so the Split
-                // throws and the caller's catch swallows it.
+                // Only the first line is read, and the file is closed at once. An empty file
+                // returns null here, so the Split throws and the caller's catch swallows it.
                 strToRead=sr.ReadLine();
+                sr.Close();
 
                 //delimieted by pipeline
                 Extract=strToRead.Split(new char[] {'|'});
@@ -2934,6 +2953,7 @@ namespace PritaVia
                                 DialogResult result = BDform.ShowDialog();
                                 if(result==DialogResult.Cancel)
                                 {
+                                    sr.Close();
                                     return false;
                                 }
                                 BolCommodity BC=BDform.GetCommodity;

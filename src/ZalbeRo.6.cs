@@ -127,7 +127,7 @@ namespace PritaVia
 							{
 								// RemoveAt shifts later items down, so the scan restarts from the
 								// start rather than skipping the next entry.
-								i = 0;
+								i = -1;
 							}
 							else if (idc.a_HM.Count == 0)
 							{
@@ -136,7 +136,7 @@ namespace PritaVia
 								DangerousContainer.RemoveAt(j);
 								if (DangerousContainer.Count > 0)
 								{
-									j = 0;
+									j = -1;
 									break;
 								}
 							}
@@ -645,7 +645,7 @@ namespace PritaVia
 
 		/// <summary>
 		/// Only one placard is added however many containers lack bulk entries. It uses the first
-		/// such container's entries, but the ID, class and PIH of Container[0].
+		/// such container's entries, ID, class and PIH.
 		/// </summary>
 		private void CheckForTableI(ArrayList Container) 
 		{
@@ -658,13 +658,13 @@ namespace PritaVia
 					idc = (IDContainer)Container[i];
 					if (!FoundBulk(idc))
 					{
-						badBulk.Add(idc.a_HM);
+						badBulk.Add(idc);
 					}
 				}
 				if (badBulk.Count > 0)
 				{
-					idc = (IDContainer)Container[0];
-					g_PlacardList.Add(new Placard((ArrayList)badBulk[0],idc.Marked,false,idc.PIH,idc.ID,idc.ClassID,GetClassName(idc.ClassID),0,g_PNextPlacardPos,null));
+					idc = (IDContainer)badBulk[0];
+					g_PlacardList.Add(new Placard(idc.a_HM,idc.Marked,false,idc.PIH,idc.ID,idc.ClassID,GetClassName(idc.ClassID),0,g_PNextPlacardPos,null));
 				}
 			}
 		}
@@ -747,7 +747,7 @@ namespace PritaVia
 		}
 
 		/// <summary>
-		/// Drops zone B groups under 2205 pounds and then moves a heavier group to index 0. For
+		/// Drops zone B groups under 2205 pounds and then moves the heaviest group to index 0. For
 		/// example, a group of 1500 pounds is removed, while one of 2300 pounds stays.
 		/// </summary>
 		private void CheckForZoneB2Over()
@@ -796,8 +796,8 @@ namespace PritaVia
 					hm = (SelectedHM)sb.a_HM[i];
 					TableII += hm.Weight;
 				}
-				// Each later group is compared with the weight summed from the group first found
-				// at index 0. A heavier group is swapped into index 0.
+				// Each later group is compared with the weight of the group now at index 0. A
+				// heavier group is swapped into index 0.
 				for (int i = 1; i < ZoneB2Over.Count; i++)
 				{
 					ZoneB = 0;
@@ -812,13 +812,14 @@ namespace PritaVia
 						temp = (SubContainer)ZoneB2Over[0];
 						ZoneB2Over[0] = ZoneB2Over[i];
 						ZoneB2Over[i] = temp;
+						TableII = ZoneB;
 					}
 				}
 			}
 		}
 
 		/// <summary>
-		/// Drops zone A groups under 2205 pounds and then moves a heavier group to index 0, the
+		/// Drops zone A groups under 2205 pounds and then moves the heaviest group to index 0, the
 		/// same way as zone B.
 		/// </summary>
 		private void CheckForZoneA2Over()
@@ -864,8 +865,8 @@ namespace PritaVia
 					hm = (SelectedHM)sb.a_HM[i];
 					TableII += hm.Weight;
 				}
-				// Each later group is compared with the weight summed from the group first found
-				// at index 0. A heavier group is swapped into index 0.
+				// Each later group is compared with the weight of the group now at index 0. A
+				// heavier group is swapped into index 0.
 				for (int i = 1; i < ZoneA2Over.Count; i++)
 				{
 					ZoneA = 0;
@@ -880,6 +881,7 @@ namespace PritaVia
 						temp = (SubContainer)ZoneA2Over[0];
 						ZoneA2Over[0] = ZoneA2Over[i];
 						ZoneA2Over[i] = temp;
+						TableII = ZoneA;
 					}
 				}
 			}
@@ -920,12 +922,13 @@ namespace PritaVia
 									if (SelectedHM.Hm.ShippingName == hm.Hm.ShippingName && SelectedHM.Hm.ID == hm.Hm.ID && SelectedHM.PIH == hm.PIH && SelectedHM.Hm.ClassID == hm.Hm.ClassID)
 									{
 										sc.a_HM.RemoveAt(j);
-										if (j > 0) { j = 0; }
+										j = -1;
 										if (sc.a_HM.Count == 0) 
 										{
 											SubsidiaryContainer.RemoveAt(i);
-											i = 0;
+											i = -1;
 										}
+										break;
 									}
 								}
 							}
@@ -968,7 +971,7 @@ namespace PritaVia
 							if (sc.a_HM.Count == 0) 
 							{
 								SubsidiaryContainer.RemoveAt(i);
-								i = 0;
+								i = -1;
 								ReStart = false;
 							}
 						}
@@ -1009,7 +1012,7 @@ namespace PritaVia
 							if (idc.a_HM.Count == 0) 
 							{
 								container.RemoveAt(i);
-								i = 0;
+								i = -1;
 								ReStart = false;
 							}
 						}
@@ -1047,12 +1050,13 @@ namespace PritaVia
 									if (SelectedHM.Hm.ShippingName == hm.Hm.ShippingName && SelectedHM.Hm.ID == hm.Hm.ID && SelectedHM.PIH == hm.PIH && SelectedHM.Hm.ClassID == hm.Hm.ClassID)
 									{
 										sc.a_HM.RemoveAt(j);
-										if (j > 0) { j = 0; }
+										j = -1;
 										if (sc.a_HM.Count == 0) 
 										{
 											SubsidiaryContainer.RemoveAt(i);
-											i = 0;
+											i = -1;
 										}
+										break;
 									}
 								}
 							}
@@ -1095,7 +1099,7 @@ namespace PritaVia
 							if (idc.a_HM.Count == 0) 
 							{
 								container.RemoveAt(i);
-								i = 0;
+								i = -1;
 								ReStart = false;
 							}
 						}

@@ -16,14 +16,13 @@ namespace PritaVia
       {
         try
         {
-          // The extension is appended to the text box itself, so the displayed load name now ends
-          // in ".ezh", and each repeated call appends another one.
-          this.LoadName.Text += ".ezh";
+          // The extension goes on the file name only, so the displayed load name stays as it is.
+          string autoName = this.LoadName.Text + ".ezh";
           // The path is relative, so the file lands in the process's current directory; false
           // means an existing file of that name is overwritten.
-          StreamWriter mySave = new StreamWriter(this.LoadName.Text,false);
-          ParseSaveFile(ref mySave);
-          mySave.Close();
+          StreamWriter mySave = new StreamWriter(autoName,false);
+          try{ParseSaveFile(ref mySave);}
+          finally{mySave.Close();}
           MessageBox.Show("Your current load has been saved","Message!",MessageBoxButtons.OK,MessageBoxIcon.Warning);
         }
         catch(Exception exp)

@@ -87,6 +87,28 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AutoSaveWritesTheLoadUnderItsNameEachTime()
+		{
+			var z = Ui.Start();
+			Ui.Toolbar(z, 7, Ui.Type("TrailerNumberTextBox", "T100"));
+			Ui.Add(z, "UN1203", "1000");
+			var saved = new ArrayList();
+			var cwd = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = dir;   // AutoSaveFile writes to a path relative to it
+			try
+			{
+				Ui.Answer(() => saved.Add(Ui.Call(z, "AutoSaveFile")));
+				Ui.Answer(() => saved.Add(Ui.Call(z, "AutoSaveFile")));
+			}
+			finally { Environment.CurrentDirectory = cwd; }
+			Assert.Equal(new object[] { true, true }, saved.ToArray());
+			Assert.Equal("T100", Ui.Get<Label>(z, "LoadName").Text);
+			Assert.Equal(new[] { "T100.ezh" }, Directory.GetFiles(dir).Select(Path.GetFileName));
+			Assert.Equal(new[] { Gasoline }, File.ReadAllLines(Path.Combine(dir, "T100.ezh")));
+			Ui.Stop(z);
+		}
+
+		[Fact]
 		public void OpensTheLoadNamedOnTheCommandLine()
 		{
 			// The program itself, started as run.sh starts it with the load's full path; the runtime's

@@ -77,17 +77,19 @@ namespace PritaVia
       {
 
         this.saveFileDialog.Filter = "ezh files|*.ezh";
-        this.saveFileDialog.InitialDirectory="mydocuments\\";
+        this.saveFileDialog.InitialDirectory=Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
         this.saveFileDialog.RestoreDirectory = true;
         this.saveFileDialog.FileName = this.LoadName.Text;
         // This stores the proposed name before the dialog runs; it is overwritten with the chosen
-        // full path only after a successful save.
+        // full path only after a successful save, and put back when the dialog is cancelled.
+        string lastPath = FileFullPath;
         FileFullPath = saveFileDialog.FileName;
 
         DialogResult res = saveFileDialog.ShowDialog();
         //canceled
         if(res == DialogResult.Cancel)
         {
+          FileFullPath = lastPath;
           return false;
         }
         else
@@ -97,8 +99,8 @@ namespace PritaVia
           {
               //save operation
               StreamWriter mySave = new StreamWriter(saveFileDialog.FileName,false);
-              ParseSaveFile(ref mySave);
-              mySave.Close();
+              try{ParseSaveFile(ref mySave);}
+              finally{mySave.Close();}
               //Set name of File
               this.LoadName.Text = SetFileName(false);
               //Set file path name for removal
@@ -296,9 +298,10 @@ namespace PritaVia
           else
           {LimitedQuantity=false;}
 
-          // A weight field that is not a number throws here, outside any handler, leaving the
-          // reader open and a partly filled load.
-          weight = Double.Parse(tempArray[13].Trim());
+          // A weight field that is not a number throws here, outside any handler, leaving a partly
+          // filled load; the reader is closed first.
+          try{weight = Double.Parse(tempArray[13].Trim());}
+          catch{myOpen.Close(); throw;}
           
           PIH = tempArray[14].Trim();
           if(PIH == ""){PIH = null;}
@@ -498,7 +501,8 @@ namespace PritaVia
           else
             {LimitedQuantity=false;}
 
-          weight = Double.Parse(tempArray[13].Trim());
+          try{weight = Double.Parse(tempArray[13].Trim());}
+          catch{myOpen.Close(); throw;}
           PIH = tempArray[14].Trim();
           if(PIH == ""){PIH = null;}
 

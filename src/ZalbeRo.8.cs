@@ -255,6 +255,7 @@ namespace PritaVia
 								un_id = tempPlacard.s_ID.Substring(2,4);
 							Bitmap pBitmap = new Bitmap(100,100);
 							
+							cg.Dispose();
 							cg = Graphics.FromImage(pBitmap);
 
 							Pen p = new Pen(Color.Black, (float)9);
@@ -264,6 +265,7 @@ namespace PritaVia
 							cg.DrawRectangle(p,30,20,40,20);
 							SolidBrush tempBrush = new SolidBrush(Color.Orange);
 							cg.FillRectangle(tempBrush,30,20,40,20);
+							tempBrush.Dispose();
 							tempBrush = new SolidBrush(Color.Black);
 							cg.DrawString(un_id,drawFont,tempBrush,28,20);
 							this.AlternatePlacardImageList.Images.Add(pBitmap);
@@ -384,6 +386,7 @@ namespace PritaVia
 								AlternatePlacardLabel.Text = "1 alternate placard";
 								Bitmap pBitmap = new Bitmap(100,100);
 							
+								cg.Dispose();
 								cg = Graphics.FromImage(pBitmap);
 								pString = "PritaVia.ORGANIC_PEROXIDE_NEW_WID.bmp";
 								Assembly assem = this.GetType().Assembly;
@@ -400,9 +403,12 @@ namespace PritaVia
 								AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 
 
+								drawFont.Dispose();
 								drawFont = new Font("arial",15);
 								pBitmap = new Bitmap(100,100);
+								cg.Dispose();
 								cg = Graphics.FromImage(pBitmap);
+								tempBrush.Dispose();
 								tempBrush = new SolidBrush(Color.Black);
 								cg.DrawString("OR",drawFont,tempBrush,28,20);
 								this.AlternatePlacardImageList.Images.Add(pBitmap);
@@ -411,19 +417,24 @@ namespace PritaVia
 
 								pString = "PritaVia.ORGANIC_PEROXIDE_NEW.bmp";
 								assem = this.GetType().Assembly;
+								myFile.Close();
 								myFile = assem.GetManifestResourceStream(pString);
 								pBitmap = new Bitmap(myFile);
 								this.AlternatePlacardImageList.Images.Add(pBitmap);
 								this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,2,2));
 								
 
+								drawFont.Dispose();
 								drawFont = new Font("arial",12,FontStyle.Bold);
 								pBitmap = new Bitmap(100,100);
 							
+								cg.Dispose();
 								cg = Graphics.FromImage(pBitmap);
 								cg.DrawRectangle(p,30,20,40,20);
+								tempBrush.Dispose();
 								tempBrush = new SolidBrush(Color.Orange);
 								cg.FillRectangle(tempBrush,30,20,40,20);
+								tempBrush.Dispose();
 								tempBrush = new SolidBrush(Color.Black);
 								cg.DrawString(un_id,drawFont,tempBrush,28,20);
 								this.AlternatePlacardImageList.Images.Add(pBitmap);
@@ -434,9 +445,12 @@ namespace PritaVia
 
 
 
+								drawFont.Dispose();
 								drawFont = new Font("arial",15);
 								pBitmap = new Bitmap(100,100);
+								cg.Dispose();
 								cg = Graphics.FromImage(pBitmap);
+								tempBrush.Dispose();
 								tempBrush = new SolidBrush(Color.Black);
 								cg.DrawString("OR",drawFont,tempBrush,28,20);
 								this.AlternatePlacardImageList.Images.Add(pBitmap);
@@ -448,6 +462,7 @@ namespace PritaVia
 
 								pString = "PritaVia.ORGANIC_PEROXIDE.bmp";
 								assem = this.GetType().Assembly;
+								myFile.Close();
 								myFile = assem.GetManifestResourceStream(pString);
 								pBitmap = new Bitmap(myFile);
 								this.AlternatePlacardImageList.Images.Add(pBitmap);
@@ -460,13 +475,17 @@ namespace PritaVia
 
 
 
+								drawFont.Dispose();
 								drawFont = new Font("arial",12,FontStyle.Bold);
 								pBitmap = new Bitmap(100,100);
 							
+								cg.Dispose();
 								cg = Graphics.FromImage(pBitmap);
 								cg.DrawRectangle(p,30,20,40,20);
+								tempBrush.Dispose();
 								tempBrush = new SolidBrush(Color.Orange);
 								cg.FillRectangle(tempBrush,30,20,40,20);
+								tempBrush.Dispose();
 								tempBrush = new SolidBrush(Color.Black);
 								cg.DrawString(un_id,drawFont,tempBrush,28,20);
 								this.AlternatePlacardImageList.Images.Add(pBitmap);
@@ -477,6 +496,7 @@ namespace PritaVia
 								myFile.Close();
 								drawFont.Dispose();
 								tempBrush.Dispose();
+								p.Dispose();
 								
 							}
 						}
@@ -516,10 +536,12 @@ namespace PritaVia
 
 							pMyDogImage = new Bitmap(100,100);
 							
+							cg.Dispose();
 							cg = Graphics.FromImage(pMyDogImage);
 							cg.DrawRectangle(p,30,20,40,20);
 							SolidBrush tempBrush = new SolidBrush(Color.Orange);
 							cg.FillRectangle(tempBrush,30,20,40,20);
+							tempBrush.Dispose();
 							tempBrush = new SolidBrush(Color.Black);
 							cg.DrawString(un_id,drawFont,tempBrush,28,20);
 							this.AlternatePlacardImageList.Images.Add(pMyDogImage);

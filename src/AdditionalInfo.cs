@@ -361,7 +361,8 @@ namespace PritaVia
 		}
 
 		/// <summary>
-		/// The mirror of the Bulk rule: ticking Limited Quantity locks Bulk.
+		/// The mirror of the Bulk rule: ticking Limited Quantity locks Bulk. Unticking it unlocks
+		/// Bulk only for a class that Load leaves bulk open to, so class 1 and 7 stay blocked.
 		/// </summary>
 		private void LTDCheckBox_CheckedChanged(object sender, System.EventArgs e)
 		{
@@ -369,7 +370,7 @@ namespace PritaVia
 			{
 				BulkCheckBox.Enabled = false;
 			}
-			else if(!LTDCheckBox.Checked)
+			else if(!LTDCheckBox.Checked && !(hm.ClassID.StartsWith("1") || hm.ClassID.Equals("7")))
 				BulkCheckBox.Enabled = true;
 		}
 

@@ -215,6 +215,19 @@ namespace Tests
 			Assert.Equal("3 UN1203; 4.3", Placards(z));
 			Assert.Equal(2, Drawn(z));
 			Ui.Stop(z);
+
+			// Class 1 is never bulk: ticking and unticking Limited Quantity leaves the Bulk box off.
+			z = NewLoad("T2");
+			bool bulkOpen = true;
+			Add(z, "UN0081", "10", f =>
+			{
+				Ui.Find<CheckBox>(f, "LTDCheckBox").Checked = true;
+				Ui.Find<CheckBox>(f, "LTDCheckBox").Checked = false;
+				bulkOpen = Ui.Find<CheckBox>(f, "BulkCheckBox").Enabled;
+				Ui.Press(f, "OKButton");
+			});
+			Assert.False(bulkOpen);
+			Ui.Stop(z);
 		}
 
 		[Fact]

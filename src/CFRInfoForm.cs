@@ -2255,7 +2255,7 @@ namespace PritaVia
 						// Explosive entries carry a compatibility letter. For example, "1.4G" is
 						// cut to "1.4" to pick the image, and DrawLabel draws "G" from the
 						// 4-character class ID.
-						if (label.Length > 3)
+						if (label.Length >= 3)
 						{
 							str = label.Substring(0, 3);
 						}

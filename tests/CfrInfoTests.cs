@@ -96,6 +96,34 @@ namespace Tests
 		}
 
 		[Fact]
+		public void LabelingViewDrawsAnExplosiveLabelWithOrWithoutItsLetter()
+		{
+			var z = Ui.Start();
+			Ui.Add(z, "UN0081", "10");
+			var list = Ui.Get<ArrayList>(z, "SelectedHMList");
+			foreach (var label in new[] { "1.1D", "1.4" })
+			{
+				var hm = (SelectedHM)list[0];
+				hm.Hm.Label = label;
+				list[0] = hm;
+				Ui.Select(Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
+				Ui.Toolbar(z, 3, f =>
+				{
+					Ui.Find<RadioButton>(f, "LabelingRadioButton").Checked = true;
+					// The paint handler is called here, so that a throw fails the test (Mono's
+					// WmPaint would report it and paint again, without end).
+					using (var g = f.CreateGraphics())
+						Ui.Call(f, "CFRInfoForm_Paint", f, new PaintEventArgs(g, f.ClientRectangle));
+					// Drawing runs to its end, which fills the pager (no texts here).
+					Assert.Equal("1 of 0", Ui.Find<Label>(f, "xOfyLabel").Text);
+					f.Close();
+				});
+			}
+			Assert.Empty(Ui.Messages);
+			Ui.Stop(z);
+		}
+
+		[Fact]
 		public void PackingGroupPartsOpenTheirTipsAndEveryPartHasTextsInBothViews()
 		{
 			var z = Ui.Start();

@@ -1268,12 +1268,12 @@ namespace PritaVia
 		}
 		private void ShowToolTip(ToolTip tip, string str, Point point, Rectangle rect)
 		{
-			// The tip is placed below the part's first word rectangle and sized against the form's
-			// client width.
-			tip.SetRectYPos = rect.Bottom;
+			// The tip is a form of its own, so it takes screen coordinates: it is placed below the
+			// part's first word rectangle and kept inside the form's right client edge.
+			tip.SetRectYPos = this.PointToScreen(new Point(0, rect.Bottom)).Y;
 			tip.SetShipDescPart = str;
-			tip.SetPoint = point;
-			tip.SetParentRectWidth = this.ClientSize.Width;
+			tip.SetPoint = this.PointToScreen(point);
+			tip.SetParentRectWidth = this.PointToScreen(new Point(this.ClientSize.Width, 0)).X;
 			tip.Show();
 		}
 

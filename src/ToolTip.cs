@@ -19,7 +19,7 @@ namespace PritaVia
       /// Index of the name on show. Load resets it to 0, and each click advances and wraps it.
       /// </summary>
       private int ShipNameIndex; // index on shipping name list
-      private int ParentWidth = 0; // parental form width
+      private int ParentWidth = 0; // right edge of parental form's client area
       private System.Drawing.Font font; // Font used for tooltip text
       /// <summary>
       /// This single text is drawn only when ListOfShippingNames is empty.
@@ -371,12 +371,10 @@ namespace PritaVia
         if ((this.point.X + this.Width) > this.ParentWidth)
         {
           this.Left = this.ParentWidth - this.Width - 5;
-          this.Location = new System.Drawing.Point(this.point.X, this.point.Y);
         }
         else
         {
           this.Left = this.point.X;
-          this.Location = new System.Drawing.Point(point.X, point.Y);
         }
 
         graphics.Dispose();

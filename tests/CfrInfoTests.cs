@@ -162,6 +162,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TipsOpenBelowTheirWordAndInsideTheFormsRightEdge()
+		{
+			var z = Ui.Start();
+			Ui.Add(z, "UN0081", "10");
+			Ui.Select(Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
+			Ui.Toolbar(z, 3, f =>
+			{
+				f.Refresh();
+				var client = f.RectangleToScreen(f.ClientRectangle);
+				// The ID opens its tip at the click; PG II ends the first line, so its tip is
+				// moved left of the form's right edge.
+				foreach (var name in new[] { "ID", "PG Number" })
+				{
+					var part = Ui.Get<ArrayList>(f, "HighlightsArray").Cast<PartStruct>().Single(p => p.PartName == name);
+					var word = f.RectangleToScreen((Rectangle)part.RecArray[0]);
+					var tip = Click(f, name);
+					Assert.Equal(word.Bottom + 25, tip.Top);
+					Assert.Equal(name == "ID" ? word.X + 2 : client.Right - 5 - tip.Width, tip.Left);
+					CloseTip(f, tip);
+				}
+				f.Close();
+			});
+			Ui.Stop(z);
+		}
+
+		[Fact]
 		public void SpecialProvisionsAndSymbolsShowTheirTexts()
 		{
 			var z = Ui.Start();

@@ -226,7 +226,6 @@ namespace PritaVia
           } // ends for m   
         } // ends for n
 
-        g.Dispose();
         redBrush.Dispose();
         blackBrush.Dispose();
         blueBrush.Dispose();

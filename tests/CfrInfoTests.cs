@@ -188,6 +188,30 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ShippingNameTipPaintsAndLeavesThePaintGraphicsUsable()
+		{
+			var z = Ui.Start();
+			Ui.Add(z, "UN1170", "100");
+			Ui.Select(Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
+			Ui.Toolbar(z, 3, f =>
+			{
+				f.Refresh();
+				var tip = Click(f, "Shipping Name");
+				Assert.Equal(4, Ui.Get<ArrayList>(tip, "ListOfShippingNames").Count);
+				// The Graphics a paint handler is given belongs to the caller, which uses it after.
+				using (var image = new Bitmap(tip.Width, tip.Height))
+				using (var g = Graphics.FromImage(image))
+				{
+					Ui.Call(tip, "ToolTip_Paint", tip, new PaintEventArgs(g, tip.ClientRectangle));
+					g.FillRectangle(Brushes.White, 0, 0, 1, 1);
+				}
+				CloseTip(f, tip);
+				f.Close();
+			});
+			Ui.Stop(z);
+		}
+
+		[Fact]
 		public void SpecialProvisionsAndSymbolsShowTheirTexts()
 		{
 			var z = Ui.Start();

@@ -63,6 +63,11 @@ namespace PritaVia
           {
             components.Dispose();
           }
+          // The font is made in Load, once for each tip shown.
+          if (font != null)
+          {
+            font.Dispose();
+          }
         }
         base.Dispose(disposing);
       }

@@ -154,7 +154,7 @@ namespace PritaVia
                         strArray = str.Split('|');
                         if (strArray.Length > 1)
                         {
-                            heading = strArray[0];
+                            heading = strArray[0].Trim();
                             if (heading == selectedHeading)
                             {
                                 // Only the part between the first and second '|' is shown.

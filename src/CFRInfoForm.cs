@@ -400,6 +400,7 @@ namespace PritaVia
 			{
 				c = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 			}
+			font.Dispose();
 			if (type == "roman")
 			{
 				font = new System.Drawing.Font("tahoma", 15, System.Drawing.FontStyle.Bold);
@@ -542,12 +543,12 @@ namespace PritaVia
 										labelStr += labelArray[j];
 										// The separator is chosen by position in the full list, so
 										// a skipped primary can leave a trailing ", ". That is why
-										// the string is trimmed before ")" is added.
+										// the space and comma are trimmed before ")" is added.
 										if (labelArray.Length > j+1)
 											labelStr += ", ";
 									}
 								}
-								labelStr = labelStr.Trim();
+								labelStr = labelStr.Trim().TrimEnd(',');
 								labelStr += ")";
 								if (ShippingPaperRadioButton.Checked)
 								{
@@ -1035,6 +1036,7 @@ namespace PritaVia
 					rec.Width = rec.Width + 5;
 				g.FillRectangle(s, rec);
 				rec.Width = rec.Width + 5;
+				font.Dispose();
 				if (part.Type == "roman")
 				{
 					font = new System.Drawing.Font("tahoma", 15, System.Drawing.FontStyle.Bold);
@@ -1360,6 +1362,7 @@ namespace PritaVia
 				part = (PartStruct)this.HighlightsArray[this.HighlightIndex];
 			}
 			recArray = part.RecArray;
+			c.Dispose();
 			if (part.Color == "blue")
 			{
 				c = new System.Drawing.SolidBrush(System.Drawing.Color.Blue);
@@ -1384,6 +1387,7 @@ namespace PritaVia
 				}
 				g.FillRectangle(s, r);
 				r.Width = r.Width + 5;
+				font.Dispose();
 				if (part.Type == "roman")
 				{
 					font = new System.Drawing.Font("tahoma", 15, System.Drawing.FontStyle.Bold);
@@ -1397,6 +1401,7 @@ namespace PritaVia
 			
 			g.Dispose();
 			c.Dispose();
+			s.Dispose();
 			// reveal interactive buttons to user
 			if (part.PartName == "ID")
 			{
@@ -1437,8 +1442,8 @@ namespace PritaVia
 		}
 
 		/// <summary>
-		/// This puts every part back in its default position and clears the position flags for ID,
-		/// technical name and RQ.
+		/// This puts every part back in its default position and sets every position flag back to
+		/// its value when the form opens.
 		/// </summary>
 		private void ResetButton_Click_1(object sender, System.EventArgs e)
 		{
@@ -1459,15 +1464,18 @@ namespace PritaVia
 			orderList.Add("M");
 			orderList.Add("Q");
 			orderList.Add("N");
-			orderList.Add("W");
 			orderList.Add("X");
+			orderList.Add("W");
 			HighlightIndex = 0;
 			HighlightsArray.Clear();
 			Invalidate();
 			this.ResetButton.Enabled = false;
-			isIDFirstPos = false;
+			isIDFirstPos = true;
 			isTechNameLast = true;
 			isRQFirstPos = false;
+			isSubNameLast = true;
+			isTypeFirstPos = true;
+			isNumberFirst = true;
 		}
 
 		private void PreviousButton_Click_1(object sender, System.EventArgs e)
@@ -2629,7 +2637,7 @@ namespace PritaVia
 				y = 46;
 				g.DrawString(placardID, myFont,b, x, y);
 				myFont.Dispose();
-				whiteB.Dispose();
+				b.Dispose();
 			}
 			// Only a 4-character class ID such as "1.4G" carries a letter. It is taken from index
 			// 3 and drawn inside the current label.

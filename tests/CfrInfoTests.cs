@@ -96,6 +96,34 @@ namespace Tests
 		}
 
 		[Fact]
+		public void LabelingViewDrawsAnExplosiveLabelWithOrWithoutItsLetter()
+		{
+			var z = Ui.Start();
+			Ui.Add(z, "UN0081", "10");
+			var list = Ui.Get<ArrayList>(z, "SelectedHMList");
+			foreach (var label in new[] { "1.1D", "1.4" })
+			{
+				var hm = (SelectedHM)list[0];
+				hm.Hm.Label = label;
+				list[0] = hm;
+				Ui.Select(Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
+				Ui.Toolbar(z, 3, f =>
+				{
+					Ui.Find<RadioButton>(f, "LabelingRadioButton").Checked = true;
+					// The paint handler is called here, so that a throw fails the test (Mono's
+					// WmPaint would report it and paint again, without end).
+					using (var g = f.CreateGraphics())
+						Ui.Call(f, "CFRInfoForm_Paint", f, new PaintEventArgs(g, f.ClientRectangle));
+					// Drawing runs to its end, which fills the pager (no texts here).
+					Assert.Equal("1 of 0", Ui.Find<Label>(f, "xOfyLabel").Text);
+					f.Close();
+				});
+			}
+			Assert.Empty(Ui.Messages);
+			Ui.Stop(z);
+		}
+
+		[Fact]
 		public void PackingGroupPartsOpenTheirTipsAndEveryPartHasTextsInBothViews()
 		{
 			var z = Ui.Start();
@@ -128,6 +156,56 @@ namespace Tests
 						Assert.True(cfr.Count > 0, file + ": " + name);
 					}
 				}
+				f.Close();
+			});
+			Ui.Stop(z);
+		}
+
+		[Fact]
+		public void TipsOpenBelowTheirWordAndInsideTheFormsRightEdge()
+		{
+			var z = Ui.Start();
+			Ui.Add(z, "UN0081", "10");
+			Ui.Select(Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
+			Ui.Toolbar(z, 3, f =>
+			{
+				f.Refresh();
+				var client = f.RectangleToScreen(f.ClientRectangle);
+				// The ID opens its tip at the click; PG II ends the first line, so its tip is
+				// moved left of the form's right edge.
+				foreach (var name in new[] { "ID", "PG Number" })
+				{
+					var part = Ui.Get<ArrayList>(f, "HighlightsArray").Cast<PartStruct>().Single(p => p.PartName == name);
+					var word = f.RectangleToScreen((Rectangle)part.RecArray[0]);
+					var tip = Click(f, name);
+					Assert.Equal(word.Bottom + 25, tip.Top);
+					Assert.Equal(name == "ID" ? word.X + 2 : client.Right - 5 - tip.Width, tip.Left);
+					CloseTip(f, tip);
+				}
+				f.Close();
+			});
+			Ui.Stop(z);
+		}
+
+		[Fact]
+		public void ShippingNameTipPaintsAndLeavesThePaintGraphicsUsable()
+		{
+			var z = Ui.Start();
+			Ui.Add(z, "UN1170", "100");
+			Ui.Select(Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
+			Ui.Toolbar(z, 3, f =>
+			{
+				f.Refresh();
+				var tip = Click(f, "Shipping Name");
+				Assert.Equal(4, Ui.Get<ArrayList>(tip, "ListOfShippingNames").Count);
+				// The Graphics a paint handler is given belongs to the caller, which uses it after.
+				using (var image = new Bitmap(tip.Width, tip.Height))
+				using (var g = Graphics.FromImage(image))
+				{
+					Ui.Call(tip, "ToolTip_Paint", tip, new PaintEventArgs(g, tip.ClientRectangle));
+					g.FillRectangle(Brushes.White, 0, 0, 1, 1);
+				}
+				CloseTip(f, tip);
 				f.Close();
 			});
 			Ui.Stop(z);

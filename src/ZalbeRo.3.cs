@@ -769,10 +769,10 @@ namespace PritaVia
 					//Gets placard from placard database
 					tempPlacard = (Placard)g_PlacardList[i];
 					
-					// done is false only when the previous page broke partway through this
-					// placard's material list. In that case the image and the "Covers:" header
-					// were already printed, so the continuation page resumes with the remaining
-					// materials only.
+					// done is false only when the previous page broke after this placard's header
+					// or partway through its material list. In that case the image and the
+					// "Covers:" header were already printed, so the continuation page resumes with
+					// the remaining materials only.
 					if(done == true)
 					{
 						//Draws bitmap
@@ -788,17 +788,19 @@ namespace PritaVia
 						if(Y > pageHeight)
 						{
 							e.HasMorePages=true;
-							PrintPlacardIndex = i+1;
+							PrintPlacardIndex = i;
 							PrintHMListIndex = 0;
+							done = false;
 							return;
 						}
 					}
+					done = true;
 					
 					if(tempPlacard.a_HmList.Count > 0)
 					{
 						// On a continued placard, j starts at the saved index so lines already
 						// printed are not repeated. PrintHMListIndex is reset to 0 whenever the
-						// next page starts on a new placard.
+						// next page starts on a new placard, and once a continued placard is done.
 						for(int j=PrintHMListIndex; j<tempPlacard.a_HmList.Count; j++)
 						{
 							tempHM=(SelectedHM)tempPlacard.a_HmList[j];
@@ -832,6 +834,7 @@ namespace PritaVia
 
 							}
 						}
+						PrintHMListIndex = 0;
 					}
 
 					// A page break after a placard is only requested if more placards follow.

@@ -13,7 +13,7 @@ namespace Tests
 	public class LoadFileTests : IDisposable
 	{
 		// Records as ParseSaveFile writes them: 26 fields, field 24 is Acid.
-		const string Gasoline = "|Gasoline|3|UN1203|II|3|B33, IB2, T4, TP1|Flammable|false|false|false|false|false|1000||false|false|false|true|false|false|false|false|false|false|false";
+		internal const string Gasoline = "|Gasoline|3|UN1203|II|3|B33, IB2, T4, TP1|Flammable|false|false|false|false|false|1000||false|false|false|true|false|false|false|false|false|false|false";
 		const string Acid = "|Hydrochloric acid|8|UN1789|II|8|A3, B3, B15, IB2, N41, T8, TP2, TP12|Corrosive|false|false|false|false|false|500||false|false|false|true|false|false|false|false|false|true|false";
 
 		readonly string dir = Path.Combine(Path.GetTempPath(), "LoadFileTests-" + Guid.NewGuid().ToString("N"));
@@ -31,7 +31,7 @@ namespace Tests
 		/// <summary>Answers Mono's Save As / Open dialog as a user does: types the path into
 		/// "File name:" and clicks Save or Open. (SaveFile sets the dialog's FileName to the load
 		/// name just before ShowDialog, so the path can only be given in the dialog.)</summary>
-		static Action<Form> Choose(string path)
+		internal static Action<Form> Choose(string path)
 		{
 			return f =>
 			{

@@ -2,7 +2,9 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PritaVia;
 using Xunit;
@@ -112,6 +114,72 @@ namespace Tests
 			Assert.True(Ui.Get<ToolBar>(z, "ZalbeRoToolBar").Buttons[9].Visible);
 			Ui.Toolbar(z, 9, f => { Assert.IsType<PrintPreviewDialog>(f); Application.DoEvents(); f.Close(); });
 			Assert.Equal(2, pages);
+			Ui.Stop(z);
+		}
+
+		/// <summary>Opens a load of that many gasoline records (1,000 lb each) through Open Load.</summary>
+		static ZalbeRo Gasoline(int records)
+		{
+			var path = Path.Combine(Path.GetTempPath(), "print-" + Guid.NewGuid().ToString("N") + ".ezh");
+			File.WriteAllLines(path, Enumerable.Repeat(LoadFileTests.Gasoline, records));
+			var z = Ui.Start();
+			Ui.Toolbar(z, 6, LoadFileTests.Choose(path));
+			File.Delete(path);
+			return z;
+		}
+
+		/// <summary>Print Load (toolbar 9) as its preview draws it: for each page, the placard images
+		/// and the lines of text at the left margin (the load name, the materials, the warnings).</summary>
+		static string Printed(ZalbeRo z)
+		{
+			var pages = new System.Collections.Generic.List<string>();
+			Ui.Toolbar(z, 9, f =>
+			{
+				Application.DoEvents();
+				var drawn = (PreviewPageInfo[])typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.Instance | BindingFlags.NonPublic)
+					.GetValue(((PrintPreviewDialog)f).PrintPreviewControl);
+				foreach (var page in drawn)
+				{
+					int images = 0, lines = 0;
+					bool image = false, line = false;
+					var bmp = (Bitmap)page.Image;
+					for (int y = 0; y < bmp.Height; y++)
+					{
+						// The placard images are plain light gray squares from x = 10 to 110.
+						bool gray = bmp.GetPixel(50, y).ToArgb() == Color.LightGray.ToArgb(), ink = false;
+						for (int x = 10; x < 100 && !ink; x++)
+							ink = bmp.GetPixel(x, y).A > 0 && bmp.GetPixel(x, y).R < 128;
+						images += gray && !image ? 1 : 0;
+						lines += ink && !line ? 1 : 0;
+						image = gray;
+						line = ink;
+					}
+					pages.Add(images + "/" + lines);
+				}
+				f.Close();
+			});
+			return string.Join(" ", pages);
+		}
+
+		[Fact]
+		public void PrintLoadGoesOnWithThePlacardThatAPageBreakSplits()
+		{
+			// Pages hold 34 lines under a placard. 36 gasoline records fill the first page; the
+			// second prints the last two, then the corrosive placard with its acid, then the warnings.
+			var z = Gasoline(36);
+			Ui.Replies.Enqueue(DialogResult.Yes);	// hydrochloric acid: "Is It a Liquid"
+			Add(z, "UN1789", "2500");
+			Assert.Equal("1/35 1/6", Printed(z));
+			Ui.Stop(z);
+
+			// Here the first page ends right after the corrosive placard's image and header: its
+			// acid opens the second page.
+			z = Gasoline(21);
+			Add(z, "UN1428", "100");
+			Add(z, "UN2915", "100");
+			Ui.Replies.Enqueue(DialogResult.Yes);
+			Add(z, "UN1789", "2500");
+			Assert.Equal("4/24 0/5", Printed(z));
 			Ui.Stop(z);
 		}
 

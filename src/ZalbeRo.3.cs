@@ -388,6 +388,28 @@ namespace PritaVia
 						this.WarningsTextBox.Text = "";
 						this.LoadPlacards();
 						this.GetMessages();
+
+						this.ZalbeRoToolBar.Buttons[0].Visible = false;
+						this.ZalbeRoToolBar.Buttons[1].Visible = false;
+						this.ZalbeRoToolBar.Buttons[2].Visible = false;
+						this.ZalbeRoToolBar.Buttons[3].Visible = false;
+						this.ZalbeRoToolBar.Buttons[10].Visible = false;
+						this.ZalbeRoToolBar.Buttons[6].Visible = true;
+						this.ZalbeRoToolBar.Buttons[8].Visible = false;
+
+						TrailerNumberForm TrlNumberInst = new TrailerNumberForm();
+
+						result = TrlNumberInst.ShowDialog();
+
+						if(result == DialogResult.Cancel)
+							break;
+						else
+						{
+							LoadName.Text = TrlNumberInst.TrailerNumber;
+							this.ZalbeRoToolBar.Buttons[0].Visible = true;
+							this.ZalbeRoToolBar.Buttons[6].Visible = true;
+							this.ZalbeRoToolBar.Buttons[8].Visible = true;
+						}
 					}
 					
 					else if(SelectedHMList.Count > 0 && LoadName.Text != "")

@@ -158,13 +158,19 @@ namespace Tests
 			Assert.Equal("No Placarding Required:", Placards(z));
 			Ui.Stop(z);
 
+			// New Load also asks for the new trailer number, and the buttons of the selected
+			// material go with it.
 			z = Ui.Start();
 			Ui.Add(z, "UN1203", "1500");
+			Ui.Select(Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
 			Ui.Replies.Enqueue(DialogResult.No);
-			Ui.Toolbar(z, 7);
+			Ui.Toolbar(z, 7, Ui.Type("TrailerNumberTextBox", "T2"));
 			Assert.Empty(IDs(z));
 			Assert.Equal("No Placarding Required:", Placards(z));
 			Assert.Equal("", Ui.Get<TextBox>(z, "WarningsTextBox").Text);
+			Assert.Equal("T2", Ui.Get<Label>(z, "LoadName").Text);
+			var buttons = Ui.Get<ToolBar>(z, "ZalbeRoToolBar").Buttons;
+			Assert.Equal(new[] { 0, 4, 5, 6, 7, 8, 9 }, Enumerable.Range(0, 11).Where(b => buttons[b].Visible));
 			Ui.Stop(z);
 		}
 

@@ -389,6 +389,7 @@ namespace PritaVia
 						this.LoadPlacards();
 						this.GetMessages();
 
+						this.FileFullPath = "";
 						this.ZalbeRoToolBar.Buttons[0].Visible = false;
 						this.ZalbeRoToolBar.Buttons[1].Visible = false;
 						this.ZalbeRoToolBar.Buttons[2].Visible = false;
@@ -424,6 +425,7 @@ namespace PritaVia
 							this.GetMessages();
 
 							LoadName.Text = "";
+							this.FileFullPath = "";
 							this.ZalbeRoToolBar.Buttons[0].Visible = false;
 							this.ZalbeRoToolBar.Buttons[1].Visible = false;
 							this.ZalbeRoToolBar.Buttons[2].Visible = false;
@@ -469,6 +471,7 @@ namespace PritaVia
 							else
 							{
 								LoadName.Text = TrlNumberInst.TrailerNumber;
+								this.FileFullPath = "";
 								this.ZalbeRoToolBar.Buttons[0].Visible = true;
 								this.ZalbeRoToolBar.Buttons[6].Visible = true;
 								this.ZalbeRoToolBar.Buttons[8].Visible = true;

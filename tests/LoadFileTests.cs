@@ -143,6 +143,14 @@ namespace Tests
 			Ui.Call(z, "OpenLoadFileArgument", path);
 			Ui.Toolbar(z, 8);
 			Assert.False(File.Exists(path));
+
+			// A new load has no file yet: deleting it leaves the load saved before it alone.
+			Ui.Toolbar(z, 6, Choose(Write("trip3.ezh", Gasoline)));
+			path = Path.Combine(dir, "saved.ezh");
+			Ui.Toolbar(z, 7, Choose(path), Ui.Type("TrailerNumberTextBox", "T2"));
+			Ui.Add(z, "UN1203", "100");
+			Ui.Toolbar(z, 8);
+			Assert.True(File.Exists(path));
 			Ui.Stop(z);
 		}
 

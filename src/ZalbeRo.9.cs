@@ -733,7 +733,7 @@ namespace PritaVia
 							}
 						}
 					}
-					str=str.Trim();
+					str=str.Trim().TrimEnd(',');
 					str+=")";
 					desc+=str;
 					desc+=" ";

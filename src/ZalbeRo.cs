@@ -670,15 +670,15 @@ namespace PritaVia
 						if (LastLine.EndsWith(".ezh") == true)
 						{
 							// For example, C:\loads\a.ezh is rebuilt here as "C:\loads\a.ezh\" and
-							// the trim below drops the trailing backslash. Trim also strips any
-							// leading backslashes.
+							// the trim below drops the trailing backslash. Leading backslashes, as
+							// in \\server\share\a.ezh, are kept.
 							for (int k = 0; k < eachArg.Length; k++)
 							{
 								
 								FileFullPath_obj = FileFullPath_obj + eachArg[k] + '\\';
 														
 							}
-							FileFullPath_obj = FileFullPath_obj.Trim('\\');
+							FileFullPath_obj = FileFullPath_obj.TrimEnd('\\');
 							return FileFullPath_obj;
 						}
 					}

@@ -128,8 +128,9 @@ namespace Tests
 			return z;
 		}
 
-		/// <summary>Print Load (toolbar 9) as its preview draws it: for each page, the placard images
-		/// and the lines of text at the left margin (the load name, the materials, the warnings).</summary>
+		/// <summary>Print Load (toolbar 9) as its preview draws it (Mono's PrintPreviewControl keeps the
+		/// drawn pages in page_infos): for each page, the placard images and the lines of text at the
+		/// left margin (the load name, the materials, the warnings).</summary>
 		static string Printed(ZalbeRo z)
 		{
 			var pages = new System.Collections.Generic.List<string>();
@@ -172,8 +173,8 @@ namespace Tests
 			Assert.Equal("1/35 1/6", Printed(z));
 			Ui.Stop(z);
 
-			// Here the first page ends right after the corrosive placard's image and header: its
-			// acid opens the second page.
+			// Here the 4.3, 7 and 3 placards with their 23 materials leave room on the first page for
+			// the corrosive placard's image and header only: its acid opens the second page.
 			z = Gasoline(21);
 			Add(z, "UN1428", "100");
 			Add(z, "UN2915", "100");

@@ -120,11 +120,12 @@ namespace Tests
 		/// <summary>Opens a load of that many gasoline records (1,000 lb each) through Open Load.</summary>
 		static ZalbeRo Gasoline(int records)
 		{
-			var path = Path.Combine(Path.GetTempPath(), "print-" + Guid.NewGuid().ToString("N") + ".ezh");
+			var dir = Path.Combine(Path.GetTempPath(), "PlacardTests-" + Guid.NewGuid().ToString("N"));
+			var path = Path.Combine(Directory.CreateDirectory(dir).FullName, "trip.ezh");
 			File.WriteAllLines(path, Enumerable.Repeat(LoadFileTests.Gasoline, records));
 			var z = Ui.Start();
 			Ui.Toolbar(z, 6, LoadFileTests.Choose(path));
-			File.Delete(path);
+			Directory.Delete(dir, true);
 			return z;
 		}
 
@@ -147,7 +148,7 @@ namespace Tests
 					for (int y = 0; y < bmp.Height; y++)
 					{
 						// The placard images are plain light gray squares from x = 10 to 110.
-						bool gray = bmp.GetPixel(50, y).ToArgb() == Color.LightGray.ToArgb(), ink = false;
+						bool gray = new[] { 20, 50, 80 }.All(x => bmp.GetPixel(x, y).ToArgb() == Color.LightGray.ToArgb()), ink = false;
 						for (int x = 10; x < 100 && !ink; x++)
 							ink = bmp.GetPixel(x, y).A > 0 && bmp.GetPixel(x, y).R < 128;
 						images += gray && !image ? 1 : 0;

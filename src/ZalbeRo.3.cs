@@ -388,6 +388,29 @@ namespace PritaVia
 						this.WarningsTextBox.Text = "";
 						this.LoadPlacards();
 						this.GetMessages();
+
+						this.FileFullPath = "";
+						this.ZalbeRoToolBar.Buttons[0].Visible = false;
+						this.ZalbeRoToolBar.Buttons[1].Visible = false;
+						this.ZalbeRoToolBar.Buttons[2].Visible = false;
+						this.ZalbeRoToolBar.Buttons[3].Visible = false;
+						this.ZalbeRoToolBar.Buttons[10].Visible = false;
+						this.ZalbeRoToolBar.Buttons[6].Visible = true;
+						this.ZalbeRoToolBar.Buttons[8].Visible = false;
+
+						TrailerNumberForm TrlNumberInst = new TrailerNumberForm();
+
+						result = TrlNumberInst.ShowDialog();
+
+						if(result == DialogResult.Cancel)
+							break;
+						else
+						{
+							LoadName.Text = TrlNumberInst.TrailerNumber;
+							this.ZalbeRoToolBar.Buttons[0].Visible = true;
+							this.ZalbeRoToolBar.Buttons[6].Visible = true;
+							this.ZalbeRoToolBar.Buttons[8].Visible = true;
+						}
 					}
 					
 					else if(SelectedHMList.Count > 0 && LoadName.Text != "")
@@ -402,6 +425,7 @@ namespace PritaVia
 							this.GetMessages();
 
 							LoadName.Text = "";
+							this.FileFullPath = "";
 							this.ZalbeRoToolBar.Buttons[0].Visible = false;
 							this.ZalbeRoToolBar.Buttons[1].Visible = false;
 							this.ZalbeRoToolBar.Buttons[2].Visible = false;
@@ -447,6 +471,7 @@ namespace PritaVia
 							else
 							{
 								LoadName.Text = TrlNumberInst.TrailerNumber;
+								this.FileFullPath = "";
 								this.ZalbeRoToolBar.Buttons[0].Visible = true;
 								this.ZalbeRoToolBar.Buttons[6].Visible = true;
 								this.ZalbeRoToolBar.Buttons[8].Visible = true;
@@ -769,10 +794,10 @@ namespace PritaVia
 					//Gets placard from placard database
 					tempPlacard = (Placard)g_PlacardList[i];
 					
-					// done is false only when the previous page broke partway through this
-					// placard's material list. In that case the image and the "Covers:" header
-					// were already printed, so the continuation page resumes with the remaining
-					// materials only.
+					// done is false only when the previous page broke after this placard's header
+					// or partway through its material list. In that case the image and the
+					// "Covers:" header were already printed, so the continuation page resumes with
+					// the remaining materials only.
 					if(done == true)
 					{
 						//Draws bitmap
@@ -788,17 +813,19 @@ namespace PritaVia
 						if(Y > pageHeight)
 						{
 							e.HasMorePages=true;
-							PrintPlacardIndex = i+1;
+							PrintPlacardIndex = i;
 							PrintHMListIndex = 0;
+							done = false;
 							return;
 						}
 					}
+					done = true;
 					
 					if(tempPlacard.a_HmList.Count > 0)
 					{
 						// On a continued placard, j starts at the saved index so lines already
 						// printed are not repeated. PrintHMListIndex is reset to 0 whenever the
-						// next page starts on a new placard.
+						// next page starts on a new placard, and once a continued placard is done.
 						for(int j=PrintHMListIndex; j<tempPlacard.a_HmList.Count; j++)
 						{
 							tempHM=(SelectedHM)tempPlacard.a_HmList[j];
@@ -832,6 +859,7 @@ namespace PritaVia
 
 							}
 						}
+						PrintHMListIndex = 0;
 					}
 
 					// A page break after a placard is only requested if more placards follow.

@@ -13,7 +13,7 @@ namespace Tests
 	public class LoadFileTests : IDisposable
 	{
 		// Records as ParseSaveFile writes them: 26 fields, field 24 is Acid.
-		const string Gasoline = "|Gasoline|3|UN1203|II|3|B33, IB2, T4, TP1|Flammable|false|false|false|false|false|1000||false|false|false|true|false|false|false|false|false|false|false";
+		internal const string Gasoline = "|Gasoline|3|UN1203|II|3|B33, IB2, T4, TP1|Flammable|false|false|false|false|false|1000||false|false|false|true|false|false|false|false|false|false|false";
 		const string Acid = "|Hydrochloric acid|8|UN1789|II|8|A3, B3, B15, IB2, N41, T8, TP2, TP12|Corrosive|false|false|false|false|false|500||false|false|false|true|false|false|false|false|false|true|false";
 
 		readonly string dir = Path.Combine(Path.GetTempPath(), "LoadFileTests-" + Guid.NewGuid().ToString("N"));
@@ -31,7 +31,7 @@ namespace Tests
 		/// <summary>Answers Mono's Save As / Open dialog as a user does: types the path into
 		/// "File name:" and clicks Save or Open. (SaveFile sets the dialog's FileName to the load
 		/// name just before ShowDialog, so the path can only be given in the dialog.)</summary>
-		static Action<Form> Choose(string path)
+		internal static Action<Form> Choose(string path)
 		{
 			return f =>
 			{
@@ -165,6 +165,14 @@ namespace Tests
 			Ui.Call(z, "OpenLoadFileArgument", path);
 			Ui.Toolbar(z, 8);
 			Assert.False(File.Exists(path));
+
+			// A new load has no file yet: deleting it leaves the load saved before it alone.
+			Ui.Toolbar(z, 6, Choose(Write("trip3.ezh", Gasoline)));
+			path = Path.Combine(dir, "saved.ezh");
+			Ui.Toolbar(z, 7, Choose(path), Ui.Type("TrailerNumberTextBox", "T2"));
+			Ui.Add(z, "UN1203", "100");
+			Ui.Toolbar(z, 8);
+			Assert.True(File.Exists(path));
 			Ui.Stop(z);
 		}
 
@@ -180,13 +188,19 @@ namespace Tests
 			Assert.Equal("No Placarding Required:", Placards(z));
 			Ui.Stop(z);
 
+			// New Load also asks for the new trailer number, and the buttons of the selected
+			// material go with it.
 			z = Ui.Start();
 			Ui.Add(z, "UN1203", "1500");
+			Ui.Select(Ui.Get<TreeView>(z, "HMTreeView").Nodes[0]);
 			Ui.Replies.Enqueue(DialogResult.No);
-			Ui.Toolbar(z, 7);
+			Ui.Toolbar(z, 7, Ui.Type("TrailerNumberTextBox", "T2"));
 			Assert.Empty(IDs(z));
 			Assert.Equal("No Placarding Required:", Placards(z));
 			Assert.Equal("", Ui.Get<TextBox>(z, "WarningsTextBox").Text);
+			Assert.Equal("T2", Ui.Get<Label>(z, "LoadName").Text);
+			var buttons = Ui.Get<ToolBar>(z, "ZalbeRoToolBar").Buttons;
+			Assert.Equal(new[] { 0, 4, 5, 6, 7, 8, 9 }, Enumerable.Range(0, 11).Where(b => buttons[b].Visible));
 			Ui.Stop(z);
 		}
 

@@ -105,6 +105,10 @@ namespace PritaVia
 					{
 						RetainDanger = false;
 					}
+					else
+					{
+						RetainDanger = true;
+					}
 
 					if(RetainDanger)
 					{

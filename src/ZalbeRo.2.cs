@@ -274,8 +274,9 @@ namespace PritaVia
 
                                                         // The ammonium nitrate exemption is checked before
                                                         // the "X" test. When it matches, the method adds the
-                                                        // exemption note and returns false straight away, so
-                                                        // no later pairs in hmList are examined for hm.
+                                                        // exemption note and goes on to the other material's next
+                                                        // class, so this pair is not refused and later pairs are
+                                                        // still examined.
                                                         if (hm.ID == "UN1942" || (this.Found(hm.ShippingName, "ammonium") && this.Found(hm.ShippingName, "nitrate") && this.Found(hm.ShippingName, "fertilizer")))
                                                         {
                                                             if (subNumber.StartsWith("1.1") || subNumber.StartsWith("1.5"))
@@ -283,7 +284,7 @@ namespace PritaVia
                                                                 msg = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded " +
                                                                     "or stored with Division 1.1 (explosive) or Division 1.5 materials.";
                                                                 this.AddToWarningsList(msg);
-                                                                return false;
+                                                                continue;
                                                             }
                                                         }
 
@@ -294,7 +295,7 @@ namespace PritaVia
                                                                 msg = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded " +
                                                                     "or stored with Division 1.1 (explosive) or Division 1.5 materials.";
                                                                 this.AddToWarningsList(msg);
-                                                                return false;
+                                                                continue;
                                                             }
                                                         }
 

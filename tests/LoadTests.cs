@@ -136,6 +136,25 @@ namespace Tests
 			Assert.Equal(1, Drawn(z));
 			Assert.Contains("172.504(f)(3)", Warnings(z));
 			Ui.Stop(z);
+
+			// 2,500 lb of a 2.1 and 500 lb of a 2.2: the 2.2 left under DANGEROUS goes onto the
+			// FLAMMABLE GAS placard too.
+			z = NewLoad("T3");
+			Add(z, "UN1978", "2500");
+			Add(z, "UN1066", "500");
+			Assert.Equal("2.1", Placards(z));
+			Assert.Equal("1 placard required.", Count(z));
+			Assert.Equal(1, Drawn(z));
+			Ui.Stop(z);
+
+			// Ammonium nitrate may ride with a 1.1 explosive (177.848(e)(5)); the gasoline beside it may not.
+			z = NewLoad("T4");
+			Add(z, "UN1942", "100");
+			Add(z, "UN1203", "100");
+			Add(z, "UN0081", "10");
+			Assert.Contains("INCOMPATIBILITY. CANNOT LOAD Explosive, blasting, type A 1.1D Explosives UN0081 with Gasoline 3 Flammable UN1203", Ui.Messages);
+			Assert.Equal(2, Tree(z).Count);
+			Ui.Stop(z);
 		}
 
 		[Fact]

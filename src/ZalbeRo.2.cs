@@ -40,7 +40,7 @@ namespace PritaVia
                 }
             }
             //Third, check the PIH's.
-            if (AllHmPIH(HMListTemp))
+            if (AllHmPIH(toBeDeletedAry))
             {
                 // PoisonZoneList is a field, and GetPoisonZoneFromUser is called after it is
                 // filled, so the list has to be built before the prompt.

@@ -458,10 +458,9 @@ namespace PritaVia
                                 {
                                     if (subNumber != "8" || selhm.Liquid)
                                     {
-                                        // This condition is stricter than the one on the next
-                                        // line, so a 2.3 in zone 1 on hm's side is skipped here
-                                        // while the same material on the other side is checked.
-                                        if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2")
+                                        // The same test as the next line: a 2.3 on hm's side takes
+                                        // part in zone 1 or 2, as on the other side.
+                                        if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
                                         {
                                             if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
                                             {

@@ -510,7 +510,7 @@ namespace PritaVia
 				for(int n=0; n<hm.ListOfSubs.Count; n++)
 				{
 					theSub=(string)hm.ListOfSubs[n];
-					if(theSub=="6.1" || theSub=="2.3" || theSub=="4.3" || hm.IsFivePIH==true)
+					if((blk==false && n==0) || theSub=="6.1" || theSub=="2.3" || theSub=="4.3" || hm.IsFivePIH==true)
 					{
 						I=this.SubsidiaryContainer.Add(new SubContainer(theSub,hm.PIH));
 						sc=(SubContainer)this.SubsidiaryContainer[I];

@@ -557,11 +557,12 @@ namespace PritaVia
 					}
 				}
 				
-				//this is to add a subsidiary in case there are arrays of subsidiaries
-				for(int n=0; n<hm.ListOfSubs.Count; n++)
+				//this is to add a subsidiary in case there are arrays of subsidiaries;
+				//a five-PIH material with none goes through once, for its 2.3 or 6.1
+				for(int n=0; n<hm.ListOfSubs.Count || (n==0 && hm.IsFivePIH==true); n++)
 				{
 					addNew=true;
-					theSub=(string)hm.ListOfSubs[n];
+					theSub=(hm.ListOfSubs.Count>0) ? (string)hm.ListOfSubs[n] : null;
 					for(int j=0; j<this.SubsidiaryContainer.Count; j++)
 					{
 						sc=(SubContainer)this.SubsidiaryContainer[j];
@@ -614,7 +615,7 @@ namespace PritaVia
 
 					if(addNew==true)
 					{
-						if(blk==false && n==0)
+						if(blk==false && n==0 && theSub!=null)
 						{
 							I=this.SubsidiaryContainer.Add(new SubContainer(theSub,hm.PIH));
 							sc=(SubContainer)this.SubsidiaryContainer[I];

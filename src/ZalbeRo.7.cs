@@ -242,11 +242,11 @@ namespace PritaVia
 			}
 			for(int i = 0; i < g_PlacardList.Count; i++)
 			{				
-				if(WithinRange(i))		
+				// Counter walks g_PlacardPosList in list order. A visible placard that
+				// DrawAllPlacards did not draw has no position there and is passed over.
+				if(WithinRange(i) && Counter < g_PlacardPosList.Count
+					&& ((PlacardPos)g_PlacardPosList[Counter]).s_Placard.a_HmList == ((Placard)g_PlacardList[i]).a_HmList)
 				{
-					// Counter walks g_PlacardPosList in step with the visible placards, so it
-					// relies on DrawAllPlacards having stored one position per visible placard, in
-					// list order.
 					PlacardPos TmpPos 
 						= (PlacardPos)g_PlacardPosList[Counter++];
 					// The hit test uses the full 100 by 100 square around the diamond, so a click

@@ -37,12 +37,13 @@ namespace PritaVia
 			}
 
 
-			// posIndex advances only for placards that pass WithinRange, so g_PlacardPosList holds
-			// positions for the visible placards in display order, not one per entry of
-			// g_PlacardList.
+			// posIndex advances only for placards that pass WithinRange and were drawn, so
+			// g_PlacardPosList holds positions for the drawn placards in display order, not one per
+			// entry of g_PlacardList. A visible placard that DrawAllPlacards skips is passed over.
 			for (int i = 0; i < g_PlacardList.Count; i++)
 			{
-				if (WithinRange(i))
+				if (WithinRange(i) && posIndex < g_PlacardPosList.Count
+					&& ((PlacardPos)g_PlacardPosList[posIndex]).s_Placard.a_HmList == ((Placard)g_PlacardList[i]).a_HmList)
 				{
 					PlacardPos plcrdPos = (PlacardPos)g_PlacardPosList[posIndex++];
 

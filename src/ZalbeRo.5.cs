@@ -156,7 +156,7 @@ namespace PritaVia
 
 			// Four placards fit in a row, and the scroll bar steps by whole rows. For example, 9
 			// placards give 9/4 = 2 full rows plus a remainder of 1, so 3 rows and a Maximum of 2.
-			// With 4 or fewer the bar stays hidden.
+			// With 4 or fewer the bar stays hidden, back on the first row.
 			if(this.g_PlacardList.Count>4)
 			{
 				this.PlacardingvScrollBar.Visible=true;
@@ -167,6 +167,10 @@ namespace PritaVia
 					numOfTens++;
 				}
 				this.PlacardingvScrollBar.Maximum=numOfTens-1;
+			}
+			else
+			{
+				this.PlacardingvScrollBar.Maximum=0;
 			}
 			// Read after Maximum is set, so the stored position matches the new range.
 			this.g_scrollPos=this.PlacardingvScrollBar.Value;

@@ -97,6 +97,15 @@ namespace Tests
 			Assert.Equal(2, Ui.Get<ArrayList>(z, "g_PlacardPosList").Count);
 			Assert.Equal("FLAMMABLE GAS PLACARD COVERS: |2.1, Flammable Gas UN1075, 2500 Lbs", Click(z, 0));
 			Assert.Equal("CORROSIVE PLACARD COVERS: |8, Corrosive UN1789, 2500 Lbs", Click(z, 1));
+			// Down to four placards: the bar goes and the four are drawn again.
+			var tree = Ui.Get<TreeView>(z, "HMTreeView");
+			Ui.Select(tree.Nodes[5]);
+			Ui.Toolbar(z, 1);
+			Ui.Select(tree.Nodes[1]);
+			Ui.Toolbar(z, 1);
+			Assert.Equal("4 placards required.", Ui.Get<Label>(z, "NoPlcrdngRqrdMsg").Text);
+			Assert.False(bar.Visible);
+			Assert.Equal(4, Ui.Get<ArrayList>(z, "g_PlacardPosList").Count);
 			Ui.Stop(z);
 		}
 

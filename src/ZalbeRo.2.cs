@@ -40,7 +40,7 @@ namespace PritaVia
                 }
             }
             //Third, check the PIH's.
-            if (AllHmPIH(HMListTemp))
+            if (AllHmPIH(toBeDeletedAry))
             {
                 // PoisonZoneList is a field, and GetPoisonZoneFromUser is called after it is
                 // filled, so the list has to be built before the prompt.
@@ -274,8 +274,9 @@ namespace PritaVia
 
                                                         // The ammonium nitrate exemption is checked before
                                                         // the "X" test. When it matches, the method adds the
-                                                        // exemption note and returns false straight away, so
-                                                        // no later pairs in hmList are examined for hm.
+                                                        // exemption note and goes on to the other material's next
+                                                        // class, so this pair is not refused and later pairs are
+                                                        // still examined.
                                                         if (hm.ID == "UN1942" || (this.Found(hm.ShippingName, "ammonium") && this.Found(hm.ShippingName, "nitrate") && this.Found(hm.ShippingName, "fertilizer")))
                                                         {
                                                             if (subNumber.StartsWith("1.1") || subNumber.StartsWith("1.5"))
@@ -283,7 +284,7 @@ namespace PritaVia
                                                                 msg = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded " +
                                                                     "or stored with Division 1.1 (explosive) or Division 1.5 materials.";
                                                                 this.AddToWarningsList(msg);
-                                                                return false;
+                                                                continue;
                                                             }
                                                         }
 
@@ -294,7 +295,7 @@ namespace PritaVia
                                                                 msg = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded " +
                                                                     "or stored with Division 1.1 (explosive) or Division 1.5 materials.";
                                                                 this.AddToWarningsList(msg);
-                                                                return false;
+                                                                continue;
                                                             }
                                                         }
 
@@ -457,10 +458,9 @@ namespace PritaVia
                                 {
                                     if (subNumber != "8" || selhm.Liquid)
                                     {
-                                        // This condition is stricter than the one on the next
-                                        // line, so a 2.3 in zone 1 on hm's side is skipped here
-                                        // while the same material on the other side is checked.
-                                        if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2")
+                                        // The same test as the next line: a 2.3 on hm's side takes
+                                        // part in zone 1 or 2, as on the other side.
+                                        if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
                                         {
                                             if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
                                             {

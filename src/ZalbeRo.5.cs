@@ -156,7 +156,7 @@ namespace PritaVia
 
 			// Four placards fit in a row, and the scroll bar steps by whole rows. For example, 9
 			// placards give 9/4 = 2 full rows plus a remainder of 1, so 3 rows and a Maximum of 2.
-			// With 4 or fewer the bar stays hidden.
+			// With 4 or fewer the bar stays hidden, back on the first row.
 			if(this.g_PlacardList.Count>4)
 			{
 				this.PlacardingvScrollBar.Visible=true;
@@ -167,6 +167,10 @@ namespace PritaVia
 					numOfTens++;
 				}
 				this.PlacardingvScrollBar.Maximum=numOfTens-1;
+			}
+			else
+			{
+				this.PlacardingvScrollBar.Maximum=0;
 			}
 			// Read after Maximum is set, so the stored position matches the new range.
 			this.g_scrollPos=this.PlacardingvScrollBar.Value;
@@ -510,7 +514,7 @@ namespace PritaVia
 				for(int n=0; n<hm.ListOfSubs.Count; n++)
 				{
 					theSub=(string)hm.ListOfSubs[n];
-					if(theSub=="6.1" || theSub=="2.3" || theSub=="4.3" || hm.IsFivePIH==true)
+					if((blk==false && n==0) || theSub=="6.1" || theSub=="2.3" || theSub=="4.3" || hm.IsFivePIH==true)
 					{
 						I=this.SubsidiaryContainer.Add(new SubContainer(theSub,hm.PIH));
 						sc=(SubContainer)this.SubsidiaryContainer[I];
@@ -557,11 +561,12 @@ namespace PritaVia
 					}
 				}
 				
-				//this is to add a subsidiary in case there are arrays of subsidiaries
-				for(int n=0; n<hm.ListOfSubs.Count; n++)
+				//this is to add a subsidiary in case there are arrays of subsidiaries;
+				//a five-PIH material with none goes through once, for its 2.3 or 6.1
+				for(int n=0; n<hm.ListOfSubs.Count || (n==0 && hm.IsFivePIH==true); n++)
 				{
 					addNew=true;
-					theSub=(string)hm.ListOfSubs[n];
+					theSub=(hm.ListOfSubs.Count>0) ? (string)hm.ListOfSubs[n] : null;
 					for(int j=0; j<this.SubsidiaryContainer.Count; j++)
 					{
 						sc=(SubContainer)this.SubsidiaryContainer[j];
@@ -614,7 +619,7 @@ namespace PritaVia
 
 					if(addNew==true)
 					{
-						if(blk==false && n==0)
+						if(blk==false && n==0 && theSub!=null)
 						{
 							I=this.SubsidiaryContainer.Add(new SubContainer(theSub,hm.PIH));
 							sc=(SubContainer)this.SubsidiaryContainer[I];

@@ -1091,18 +1091,18 @@ namespace PritaVia
             // Returns every comma-separated label, primary included, trimmed; "3, 6.1" gives "3"
             // and "6.1". A null Label gives an empty list, and an empty Label gives one empty
             // entry.
-            ArrayList justAHolder = new ArrayList();
+            ArrayList labels = new ArrayList();
             if(hm.Label!=null)
             {
 
-                string [] store2=hm.Label.Split(new char[] {','});
-                for(int i=0;i<store2.Length;i++)
+                string [] parts=hm.Label.Split(new char[] {','});
+                for(int i=0;i<parts.Length;i++)
                 {
-                    store2[i]=store2[i].Trim();
-                    justAHolder.Add(store2[i]);
+                    parts[i]=parts[i].Trim();
+                    labels.Add(parts[i]);
                 }
             }
-            return justAHolder;
+            return labels;
         }
 
         /// <summary>

@@ -1112,12 +1112,10 @@ namespace PritaVia
         /// <returns>returns a value depending on if the hazmat is toxic or poison</returns>
         private string IsToxicOrPoison(string shipName)
         {
-            string returnThis=null;
-
             string[] words=null;
             
             string toCheck=null;
-            char [] argc={'.',','};
+            char [] punctuation={'.',','};
 
             // An empty separator array makes Split break on whitespace. Each word is stripped of
             // surrounding '.' and ',' and compared in upper case, so "Toxic," matches while
@@ -1125,11 +1123,11 @@ namespace PritaVia
             // Returns null when neither word occurs.
             words=shipName.Split(new char[]{});
             //reads each word in a string, if the word is toxic or poison, returns it
-            foreach(string wor in words)
+            foreach(string word in words)
             {
-                toCheck=wor;
+                toCheck=word;
                 toCheck=toCheck.Trim();
-                toCheck=toCheck.Trim(argc);
+                toCheck=toCheck.Trim(punctuation);
                 toCheck=toCheck.ToUpper();
                 if(toCheck=="TOXIC")
                 {
@@ -1140,7 +1138,7 @@ namespace PritaVia
                     return "poison";
                 }
             }
-            return returnThis;
+            return null;
         }
 
         /// <summary>

@@ -1183,20 +1183,20 @@ namespace PritaVia
         /// <returns>returns 2.3 or 6.1 depending on if the label exists</returns>
         private string IsSecondaryPoison(HM hm)
         {
-            string[] checkThisOut=null;
-            checkThisOut=hm.Label.Split(new char[]{','});
+            string[] labels=null;
+            labels=hm.Label.Split(new char[]{','});
             
             // Labels are checked in order, and the first 2.3 or 6.1 that is not also the primary
             // class wins; a 2.3 label on a class 2.3 material is ignored. Returns null when no
             // label qualifies.
-            for(int i=0; i<checkThisOut.Length;i++)
+            for(int i=0; i<labels.Length;i++)
             {
-                checkThisOut[i]=checkThisOut[i].Trim();
-                if(checkThisOut[i]=="2.3" && hm.ClassID!="2.3")
+                labels[i]=labels[i].Trim();
+                if(labels[i]=="2.3" && hm.ClassID!="2.3")
                 {
                     return "2.3";
                 }
-                if(checkThisOut[i]=="6.1" && hm.ClassID!="6.1")
+                if(labels[i]=="6.1" && hm.ClassID!="6.1")
                 {
                     return "6.1";
                 }

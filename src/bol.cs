@@ -1237,7 +1237,7 @@ namespace PritaVia
             ArrayList posArray = new ArrayList();
 
             //location of the actual proper name
-            ArrayList fixIt= new ArrayList();
+            ArrayList names= new ArrayList();
 
             //find the position of [
             if(FullShipName.IndexOf('[')!=-1)
@@ -1257,21 +1257,21 @@ namespace PritaVia
                     posit=(int)posArray[i];
                     if(posit==0)
                     {
-                        fixIt.Add("");
-                        return fixIt;
+                        names.Add("");
+                        return names;
                     }
                     // posit-1 drops the one character just before each '[', which is expected to
                     // be a space: "NAME [X]" has '[' at index 5 and yields "NAME". A name that
                     // begins with '[' yields a single empty string. GetDesc uses only element 0.
-                    fixIt.Add(FullShipName.Substring(0,posit-1));
+                    names.Add(FullShipName.Substring(0,posit-1));
                 }
-                return fixIt;
+                return names;
             }
             else
             {
-                //if no [ found add the entire name to the fixit array
-                fixIt.Add(FullShipName);
-                return fixIt;
+                //if no [ found add the entire name to the names array
+                names.Add(FullShipName);
+                return names;
             }
         }
 

@@ -1526,10 +1526,8 @@ namespace PritaVia
             }
 
             //removes comma
-            string ToR=Desc;
-            char [] arg ={','};
             //make sure no comma is left
-            Desc= ToR.TrimEnd(arg);
+            Desc=Desc.TrimEnd(new char[] {','});
             // Pieces carry their own leading and trailing spaces, so doubled spaces can remain
             // inside; only the ends are trimmed.
             Desc=Desc.Trim();
@@ -2829,9 +2827,8 @@ namespace PritaVia
                 sr = new StreamReader(OpenConsngAddrssDialog.FileName);
                 while((strLine=sr.ReadLine())!=null)
                 {
-                    string TheString = strLine;
                     //extract one row (each row will contain something else than the last row)
-                    Extract=TheString.Split(new char[] {'|'});
+                    Extract=strLine.Split(new char[] {'|'});
                     if(RowCount==1)
                     {
                         if(Extract.Length==3)

@@ -898,7 +898,7 @@ namespace PritaVia
                     
 
                     //this array has the same number of lables as the other functions
-                    ArrayList tByArray = new ArrayList();
+                    ArrayList labels = new ArrayList();
                     // Any exception ends the import loop. Commodities already confirmed stay in
                     // ListOfCommodities and are bound below.
                     try
@@ -977,16 +977,16 @@ namespace PritaVia
                                     string TheSub=null;
 
                                     //get labels of material
-                                    tByArray=GetListOfAllSubs(hazhaz.Hm);
+                                    labels=GetListOfAllSubs(hazhaz.Hm);
 
                                     //if there are subsidiary hazards
-                                    if(tByArray.Count>0)
+                                    if(labels.Count>0)
                                     {
                                         //go through each label
-                                        for(int l=0; l<tByArray.Count;l++)
+                                        for(int l=0; l<labels.Count;l++)
                                         {
                                             //sub labels
-                                            TheSub=(string) tByArray[l];
+                                            TheSub=(string) labels[l];
                                             TheSub=TheSub.Trim();
                                             //if this contains subsidiary 3
                                             if(TheSub=="3")
@@ -2265,7 +2265,7 @@ namespace PritaVia
                     char [] sym = new char[]{};
 
                     //this array has the same number of lables as the other functions
-                    ArrayList tByArray = new ArrayList();
+                    ArrayList labels = new ArrayList();
                     try
                     {
                         if(HMList.Count>0)
@@ -2333,16 +2333,16 @@ namespace PritaVia
                                     string TheSub=null;
 
                                     //get labels of material
-                                    tByArray=GetListOfAllSubs(hazhaz.Hm);
+                                    labels=GetListOfAllSubs(hazhaz.Hm);
 
                                     //if there are subsidiary hazards
-                                    if(tByArray.Count>0)
+                                    if(labels.Count>0)
                                     {
                                         //go through each label
-                                        for(int l=0; l<tByArray.Count;l++)
+                                        for(int l=0; l<labels.Count;l++)
                                         {
                                             //sub labels
-                                            TheSub=(string) tByArray[l];
+                                            TheSub=(string) labels[l];
                                             TheSub=TheSub.Trim();
                                             //if this contains subsidiary 3
                                             if(TheSub=="3")

@@ -918,10 +918,10 @@ namespace PritaVia
                                 FindSymb=false;
 
                                 //extract hazmat
-                                SelectedHM hazhaz=(SelectedHM)HMList[i];
+                                SelectedHM material=(SelectedHM)HMList[i];
                                 
                                 //extract symbols from hazmat
-                                sym=hazhaz.Hm.Symbols.ToCharArray();
+                                sym=material.Hm.Symbols.ToCharArray();
 
                                 //if there are symbols, check if 'G' exists
                                 //to find technical name
@@ -938,7 +938,7 @@ namespace PritaVia
                                     }
                                 }
 
-                                if(FindSymb==true && hazhaz.MixtureOrSolution==false)
+                                if(FindSymb==true && material.MixtureOrSolution==false)
                                 {
                                     // TechText 1 marks a single technical name and 2 a mixture or
                                     // solution; the value is passed to the commodity form below.
@@ -949,7 +949,7 @@ namespace PritaVia
                                     // previous material's technical name, or with the placeholder
                                     // if none was entered yet. The description built for the
                                     // commodity form below then uses the name just entered.
-                                    techName.setShippingName= GetDesc(hazhaz);
+                                    techName.setShippingName= GetDesc(material);
                                     techName.setTechInfo= 1;
                                     techName.ShowDialog();
 
@@ -957,11 +957,11 @@ namespace PritaVia
                                     technicalName=techName.getTechInfo;
                                 }
                                 //check if the hazmat is a mixture or a solution
-                                if(FindSymb==true && hazhaz.MixtureOrSolution==true)
+                                if(FindSymb==true && material.MixtureOrSolution==true)
                                 {
                                     this.TechText=2;
                                     TechnicalInfoForm techName= new TechnicalInfoForm();
-                                    techName.setShippingName= GetDesc(hazhaz);
+                                    techName.setShippingName= GetDesc(material);
                                     techName.setTechInfo= 2;
                                     techName.ShowDialog();
 
@@ -971,13 +971,13 @@ namespace PritaVia
 
 
                                 //if user checked water
-                                if(hazhaz.Water==true)
+                                if(material.Water==true)
                                 {
                                     //name of the materal's subsidiary hazard
                                     string TheSub=null;
 
                                     //get labels of material
-                                    labels=GetListOfAllSubs(hazhaz.Hm);
+                                    labels=GetListOfAllSubs(material.Hm);
 
                                     //if there are subsidiary hazards
                                     if(labels.Count>0)
@@ -1002,7 +1002,7 @@ namespace PritaVia
                                     this.WaterText=true;
                                 }
                                 //if motherlabel of material is class 7, indicate this should show radioactive descriptions
-                                if(hazhaz.Hm.ClassID=="7")
+                                if(material.Hm.ClassID=="7")
                                 {
                                     this.RadioactiveText=true;
                                 }
@@ -1015,8 +1015,8 @@ namespace PritaVia
                                 bolCommodity.setWaterFlammable=WaterFlammableText;
 
                                 //set shipping decription
-                                bolCommodity.setDescripion=GetDesc(hazhaz);
-                                bolCommodity.setWeight=hazhaz.Weight.ToString();
+                                bolCommodity.setDescripion=GetDesc(material);
+                                bolCommodity.setWeight=material.Weight.ToString();
                                 
                                 //indicate hazmat count, ex. 1 of 5, 2 of 5, 3 of 5...
                                 g=i+1;
@@ -2280,10 +2280,10 @@ namespace PritaVia
                                 FindSymb=false;
 
                                 //extract hazmat
-                                SelectedHM hazhaz=(SelectedHM)HMList[i];
+                                SelectedHM material=(SelectedHM)HMList[i];
                                 
                                 //extract symbols from hazmat
-                                sym=hazhaz.Hm.Symbols.ToCharArray();
+                                sym=material.Hm.Symbols.ToCharArray();
 
                                 //if there are symbols, check if 'G' exists
                                 //to find technical name
@@ -2298,14 +2298,14 @@ namespace PritaVia
                                     }
                                 }
 
-                                if(FindSymb==true && hazhaz.MixtureOrSolution==false)
+                                if(FindSymb==true && material.MixtureOrSolution==false)
                                 {
                                     this.TechText=1;
                                     TechnicalInfoForm techName= new TechnicalInfoForm();
                                     // As in bol_Load, the prompt sees the previous material's
                                     // technical name, and the commodity description below sees the
                                     // new one.
-                                    techName.setShippingName= GetDesc(hazhaz);
+                                    techName.setShippingName= GetDesc(material);
                                     techName.setTechInfo= 1;
                                     techName.ShowDialog();
 
@@ -2313,11 +2313,11 @@ namespace PritaVia
                                     technicalName=techName.getTechInfo;
                                 }
                                 //check if the hazmat is a mixture or a solution
-                                if(FindSymb==true && hazhaz.MixtureOrSolution==true)
+                                if(FindSymb==true && material.MixtureOrSolution==true)
                                 {
                                     this.TechText=2;
                                     TechnicalInfoForm techName= new TechnicalInfoForm();
-                                    techName.setShippingName= GetDesc(hazhaz);
+                                    techName.setShippingName= GetDesc(material);
                                     techName.setTechInfo= 2;
                                     techName.ShowDialog();
 
@@ -2327,13 +2327,13 @@ namespace PritaVia
 
 
                                 //if user checked water
-                                if(hazhaz.Water==true)
+                                if(material.Water==true)
                                 {
                                     //name of the materal's subsidiary hazard
                                     string TheSub=null;
 
                                     //get labels of material
-                                    labels=GetListOfAllSubs(hazhaz.Hm);
+                                    labels=GetListOfAllSubs(material.Hm);
 
                                     //if there are subsidiary hazards
                                     if(labels.Count>0)
@@ -2355,7 +2355,7 @@ namespace PritaVia
                                     this.WaterText=true;
                                 }
                                 //if motherlabel of material is class 7, indicate this should show radioactive descriptions
-                                if(hazhaz.Hm.ClassID=="7")
+                                if(material.Hm.ClassID=="7")
                                 {
                                     this.RadioactiveText=true;
                                 }
@@ -2368,8 +2368,8 @@ namespace PritaVia
                                 bolCommodity.setWaterFlammable=WaterFlammableText;
 
                                 //set shipping decription
-                                bolCommodity.setDescripion=GetDesc(hazhaz);
-                                bolCommodity.setWeight=hazhaz.Weight.ToString();
+                                bolCommodity.setDescripion=GetDesc(material);
+                                bolCommodity.setWeight=material.Weight.ToString();
                                 
                                 //indicate hazmat count, ex. 1 of 5, 2 of 5, 3 of 5...
                                 int g=i+1;

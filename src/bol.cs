@@ -120,7 +120,7 @@ namespace PritaVia
         private System.Windows.Forms.Button SaveConsButton;
         private System.Windows.Forms.Button SaveTemplateButton;
         private System.Windows.Forms.Button OpenTemplateButton;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button ImportHazmatsButton;
         private System.Windows.Forms.Label CarrierLabel;
         private System.Windows.Forms.ComboBox CarrierComboBox;
         private System.Windows.Forms.Label ProLabel;
@@ -202,7 +202,7 @@ namespace PritaVia
             this.SaveConsButton = new System.Windows.Forms.Button();
             this.SaveTemplateButton = new System.Windows.Forms.Button();
             this.OpenTemplateButton = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.ImportHazmatsButton = new System.Windows.Forms.Button();
             this.CarrierLabel = new System.Windows.Forms.Label();
             this.CarrierComboBox = new System.Windows.Forms.ComboBox();
             this.ProLabel = new System.Windows.Forms.Label();
@@ -656,16 +656,16 @@ namespace PritaVia
             this.OpenTemplateButton.Text = "Open Template";
             this.OpenTemplateButton.Click += new System.EventHandler(this.OpenTemplateButton_Click);
             // 
-            // button2
+            // ImportHazmatsButton
             // 
-            this.button2.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-            this.button2.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(64)), ((System.Byte)(0)), ((System.Byte)(0)));
-            this.button2.Location = new System.Drawing.Point(752, 632);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(176, 23);
-            this.button2.TabIndex = 41;
-            this.button2.Text = "Import Loaded Hazmats";
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.ImportHazmatsButton.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+            this.ImportHazmatsButton.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(64)), ((System.Byte)(0)), ((System.Byte)(0)));
+            this.ImportHazmatsButton.Location = new System.Drawing.Point(752, 632);
+            this.ImportHazmatsButton.Name = "ImportHazmatsButton";
+            this.ImportHazmatsButton.Size = new System.Drawing.Size(176, 23);
+            this.ImportHazmatsButton.TabIndex = 41;
+            this.ImportHazmatsButton.Text = "Import Loaded Hazmats";
+            this.ImportHazmatsButton.Click += new System.EventHandler(this.ImportHazmatsButton_Click);
             // 
             // CarrierLabel
             // 
@@ -728,7 +728,7 @@ namespace PritaVia
             this.Controls.Add(this.ProLabel);
             this.Controls.Add(this.CarrierComboBox);
             this.Controls.Add(this.CarrierLabel);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.ImportHazmatsButton);
             this.Controls.Add(this.OpenTemplateButton);
             this.Controls.Add(this.SaveTemplateButton);
             this.Controls.Add(this.SaveConsButton);
@@ -2226,7 +2226,7 @@ namespace PritaVia
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button2_Click(object sender, System.EventArgs e)
+        private void ImportHazmatsButton_Click(object sender, System.EventArgs e)
         {
             //if there are hazmats loaded check if the user wants to import them
             //automatically into the bill of lading form

@@ -1666,7 +1666,7 @@ namespace PritaVia
 
                 //the indicator of how many commodities appear on each page.  when there are too many commodities
                 //the rest are moved to a new page
-                int MoreCommodities=0;
+                int commoditiesOnPage=0;
 
                 //words of a commodity description, so long descriptions can be wrapped to the next line
                 string [] arSplit=null;
@@ -1860,11 +1860,11 @@ namespace PritaVia
                     }
                     indentFromTop+=30;
                     indentFromLeft=10;
-                    MoreCommodities++;
+                    commoditiesOnPage++;
                     //sometimes, a commodity list can be too long.  we allow only 7 commodities to print per 
                     //commodity list (or page).
                     // (the amount can be changed in the MaxCommodities variable)
-                    if(MoreCommodities==MaxCommodities)
+                    if(commoditiesOnPage==MaxCommodities)
                     {
                         // The page is full. index records where the next PrintPage call resumes,
                         // and the remaining count decides below whether HasMorePages is set. When
@@ -1928,7 +1928,7 @@ namespace PritaVia
         }
         /// <summary>
         /// gets number of pages to print (when there are too many commodities the rest are moved to another page, 
-        /// and that is counted by MoreCommodities)
+        /// and that is counted by commoditiesOnPage)
         /// </summary>
         /// <returns></returns>
         private int GetNumOfPages()
@@ -1941,9 +1941,9 @@ namespace PritaVia
                 bool Simulate=true;
                 //indicates number of pages
                 int numofpages=1;
-                //if there are too many commodities in a commodity list, MoreCommodities
+                //if there are too many commodities in a commodity list, commoditiesOnPage
                 //comes into play
-                int MoreCommodities=0;
+                int commoditiesOnPage=0;
                 string[] arSplit=null;
                 float indentFromLeft=10;
                 float indentFromTop=300;
@@ -1958,7 +1958,7 @@ namespace PritaVia
                     try
                     {
                         //every simulated page starts fresh
-                        MoreCommodities=0;
+                        commoditiesOnPage=0;
                         // The counters restart for every simulated page so the MaxCommodities
                         // break applies to each page on its own, as it does in PrintBol, where
                         // they are locals.
@@ -2095,11 +2095,11 @@ namespace PritaVia
                             }
                             indentFromTop+=30;
                             indentFromLeft=10;
-                            MoreCommodities++;
+                            commoditiesOnPage++;
                             //sometimes, a commodity list can be too long.  we allow only 7 commodities to print per 
                             //commodity list (or page).
                             // (the amount can be changed in the MaxCommodities variable)
-                            if(MoreCommodities==this.MaxCommodities)
+                            if(commoditiesOnPage==this.MaxCommodities)
                             {
                                 //determine how many left to print and store we are up to
                                 this.numOfCommoditiesLeftToPrint=ListOfCommodities.Count-(i+1);

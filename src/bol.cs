@@ -2550,7 +2550,7 @@ namespace PritaVia
                 {
                     // With append set to false, an existing file is overwritten.
                     StreamWriter WriteConsFile = new StreamWriter(SaveConsngAddrssDialog.FileName,false);
-                    ParseConsSaveFile(ref WriteConsFile);
+                    WriteConsLine(ref WriteConsFile);
                     WriteConsFile.Close();
                     FileFullPath = SaveConsngAddrssDialog.FileName;
                     return true;
@@ -2566,7 +2566,7 @@ namespace PritaVia
         /// writes the consignee information into the file as one line
         /// </summary>
         /// <param name="str">the file to which we are writing to</param>
-        private void ParseConsSaveFile(ref StreamWriter str)
+        private void WriteConsLine(ref StreamWriter str)
         {
             //nameofconsignee|addressofconsignee|cityof consignee only delimted by |
 
@@ -2592,7 +2592,7 @@ namespace PritaVia
         /// stored in a nice little file to be read into the datagrid at some later date.
         /// </summary>
         /// <param name="str">the file to which we are writing to</param>
-        private void ParseTempSaveFile(ref StreamWriter str)
+        private void WriteTemplateLines(ref StreamWriter str)
         {
             //the information is delimited by | (ex. name1|address1|city1)
             //(shipper, consignee, third party, special instructions, er number, commodities)
@@ -2721,7 +2721,7 @@ namespace PritaVia
                 if(SaveConsngAddrssDialog.FileName!="")
                 {
                     StreamWriter WriteConsFile = new StreamWriter(SaveConsngAddrssDialog.FileName,false);
-                    ParseTempSaveFile(ref WriteConsFile);
+                    WriteTemplateLines(ref WriteConsFile);
                     WriteConsFile.Close();
                     FileFullPath = SaveConsngAddrssDialog.FileName;
                     return true;

@@ -1836,7 +1836,7 @@ namespace PritaVia
                     float nextX = indentFromLeft;
                     for(int k=0; k<arSplit.Length;k++)
                     {
-                        SizeF stringSize = g.MeasureString(arSplit[k].ToString(),font);
+                        SizeF stringSize = g.MeasureString(arSplit[k],font);
                         nextX+=(int)stringSize.Width+5; 
                         //check if it is a hazmat name that has been split it, if so, pick up the rest and move it to the 
                         //next line
@@ -1847,13 +1847,13 @@ namespace PritaVia
                             // do not count toward MaxCommodities.
                             indentFromLeft=390;
                             indentFromTop+=30;
-                            g.DrawString(arSplit[k].ToString(),font,brush,indentFromLeft,indentFromTop);
+                            g.DrawString(arSplit[k],font,brush,indentFromLeft,indentFromTop);
                             indentFromLeft +=(int)stringSize.Width+5;
                             nextX=indentFromLeft;
                         }
                         else
                         {
-                            g.DrawString(arSplit[k].ToString(),font,brush,indentFromLeft,indentFromTop);
+                            g.DrawString(arSplit[k],font,brush,indentFromLeft,indentFromTop);
                             indentFromLeft+=(int)stringSize.Width+5;
                             nextX=indentFromLeft;
                         }
@@ -2074,7 +2074,7 @@ namespace PritaVia
                             float nextX = indentFromLeft;
                             for(int k=0; k<arSplit.Length;k++)
                             {
-                                SizeF stringSize = g.MeasureString(arSplit[k].ToString(),font);
+                                SizeF stringSize = g.MeasureString(arSplit[k],font);
                                 nextX+=(int)stringSize.Width+5; 
                                 //check if it is a hazmat name that has been split it, if so, pick up the rest and move it to the 
                                 //next line
@@ -2082,13 +2082,13 @@ namespace PritaVia
                                 {
                                     indentFromLeft=390;
                                     indentFromTop+=30;
-                                    g.DrawString(arSplit[k].ToString(),font,brush,indentFromLeft,indentFromTop);
+                                    g.DrawString(arSplit[k],font,brush,indentFromLeft,indentFromTop);
                                     indentFromLeft +=(int)stringSize.Width+5;
                                     nextX=indentFromLeft;
                                 }
                                 else
                                 {
-                                    g.DrawString(arSplit[k].ToString(),font,brush,indentFromLeft,indentFromTop);
+                                    g.DrawString(arSplit[k],font,brush,indentFromLeft,indentFromTop);
                                     indentFromLeft+=(int)stringSize.Width+5;
                                     nextX=indentFromLeft;
                                 }

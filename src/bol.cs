@@ -120,7 +120,7 @@ namespace PritaVia
         private System.Windows.Forms.Button SaveConsButton;
         private System.Windows.Forms.Button SaveTemplateButton;
         private System.Windows.Forms.Button OpenTemplateButton;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button ImportHazmatsButton;
         private System.Windows.Forms.Label CarrierLabel;
         private System.Windows.Forms.ComboBox CarrierComboBox;
         private System.Windows.Forms.Label ProLabel;
@@ -202,7 +202,7 @@ namespace PritaVia
             this.SaveConsButton = new System.Windows.Forms.Button();
             this.SaveTemplateButton = new System.Windows.Forms.Button();
             this.OpenTemplateButton = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.ImportHazmatsButton = new System.Windows.Forms.Button();
             this.CarrierLabel = new System.Windows.Forms.Label();
             this.CarrierComboBox = new System.Windows.Forms.ComboBox();
             this.ProLabel = new System.Windows.Forms.Label();
@@ -656,16 +656,16 @@ namespace PritaVia
             this.OpenTemplateButton.Text = "Open Template";
             this.OpenTemplateButton.Click += new System.EventHandler(this.OpenTemplateButton_Click);
             // 
-            // button2
+            // ImportHazmatsButton
             // 
-            this.button2.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-            this.button2.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(64)), ((System.Byte)(0)), ((System.Byte)(0)));
-            this.button2.Location = new System.Drawing.Point(752, 632);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(176, 23);
-            this.button2.TabIndex = 41;
-            this.button2.Text = "Import Loaded Hazmats";
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.ImportHazmatsButton.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+            this.ImportHazmatsButton.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(64)), ((System.Byte)(0)), ((System.Byte)(0)));
+            this.ImportHazmatsButton.Location = new System.Drawing.Point(752, 632);
+            this.ImportHazmatsButton.Name = "ImportHazmatsButton";
+            this.ImportHazmatsButton.Size = new System.Drawing.Size(176, 23);
+            this.ImportHazmatsButton.TabIndex = 41;
+            this.ImportHazmatsButton.Text = "Import Loaded Hazmats";
+            this.ImportHazmatsButton.Click += new System.EventHandler(this.ImportHazmatsButton_Click);
             // 
             // CarrierLabel
             // 
@@ -728,7 +728,7 @@ namespace PritaVia
             this.Controls.Add(this.ProLabel);
             this.Controls.Add(this.CarrierComboBox);
             this.Controls.Add(this.CarrierLabel);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.ImportHazmatsButton);
             this.Controls.Add(this.OpenTemplateButton);
             this.Controls.Add(this.SaveTemplateButton);
             this.Controls.Add(this.SaveConsButton);
@@ -898,7 +898,7 @@ namespace PritaVia
                     
 
                     //this array has the same number of lables as the other functions
-                    ArrayList tByArray = new ArrayList();
+                    ArrayList labels = new ArrayList();
                     // Any exception ends the import loop. Commodities already confirmed stay in
                     // ListOfCommodities and are bound below.
                     try
@@ -918,10 +918,10 @@ namespace PritaVia
                                 FindSymb=false;
 
                                 //extract hazmat
-                                SelectedHM hazhaz=(SelectedHM)HMList[i];
+                                SelectedHM material=(SelectedHM)HMList[i];
                                 
                                 //extract symbols from hazmat
-                                sym=hazhaz.Hm.Symbols.ToCharArray();
+                                sym=material.Hm.Symbols.ToCharArray();
 
                                 //if there are symbols, check if 'G' exists
                                 //to find technical name
@@ -938,7 +938,7 @@ namespace PritaVia
                                     }
                                 }
 
-                                if(FindSymb==true && hazhaz.MixtureOrSolution==false)
+                                if(FindSymb==true && material.MixtureOrSolution==false)
                                 {
                                     // TechText 1 marks a single technical name and 2 a mixture or
                                     // solution; the value is passed to the commodity form below.
@@ -949,7 +949,7 @@ namespace PritaVia
                                     // previous material's technical name, or with the placeholder
                                     // if none was entered yet. The description built for the
                                     // commodity form below then uses the name just entered.
-                                    techName.setShippingName= GetDesc(hazhaz);
+                                    techName.setShippingName= GetDesc(material);
                                     techName.setTechInfo= 1;
                                     techName.ShowDialog();
 
@@ -957,11 +957,11 @@ namespace PritaVia
                                     technicalName=techName.getTechInfo;
                                 }
                                 //check if the hazmat is a mixture or a solution
-                                if(FindSymb==true && hazhaz.MixtureOrSolution==true)
+                                if(FindSymb==true && material.MixtureOrSolution==true)
                                 {
                                     this.TechText=2;
                                     TechnicalInfoForm techName= new TechnicalInfoForm();
-                                    techName.setShippingName= GetDesc(hazhaz);
+                                    techName.setShippingName= GetDesc(material);
                                     techName.setTechInfo= 2;
                                     techName.ShowDialog();
 
@@ -971,22 +971,22 @@ namespace PritaVia
 
 
                                 //if user checked water
-                                if(hazhaz.Water==true)
+                                if(material.Water==true)
                                 {
                                     //name of the materal's subsidiary hazard
                                     string TheSub=null;
 
                                     //get labels of material
-                                    tByArray=GetListOfAllSubs(hazhaz.Hm);
+                                    labels=GetListOfAllSubs(material.Hm);
 
                                     //if there are subsidiary hazards
-                                    if(tByArray.Count>0)
+                                    if(labels.Count>0)
                                     {
                                         //go through each label
-                                        for(int l=0; l<tByArray.Count;l++)
+                                        for(int l=0; l<labels.Count;l++)
                                         {
                                             //sub labels
-                                            TheSub=(string) tByArray[l];
+                                            TheSub=(string) labels[l];
                                             TheSub=TheSub.Trim();
                                             //if this contains subsidiary 3
                                             if(TheSub=="3")
@@ -1002,7 +1002,7 @@ namespace PritaVia
                                     this.WaterText=true;
                                 }
                                 //if motherlabel of material is class 7, indicate this should show radioactive descriptions
-                                if(hazhaz.Hm.ClassID=="7")
+                                if(material.Hm.ClassID=="7")
                                 {
                                     this.RadioactiveText=true;
                                 }
@@ -1015,8 +1015,8 @@ namespace PritaVia
                                 bolCommodity.setWaterFlammable=WaterFlammableText;
 
                                 //set shipping decription
-                                bolCommodity.setDescripion=GetDesc(hazhaz);
-                                bolCommodity.setWeight=hazhaz.Weight.ToString();
+                                bolCommodity.setDescripion=GetDesc(material);
+                                bolCommodity.setWeight=material.Weight.ToString();
                                 
                                 //indicate hazmat count, ex. 1 of 5, 2 of 5, 3 of 5...
                                 g=i+1;
@@ -1091,18 +1091,18 @@ namespace PritaVia
             // Returns every comma-separated label, primary included, trimmed; "3, 6.1" gives "3"
             // and "6.1". A null Label gives an empty list, and an empty Label gives one empty
             // entry.
-            ArrayList justAHolder = new ArrayList();
+            ArrayList labels = new ArrayList();
             if(hm.Label!=null)
             {
 
-                string [] store2=hm.Label.Split(new char[] {','});
-                for(int i=0;i<store2.Length;i++)
+                string [] parts=hm.Label.Split(new char[] {','});
+                for(int i=0;i<parts.Length;i++)
                 {
-                    store2[i]=store2[i].Trim();
-                    justAHolder.Add(store2[i]);
+                    parts[i]=parts[i].Trim();
+                    labels.Add(parts[i]);
                 }
             }
-            return justAHolder;
+            return labels;
         }
 
         /// <summary>
@@ -1112,12 +1112,10 @@ namespace PritaVia
         /// <returns>returns a value depending on if the hazmat is toxic or poison</returns>
         private string IsToxicOrPoison(string shipName)
         {
-            string returnThis=null;
-
             string[] words=null;
             
             string toCheck=null;
-            char [] argc={'.',','};
+            char [] punctuation={'.',','};
 
             // An empty separator array makes Split break on whitespace. Each word is stripped of
             // surrounding '.' and ',' and compared in upper case, so "Toxic," matches while
@@ -1125,11 +1123,11 @@ namespace PritaVia
             // Returns null when neither word occurs.
             words=shipName.Split(new char[]{});
             //reads each word in a string, if the word is toxic or poison, returns it
-            foreach(string wor in words)
+            foreach(string word in words)
             {
-                toCheck=wor;
+                toCheck=word;
                 toCheck=toCheck.Trim();
-                toCheck=toCheck.Trim(argc);
+                toCheck=toCheck.Trim(punctuation);
                 toCheck=toCheck.ToUpper();
                 if(toCheck=="TOXIC")
                 {
@@ -1140,7 +1138,7 @@ namespace PritaVia
                     return "poison";
                 }
             }
-            return returnThis;
+            return null;
         }
 
         /// <summary>
@@ -1185,20 +1183,20 @@ namespace PritaVia
         /// <returns>returns 2.3 or 6.1 depending on if the label exists</returns>
         private string IsSecondaryPoison(HM hm)
         {
-            string[] checkThisOut=null;
-            checkThisOut=hm.Label.Split(new char[]{','});
+            string[] labels=null;
+            labels=hm.Label.Split(new char[]{','});
             
             // Labels are checked in order, and the first 2.3 or 6.1 that is not also the primary
             // class wins; a 2.3 label on a class 2.3 material is ignored. Returns null when no
             // label qualifies.
-            for(int i=0; i<checkThisOut.Length;i++)
+            for(int i=0; i<labels.Length;i++)
             {
-                checkThisOut[i]=checkThisOut[i].Trim();
-                if(checkThisOut[i]=="2.3" && hm.ClassID!="2.3")
+                labels[i]=labels[i].Trim();
+                if(labels[i]=="2.3" && hm.ClassID!="2.3")
                 {
                     return "2.3";
                 }
-                if(checkThisOut[i]=="6.1" && hm.ClassID!="6.1")
+                if(labels[i]=="6.1" && hm.ClassID!="6.1")
                 {
                     return "6.1";
                 }
@@ -1239,7 +1237,7 @@ namespace PritaVia
             ArrayList posArray = new ArrayList();
 
             //location of the actual proper name
-            ArrayList fixIt= new ArrayList();
+            ArrayList names= new ArrayList();
 
             //find the position of [
             if(FullShipName.IndexOf('[')!=-1)
@@ -1259,21 +1257,21 @@ namespace PritaVia
                     posit=(int)posArray[i];
                     if(posit==0)
                     {
-                        fixIt.Add("");
-                        return fixIt;
+                        names.Add("");
+                        return names;
                     }
                     // posit-1 drops the one character just before each '[', which is expected to
                     // be a space: "NAME [X]" has '[' at index 5 and yields "NAME". A name that
                     // begins with '[' yields a single empty string. GetDesc uses only element 0.
-                    fixIt.Add(FullShipName.Substring(0,posit-1));
+                    names.Add(FullShipName.Substring(0,posit-1));
                 }
-                return fixIt;
+                return names;
             }
             else
             {
-                //if no [ found add the entire name to the fixit array
-                fixIt.Add(FullShipName);
-                return fixIt;
+                //if no [ found add the entire name to the names array
+                names.Add(FullShipName);
+                return names;
             }
         }
 
@@ -1528,10 +1526,8 @@ namespace PritaVia
             }
 
             //removes comma
-            string ToR=Desc;
-            char [] arg ={','};
             //make sure no comma is left
-            Desc= ToR.TrimEnd(arg);
+            Desc=Desc.TrimEnd(new char[] {','});
             // Pieces carry their own leading and trailing spaces, so doubled spaces can remain
             // inside; only the ends are trimmed.
             Desc=Desc.Trim();
@@ -1670,7 +1666,7 @@ namespace PritaVia
 
                 //the indicator of how many commodities appear on each page.  when there are too many commodities
                 //the rest are moved to a new page
-                int MoreCommodities=0;
+                int commoditiesOnPage=0;
 
                 //words of a commodity description, so long descriptions can be wrapped to the next line
                 string [] arSplit=null;
@@ -1840,7 +1836,7 @@ namespace PritaVia
                     float nextX = indentFromLeft;
                     for(int k=0; k<arSplit.Length;k++)
                     {
-                        SizeF stringSize = g.MeasureString(arSplit[k].ToString(),font);
+                        SizeF stringSize = g.MeasureString(arSplit[k],font);
                         nextX+=(int)stringSize.Width+5; 
                         //check if it is a hazmat name that has been split it, if so, pick up the rest and move it to the 
                         //next line
@@ -1851,24 +1847,24 @@ namespace PritaVia
                             // do not count toward MaxCommodities.
                             indentFromLeft=390;
                             indentFromTop+=30;
-                            g.DrawString(arSplit[k].ToString(),font,brush,indentFromLeft,indentFromTop);
+                            g.DrawString(arSplit[k],font,brush,indentFromLeft,indentFromTop);
                             indentFromLeft +=(int)stringSize.Width+5;
                             nextX=indentFromLeft;
                         }
                         else
                         {
-                            g.DrawString(arSplit[k].ToString(),font,brush,indentFromLeft,indentFromTop);
+                            g.DrawString(arSplit[k],font,brush,indentFromLeft,indentFromTop);
                             indentFromLeft+=(int)stringSize.Width+5;
                             nextX=indentFromLeft;
                         }
                     }
                     indentFromTop+=30;
                     indentFromLeft=10;
-                    MoreCommodities++;
+                    commoditiesOnPage++;
                     //sometimes, a commodity list can be too long.  we allow only 7 commodities to print per 
                     //commodity list (or page).
                     // (the amount can be changed in the MaxCommodities variable)
-                    if(MoreCommodities==MaxCommodities)
+                    if(commoditiesOnPage==MaxCommodities)
                     {
                         // The page is full. index records where the next PrintPage call resumes,
                         // and the remaining count decides below whether HasMorePages is set. When
@@ -1932,7 +1928,7 @@ namespace PritaVia
         }
         /// <summary>
         /// gets number of pages to print (when there are too many commodities the rest are moved to another page, 
-        /// and that is counted by MoreCommodities)
+        /// and that is counted by commoditiesOnPage)
         /// </summary>
         /// <returns></returns>
         private int GetNumOfPages()
@@ -1945,9 +1941,9 @@ namespace PritaVia
                 bool Simulate=true;
                 //indicates number of pages
                 int numofpages=1;
-                //if there are too many commodities in a commodity list, MoreCommodities
+                //if there are too many commodities in a commodity list, commoditiesOnPage
                 //comes into play
-                int MoreCommodities=0;
+                int commoditiesOnPage=0;
                 string[] arSplit=null;
                 float indentFromLeft=10;
                 float indentFromTop=300;
@@ -1962,7 +1958,7 @@ namespace PritaVia
                     try
                     {
                         //every simulated page starts fresh
-                        MoreCommodities=0;
+                        commoditiesOnPage=0;
                         // The counters restart for every simulated page so the MaxCommodities
                         // break applies to each page on its own, as it does in PrintBol, where
                         // they are locals.
@@ -2078,7 +2074,7 @@ namespace PritaVia
                             float nextX = indentFromLeft;
                             for(int k=0; k<arSplit.Length;k++)
                             {
-                                SizeF stringSize = g.MeasureString(arSplit[k].ToString(),font);
+                                SizeF stringSize = g.MeasureString(arSplit[k],font);
                                 nextX+=(int)stringSize.Width+5; 
                                 //check if it is a hazmat name that has been split it, if so, pick up the rest and move it to the 
                                 //next line
@@ -2086,24 +2082,24 @@ namespace PritaVia
                                 {
                                     indentFromLeft=390;
                                     indentFromTop+=30;
-                                    g.DrawString(arSplit[k].ToString(),font,brush,indentFromLeft,indentFromTop);
+                                    g.DrawString(arSplit[k],font,brush,indentFromLeft,indentFromTop);
                                     indentFromLeft +=(int)stringSize.Width+5;
                                     nextX=indentFromLeft;
                                 }
                                 else
                                 {
-                                    g.DrawString(arSplit[k].ToString(),font,brush,indentFromLeft,indentFromTop);
+                                    g.DrawString(arSplit[k],font,brush,indentFromLeft,indentFromTop);
                                     indentFromLeft+=(int)stringSize.Width+5;
                                     nextX=indentFromLeft;
                                 }
                             }
                             indentFromTop+=30;
                             indentFromLeft=10;
-                            MoreCommodities++;
+                            commoditiesOnPage++;
                             //sometimes, a commodity list can be too long.  we allow only 7 commodities to print per 
                             //commodity list (or page).
                             // (the amount can be changed in the MaxCommodities variable)
-                            if(MoreCommodities==this.MaxCommodities)
+                            if(commoditiesOnPage==this.MaxCommodities)
                             {
                                 //determine how many left to print and store we are up to
                                 this.numOfCommoditiesLeftToPrint=ListOfCommodities.Count-(i+1);
@@ -2230,7 +2226,7 @@ namespace PritaVia
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button2_Click(object sender, System.EventArgs e)
+        private void ImportHazmatsButton_Click(object sender, System.EventArgs e)
         {
             //if there are hazmats loaded check if the user wants to import them
             //automatically into the bill of lading form
@@ -2269,7 +2265,7 @@ namespace PritaVia
                     char [] sym = new char[]{};
 
                     //this array has the same number of lables as the other functions
-                    ArrayList tByArray = new ArrayList();
+                    ArrayList labels = new ArrayList();
                     try
                     {
                         if(HMList.Count>0)
@@ -2284,10 +2280,10 @@ namespace PritaVia
                                 FindSymb=false;
 
                                 //extract hazmat
-                                SelectedHM hazhaz=(SelectedHM)HMList[i];
+                                SelectedHM material=(SelectedHM)HMList[i];
                                 
                                 //extract symbols from hazmat
-                                sym=hazhaz.Hm.Symbols.ToCharArray();
+                                sym=material.Hm.Symbols.ToCharArray();
 
                                 //if there are symbols, check if 'G' exists
                                 //to find technical name
@@ -2302,14 +2298,14 @@ namespace PritaVia
                                     }
                                 }
 
-                                if(FindSymb==true && hazhaz.MixtureOrSolution==false)
+                                if(FindSymb==true && material.MixtureOrSolution==false)
                                 {
                                     this.TechText=1;
                                     TechnicalInfoForm techName= new TechnicalInfoForm();
                                     // As in bol_Load, the prompt sees the previous material's
                                     // technical name, and the commodity description below sees the
                                     // new one.
-                                    techName.setShippingName= GetDesc(hazhaz);
+                                    techName.setShippingName= GetDesc(material);
                                     techName.setTechInfo= 1;
                                     techName.ShowDialog();
 
@@ -2317,11 +2313,11 @@ namespace PritaVia
                                     technicalName=techName.getTechInfo;
                                 }
                                 //check if the hazmat is a mixture or a solution
-                                if(FindSymb==true && hazhaz.MixtureOrSolution==true)
+                                if(FindSymb==true && material.MixtureOrSolution==true)
                                 {
                                     this.TechText=2;
                                     TechnicalInfoForm techName= new TechnicalInfoForm();
-                                    techName.setShippingName= GetDesc(hazhaz);
+                                    techName.setShippingName= GetDesc(material);
                                     techName.setTechInfo= 2;
                                     techName.ShowDialog();
 
@@ -2331,22 +2327,22 @@ namespace PritaVia
 
 
                                 //if user checked water
-                                if(hazhaz.Water==true)
+                                if(material.Water==true)
                                 {
                                     //name of the materal's subsidiary hazard
                                     string TheSub=null;
 
                                     //get labels of material
-                                    tByArray=GetListOfAllSubs(hazhaz.Hm);
+                                    labels=GetListOfAllSubs(material.Hm);
 
                                     //if there are subsidiary hazards
-                                    if(tByArray.Count>0)
+                                    if(labels.Count>0)
                                     {
                                         //go through each label
-                                        for(int l=0; l<tByArray.Count;l++)
+                                        for(int l=0; l<labels.Count;l++)
                                         {
                                             //sub labels
-                                            TheSub=(string) tByArray[l];
+                                            TheSub=(string) labels[l];
                                             TheSub=TheSub.Trim();
                                             //if this contains subsidiary 3
                                             if(TheSub=="3")
@@ -2359,7 +2355,7 @@ namespace PritaVia
                                     this.WaterText=true;
                                 }
                                 //if motherlabel of material is class 7, indicate this should show radioactive descriptions
-                                if(hazhaz.Hm.ClassID=="7")
+                                if(material.Hm.ClassID=="7")
                                 {
                                     this.RadioactiveText=true;
                                 }
@@ -2372,8 +2368,8 @@ namespace PritaVia
                                 bolCommodity.setWaterFlammable=WaterFlammableText;
 
                                 //set shipping decription
-                                bolCommodity.setDescripion=GetDesc(hazhaz);
-                                bolCommodity.setWeight=hazhaz.Weight.ToString();
+                                bolCommodity.setDescripion=GetDesc(material);
+                                bolCommodity.setWeight=material.Weight.ToString();
                                 
                                 //indicate hazmat count, ex. 1 of 5, 2 of 5, 3 of 5...
                                 int g=i+1;
@@ -2554,7 +2550,7 @@ namespace PritaVia
                 {
                     // With append set to false, an existing file is overwritten.
                     StreamWriter WriteConsFile = new StreamWriter(SaveConsngAddrssDialog.FileName,false);
-                    ParseConsSaveFile(ref WriteConsFile);
+                    WriteConsLine(ref WriteConsFile);
                     WriteConsFile.Close();
                     FileFullPath = SaveConsngAddrssDialog.FileName;
                     return true;
@@ -2570,7 +2566,7 @@ namespace PritaVia
         /// writes the consignee information into the file as one line
         /// </summary>
         /// <param name="str">the file to which we are writing to</param>
-        private void ParseConsSaveFile(ref StreamWriter str)
+        private void WriteConsLine(ref StreamWriter str)
         {
             //nameofconsignee|addressofconsignee|cityof consignee only delimted by |
 
@@ -2596,7 +2592,7 @@ namespace PritaVia
         /// stored in a nice little file to be read into the datagrid at some later date.
         /// </summary>
         /// <param name="str">the file to which we are writing to</param>
-        private void ParseTempSaveFile(ref StreamWriter str)
+        private void WriteTemplateLines(ref StreamWriter str)
         {
             //the information is delimited by | (ex. name1|address1|city1)
             //(shipper, consignee, third party, special instructions, er number, commodities)
@@ -2725,7 +2721,7 @@ namespace PritaVia
                 if(SaveConsngAddrssDialog.FileName!="")
                 {
                     StreamWriter WriteConsFile = new StreamWriter(SaveConsngAddrssDialog.FileName,false);
-                    ParseTempSaveFile(ref WriteConsFile);
+                    WriteTemplateLines(ref WriteConsFile);
                     WriteConsFile.Close();
                     FileFullPath = SaveConsngAddrssDialog.FileName;
                     return true;
@@ -2831,9 +2827,8 @@ namespace PritaVia
                 sr = new StreamReader(OpenConsngAddrssDialog.FileName);
                 while((strLine=sr.ReadLine())!=null)
                 {
-                    string TheString = strLine;
                     //extract one row (each row will contain something else than the last row)
-                    Extract=TheString.Split(new char[] {'|'});
+                    Extract=strLine.Split(new char[] {'|'});
                     if(RowCount==1)
                     {
                         if(Extract.Length==3)

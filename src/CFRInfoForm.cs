@@ -321,7 +321,7 @@ namespace PritaVia
 			ShipName = this.ProperName;
 			ShippingPaperRadioButton.Checked = true;
 			MarkingRadioButton.Checked = false;
-			// This needs hm to be set through GetHM before the form loads, since the alternatives
+			// This needs hm to be set through SetHM before the form loads, since the alternatives
 			// are split from its shipping name.
 			ListOfShippingNames = SplitShippingName();
 			// Shipping papers is the first view, so its regulation resource is loaded first.
@@ -339,7 +339,7 @@ namespace PritaVia
 		}
 
 
-		public SelectedHM GetHM
+		public SelectedHM SetHM
 		{
 			set
 			{
@@ -347,7 +347,7 @@ namespace PritaVia
 			}
 		}
 
-		public string GetProperShipName
+		public string SetProperShipName
 		{
 			set
 			{

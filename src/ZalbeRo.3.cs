@@ -146,10 +146,10 @@ namespace PritaVia
 							SelectedHM selectedHM = (SelectedHM)SelectedHMList[indexPosition];
 
 							//Pass to form
-							CFRInfo.GetHM = selectedHM;
+							CFRInfo.SetHM = selectedHM;
 							// Only the first element returned by GetProper is shown as the proper
 							// shipping name.
-							CFRInfo.GetProperShipName = this.GetProper(selectedHM.Hm.ShippingName)[0].ToString();
+							CFRInfo.SetProperShipName = this.GetProper(selectedHM.Hm.ShippingName)[0].ToString();
 
 							CFRInfo.ShowDialog();
 							CFRInfo.Dispose();

@@ -69,7 +69,7 @@ namespace PritaVia
 		private string _172_430_b =
 			"172.430(b)In addition to complying with §172.407, the background on the POISON label must be white. The word \"TOXIC\" may be used in lieu of the word \"POISON.\"";
 
-		private int Y = 0;
+		private int LabelYPos = 0;
 	
 		/// <summary>
 		/// Required designer variable.
@@ -2394,19 +2394,19 @@ namespace PritaVia
 									Font myFont = new System.Drawing.Font("Arial", 13, System.Drawing.FontStyle.Bold);
 									SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 									// Two organic peroxide images are drawn, one 120 pixels below
-									// the other with "OR" between them. Y is set back to 0 so
+									// the other with "OR" between them. LabelYPos is set back to 0 so
 									// later labels stay on the top row.
-									g.DrawString("OR", myFont,b, this.LabelXPos + 35, this.Y + 100);
-									this.Y = 120;
+									g.DrawString("OR", myFont,b, this.LabelXPos + 35, this.LabelYPos + 100);
+									this.LabelYPos = 120;
 									this.DrawLabel(g, "PritaVia.ORGANIC_PEROXIDE_NEW_WID.bmp", false, null);
 									if (hm.Hm.ID.Length == 6)
 									{
 										// For 6-character IDs the first two characters are
 										// dropped, so "UN3101" gives "3101" for the panel.
 										placardID = hm.Hm.ID.Substring(2,4);
-										g.DrawString(placardID, myFont,b, 30, this.Y + 40);
+										g.DrawString(placardID, myFont,b, 30, this.LabelYPos + 40);
 									}
-									this.Y = 0;
+									this.LabelYPos = 0;
 									myFont.Dispose();
 									b.Dispose();
 								}
@@ -2415,13 +2415,13 @@ namespace PritaVia
 									this.DrawLabel(g, "PritaVia.ORGANIC_PEROXIDE_LABEL.bmp", false, null);
 									Font myFont = new System.Drawing.Font("Arial", 13, System.Drawing.FontStyle.Bold);
 									SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
-									g.DrawString("OR", myFont,b, this.LabelXPos + 35, this.Y + 100);
+									g.DrawString("OR", myFont,b, this.LabelXPos + 35, this.LabelYPos + 100);
 									myFont.Dispose();
 									b.Dispose();
-									this.Y = 120;
+									this.LabelYPos = 120;
 									this.DrawLabel(g, "PritaVia.ORGANIC_PEROXIDE_LABEL_NEW.bmp", false, null);
 									// this seems needed inside this switch statement
-									this.Y = 0;
+									this.LabelYPos = 0;
 								}
 								break;
 							case "6.1":
@@ -2619,7 +2619,7 @@ namespace PritaVia
 			// read into a Bitmap, drawn, then closed.
 			Stream stream = asmb.GetManifestResourceStream(labelFile);
 			image = new Bitmap(stream);
-			g.DrawImage(image, this.LabelXPos, this.Y);
+			g.DrawImage(image, this.LabelXPos, this.LabelYPos);
 			if (blk)
 			{
 				SolidBrush whiteB = new SolidBrush(Color.White);

@@ -755,7 +755,7 @@ namespace PritaVia
 						case "G":
 							// The technical-name group is drawn only when the material's symbols
 							// contain "G".
-							if (!GetSymbols("G", hm.Hm.Symbols))
+							if (!HasSymbol("G", hm.Hm.Symbols))
 								continue;
 							if (ShippingPaperRadioButton.Checked)
 							{
@@ -974,7 +974,7 @@ namespace PritaVia
 			return list;
 		}
 
-		private bool GetSymbols(string symbol, string hmSymbol)
+		private bool HasSymbol(string symbol, string hmSymbol)
 		{
 			string sym = null;
 			// The check is on single characters, case-insensitive after ToUpper. For example, "g"

@@ -474,11 +474,11 @@ namespace PritaVia
 			HighlightsArray.Clear();
 			index = 0;
 			
-				string cTemp = null;
+				string partCode = null;
 				for (int i = 0; i < orderList.Count; i++)
 				{
-					cTemp = (string)orderList[i];
-					switch (cTemp)
+					partCode = (string)orderList[i];
+					switch (partCode)
 					{
 						case "#":
 							if (!this.ShippingPaperRadioButton.Checked) continue;

@@ -2608,10 +2608,10 @@ namespace PritaVia
 		}
 
 		/// <summary>
-		/// blk draws the ID in a white box on bulk images. GroupLetter carries the explosive class
-		/// ID used for the compatibility letter.
+		/// blk draws the ID in a white box on bulk images. classID carries the explosive class ID
+		/// used for the compatibility letter.
 		/// </summary>
-		private void DrawLabel(Graphics g, string labelFile, bool blk, string GroupLetter)
+		private void DrawLabel(Graphics g, string labelFile, bool blk, string classID)
 		{
 			Bitmap image;
 			Assembly asmb = this.GetType().Assembly;
@@ -2631,27 +2631,18 @@ namespace PritaVia
 				placardID = placardID.Remove(0, 2);
 				Font myFont = new System.Drawing.Font("Arial", 13, System.Drawing.FontStyle.Bold);
 				SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
-				int x = 0;
-				int y = 0;
-				x = 30;
-				y = 46;
-				g.DrawString(placardID, myFont,b, x, y);
+				g.DrawString(placardID, myFont,b, 30, 46);
 				myFont.Dispose();
 				b.Dispose();
 			}
 			// Only a 4-character class ID such as "1.4G" carries a letter. It is taken from index
 			// 3 and drawn inside the current label.
-			if (GroupLetter != null && GroupLetter.Length == 4)
+			if (classID != null && classID.Length == 4)
 			{
-				string groupStr = null;
-				groupStr = GroupLetter.Substring(3,1);
+				string groupLetter = classID.Substring(3,1);
 				Font myFont = new System.Drawing.Font("Arial", 15, System.Drawing.FontStyle.Bold);
 				SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
-				int x = 0;
-				int y = 0;
-				x = 40;
-				y = 56;
-				g.DrawString(groupStr, myFont,b, this.LabelXPos + x, y);
+				g.DrawString(groupLetter, myFont,b, this.LabelXPos + 40, 56);
 				myFont.Dispose();
 				b.Dispose();
 			}

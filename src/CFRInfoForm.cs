@@ -1053,7 +1053,7 @@ namespace PritaVia
 
 			GetCFR(part, part.PartName);
 		}
-		private void GetCFR(PartStruct part, string fileName)
+		private void GetCFR(PartStruct part, string partName)
 		{
 			int indexNum = 0;
 				GetCFRPart(part.PartName);

@@ -419,7 +419,7 @@ namespace PritaVia
 			{
 				for (int i = 0; i < strArray.Length;i++)
 				{
-					SizeF size = g.MeasureString(strArray[i].ToString(), font);
+					SizeF size = g.MeasureString(strArray[i], font);
 					sizeValue = sizeValue + size.Width;
 					// sizeValue is the right edge the word would reach. When it passes the client
 					// width, the word starts a new line 22 pixels lower at x = 0. A single word
@@ -428,16 +428,16 @@ namespace PritaVia
 					{
 						x = 0;
 						y += 22;
-						g.DrawString(strArray[i].ToString(), font, c, x, y);
-						wordArray.Add(strArray[i].ToString());
+						g.DrawString(strArray[i], font, c, x, y);
+						wordArray.Add(strArray[i]);
 						recArray.Add(new Rectangle((int)x, (int)y, (int)size.Width, (int)size.Height));
 						x += size.Width;
 						sizeValue = x;
 					}
 					else
 					{
-						g.DrawString(strArray[i].ToString(), font, c, x, y);
-						wordArray.Add(strArray[i].ToString());
+						g.DrawString(strArray[i], font, c, x, y);
+						wordArray.Add(strArray[i]);
 						recArray.Add(new Rectangle((int)x, (int)y, (int)size.Width, (int)size.Height));
 						x += size.Width;
 						sizeValue = x;

@@ -1161,7 +1161,6 @@ namespace PritaVia
 			string shipName = null;
 			ArrayList shippingNamesAL = new ArrayList();
 			ArrayList aNameArrayList = new ArrayList();
-			aNameArrayList = new ArrayList();
 			string[] strArray = null;
 			// Brackets mark alternative wordings in the proper shipping name. Splitting on '[' and
 			// ']' gives the plain prefix, then the pieces inside and between the brackets.

@@ -1055,7 +1055,6 @@ namespace PritaVia
 		}
 		private void GetCFR(PartStruct part, string partName)
 		{
-			int indexNum = 0;
 				GetCFRPart(part.PartName);
 			if (CFRArray.Count > 0)
 			{
@@ -1068,8 +1067,7 @@ namespace PritaVia
 				this.CFRTextBox.Text = "";
 			}
 			this.numOfEntries = CFRArray.Count;
-			indexNum = index + 1;
-			this.xOfyLabel.Text = indexNum.ToString() + " of " + CFRArray.Count.ToString();
+			this.xOfyLabel.Text = (index + 1).ToString() + " of " + CFRArray.Count.ToString();
 			// A newly loaded list always starts at its first entry, so Previous starts disabled.
 			this.PreviousButton.Enabled =  false;
 			if (CFRArray.Count > 1)
@@ -1479,7 +1477,6 @@ namespace PritaVia
 
 		private void PreviousButton_Click_1(object sender, System.EventArgs e)
 		{
-			int indexNum = 0;
 			// Previous is enabled only after Next has moved past the first entry, so index stays
 			// at 0 or above here.
 			index--;
@@ -1493,14 +1490,12 @@ namespace PritaVia
 			{
 				this.NextButton.Enabled = true;
 			}
-			indexNum = index + 1;
 			
-			this.xOfyLabel.Text = indexNum.ToString() + " of " + CFRArray.Count.ToString();
+			this.xOfyLabel.Text = (index + 1).ToString() + " of " + CFRArray.Count.ToString();
 		}
 
 		private void NextButton_Click_1(object sender, System.EventArgs e)
 		{
-			int indexNum = 0;
 			index++;
 			this.CFRTextBox.Text = CFRArray[index].ToString();
 			// Next is disabled on reaching the last of numOfEntries. numOfEntries is set when the
@@ -1513,8 +1508,7 @@ namespace PritaVia
 			{
 				this.PreviousButton.Enabled = true;
 			}
-			indexNum = index + 1;
-			this.xOfyLabel.Text = indexNum.ToString() + " of " + CFRArray.Count.ToString();
+			this.xOfyLabel.Text = (index + 1).ToString() + " of " + CFRArray.Count.ToString();
 		}
 
 		private void CFRInfoForm_MouseDown_1(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -2244,7 +2238,6 @@ namespace PritaVia
 		private void DisplayLabel(Graphics g)
 		{
 			this.CFRArray.Clear();
-			int indexNum = 0;
 			this.LabelXPos = 0; // for Placement: POISON_GAS
 			string placardID = null;
 			string label = null;
@@ -2593,8 +2586,7 @@ namespace PritaVia
 				this.CFRTextBox.Text = "";
 			}
 			this.numOfEntries = CFRArray.Count;
-			indexNum = index + 1;
-			this.xOfyLabel.Text = indexNum.ToString() + " of " + CFRArray.Count.ToString();
+			this.xOfyLabel.Text = (index + 1).ToString() + " of " + CFRArray.Count.ToString();
 			this.PreviousButton.Enabled =  false;
 			if (CFRArray.Count > 1)
 			{

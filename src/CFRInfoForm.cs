@@ -1301,7 +1301,7 @@ namespace PritaVia
 			ArrayList recArray = new ArrayList();
 			PartStruct part;
 			Rectangle r;
-			int hIndex = this.HighlightsArray.Count;
+			int partCount = this.HighlightsArray.Count;
 			if (IsTipDrawn)
 			{				
 				this.Invalidate(this.TipRect);
@@ -1336,17 +1336,17 @@ namespace PritaVia
 				this.Invalidate(r);
 			}
 
-			// HighlightIndex wraps to 0 after the last part. hIndex is the count taken before any
-			// change.
+			// HighlightIndex wraps to 0 after the last part. partCount is the count taken before
+			// any change.
 			this.HighlightIndex++;
-			if (this.HighlightIndex == hIndex)
+			if (this.HighlightIndex == partCount)
 				this.HighlightIndex = 0;
 			part = (PartStruct)this.HighlightsArray[this.HighlightIndex];
 			// skip the next ( and the next )
 			if (part.PartName == "(" || part.PartName == ")")
 			{
 				this.HighlightIndex = this.HighlightIndex + 1;
-				if (this.HighlightIndex == hIndex)
+				if (this.HighlightIndex == partCount)
 					this.HighlightIndex = 0;
 				part = (PartStruct)this.HighlightsArray[this.HighlightIndex];
 			}
@@ -1354,7 +1354,7 @@ namespace PritaVia
 			if (part.PartName == ",")
 			{
 				this.HighlightIndex = this.HighlightIndex + 1;
-				if (HighlightIndex == hIndex)
+				if (HighlightIndex == partCount)
 					HighlightIndex = 0;
 				part = (PartStruct)this.HighlightsArray[this.HighlightIndex];
 			}

@@ -1233,7 +1233,7 @@ namespace PritaVia
 		private PartStruct GetPartSelectedByTap(int x, int y)
 		{
 			PartStruct part = new PartStruct();
-			PartStruct originalPart = new PartStruct();
+			PartStruct selectedPart = new PartStruct();
 			// Every part is scanned and the last one containing the point wins. If none contains
 			// it, the default PartStruct is returned.
 			for (int i=0; i < this.HighlightsArray.Count; i++)
@@ -1245,11 +1245,11 @@ namespace PritaVia
 					Rectangle rec = (Rectangle)part.RecArray[j];
 					if (rec.Contains(x,y))
 					{
-						originalPart = part;
+						selectedPart = part;
 					}
 				}
 			}
-			return originalPart;
+			return selectedPart;
 		}
 		/// <summary>
 		/// The label list is split on commas and trimmed, for example "2.3, 8" gives "2.3" and "8".

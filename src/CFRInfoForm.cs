@@ -1002,7 +1002,7 @@ namespace PritaVia
 			CFRArray.Clear();
 			SolidBrush c = null; 
 			Rectangle rec;
-			ArrayList recArray = new ArrayList();
+			ArrayList recArray;
 			PartStruct part = (PartStruct)HighlightsArray[HighlightIndex];
 			recArray = part.RecArray;
 			SolidBrush s = new SolidBrush(Color.Silver);
@@ -1298,7 +1298,7 @@ namespace PritaVia
 			SolidBrush c = null; 
 			Graphics g = this.CreateGraphics();
 
-			ArrayList recArray = new ArrayList();
+			ArrayList recArray;
 			PartStruct part;
 			Rectangle r;
 			int partCount = this.HighlightsArray.Count;

@@ -158,10 +158,9 @@ namespace PritaVia
         str += ")";
         str += " Shipping name: ";
 
-        // redBrush holds blue and blueBrush holds red, so parts with Roman true draw red, the
-        // others draw blue, and the header draws black.
-        System.Drawing.SolidBrush redBrush = new System.Drawing.SolidBrush(Color.Blue);
-        System.Drawing.SolidBrush blueBrush = new System.Drawing.SolidBrush(Color.Red);
+        // Parts with Roman true draw red, the others draw blue, and the header draws black.
+        System.Drawing.SolidBrush blueBrush = new System.Drawing.SolidBrush(Color.Blue);
+        System.Drawing.SolidBrush redBrush = new System.Drawing.SolidBrush(Color.Red);
         System.Drawing.SolidBrush salmonBrush = new System.Drawing.SolidBrush(Color.Salmon);
         System.Drawing.SolidBrush blackBrush = new System.Drawing.SolidBrush(Color.Black);
         System.Drawing.Pen blackpen = new Pen(Color.Black);
@@ -196,11 +195,11 @@ namespace PritaVia
 
               if (part.Roman == true)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, blueBrush, xspacer, yspacer);
+                g.DrawString(this.ArrayName[m].ToString(), this.font, redBrush, xspacer, yspacer);
               }
               else if (part.Roman == false)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, redBrush, xspacer, yspacer);
+                g.DrawString(this.ArrayName[m].ToString(), this.font, blueBrush, xspacer, yspacer);
               }  
   
               xspacer = xspacer + (float)textSize.Width + 5;
@@ -214,11 +213,11 @@ namespace PritaVia
             {
               if (part.Roman == true)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, blueBrush, xspacer, yspacer);
+                g.DrawString(this.ArrayName[m].ToString(), this.font, redBrush, xspacer, yspacer);
               }
               else if (part.Roman == false)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, redBrush, xspacer, yspacer);
+                g.DrawString(this.ArrayName[m].ToString(), this.font, blueBrush, xspacer, yspacer);
               }  
   
               xspacer = xspacer + (float)textSize.Width + 5;

@@ -161,9 +161,7 @@ namespace PritaVia
         // Parts with Roman true draw red, the others draw blue, and the header draws black.
         System.Drawing.SolidBrush blueBrush = new System.Drawing.SolidBrush(Color.Blue);
         System.Drawing.SolidBrush redBrush = new System.Drawing.SolidBrush(Color.Red);
-        System.Drawing.SolidBrush salmonBrush = new System.Drawing.SolidBrush(Color.Salmon);
         System.Drawing.SolidBrush blackBrush = new System.Drawing.SolidBrush(Color.Black);
-        System.Drawing.Pen blackpen = new Pen(Color.Black);
         System.Drawing.SizeF textSize = g.MeasureString(str, this.font);
 
         g.DrawString(str, this.font, blackBrush, xspacer, yspacer);
@@ -233,8 +231,6 @@ namespace PritaVia
         redBrush.Dispose();
         blackBrush.Dispose();
         blueBrush.Dispose();
-        salmonBrush.Dispose();
-        blackpen.Dispose();
       } // ends DrawShippingNameTip
 
       //******************************************************

@@ -200,7 +200,7 @@ namespace PritaVia
                 g.DrawString(this.ArrayName[m].ToString(), this.font, blueBrush, xspacer, yspacer);
               }  
   
-              xspacer = xspacer + (float)textSize.Width + 5;
+              xspacer = xspacer + textSize.Width + 5;
               
               if (this.LongestLine < xspacer)
               {
@@ -218,7 +218,7 @@ namespace PritaVia
                 g.DrawString(this.ArrayName[m].ToString(), this.font, blueBrush, xspacer, yspacer);
               }  
   
-              xspacer = xspacer + (float)textSize.Width + 5;
+              xspacer = xspacer + textSize.Width + 5;
               
               if (this.LongestLine < xspacer)
               {
@@ -298,7 +298,7 @@ namespace PritaVia
         str += " Shipping name: ";
 
         System.Drawing.SizeF textSize = g.MeasureString(str, this.font);
-        xspacer += (float)textSize.Width + 5;
+        xspacer += textSize.Width + 5;
         this.LongestLine = xspacer;
 
         for (int n = 0; n < this.ShippingName.Count; n++)
@@ -321,7 +321,7 @@ namespace PritaVia
               // height counts wrapped lines only, and the +15 below adds the first line. For
               // example, two wraps give 2*15 + 15 = 45 px.
               height += 15;
-              xspacer = xspacer + (float)textSize.Width + 5;
+              xspacer = xspacer + textSize.Width + 5;
               
               if (this.LongestLine < xspacer)
               {
@@ -330,7 +330,7 @@ namespace PritaVia
             }
             else
             {
-              xspacer = xspacer + (float)textSize.Width + 5;
+              xspacer = xspacer + textSize.Width + 5;
               
               if (this.LongestLine < xspacer)
               {

@@ -177,7 +177,7 @@ namespace PritaVia
 
           for (int m = 0; m < this.ArrayName.Length; m++)
           {
-            textSize = g.MeasureString(this.ArrayName[m].ToString(), this.font);
+            textSize = g.MeasureString(this.ArrayName[m], this.font);
 
             // A word wider than the limit on its own still starts a fresh line and is never
             // broken, so LongestLine can exceed MaxWidth.
@@ -193,11 +193,11 @@ namespace PritaVia
 
               if (part.Roman == true)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, redBrush, xspacer, yspacer);
+                g.DrawString(this.ArrayName[m], this.font, redBrush, xspacer, yspacer);
               }
               else if (part.Roman == false)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, blueBrush, xspacer, yspacer);
+                g.DrawString(this.ArrayName[m], this.font, blueBrush, xspacer, yspacer);
               }  
   
               xspacer = xspacer + textSize.Width + 5;
@@ -211,11 +211,11 @@ namespace PritaVia
             {
               if (part.Roman == true)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, redBrush, xspacer, yspacer);
+                g.DrawString(this.ArrayName[m], this.font, redBrush, xspacer, yspacer);
               }
               else if (part.Roman == false)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, blueBrush, xspacer, yspacer);
+                g.DrawString(this.ArrayName[m], this.font, blueBrush, xspacer, yspacer);
               }  
   
               xspacer = xspacer + textSize.Width + 5;
@@ -308,7 +308,7 @@ namespace PritaVia
 
           for (int m = 0; m < this.ArrayName.Length; m++)
           {
-            textSize = g.MeasureString(this.ArrayName[m].ToString(), this.font);
+            textSize = g.MeasureString(this.ArrayName[m], this.font);
 
             if ((xspacer + textSize.Width + 5) > this.MaxWidth)
             {

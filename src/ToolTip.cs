@@ -24,7 +24,7 @@ namespace PritaVia
       /// <summary>
       /// This single text is drawn only when ListOfShippingNames is empty.
       /// </summary>
-      private string part = null; // selected shipping name from short list
+      private string tipText = null; // text of a single description part
       private int RectYPos = 0; // rect's Y position
       /// <summary>
       /// Widest line in pixels from the last layout pass. It becomes the form width.
@@ -254,11 +254,11 @@ namespace PritaVia
           this.DrawShippingNameTip(e.Graphics);
           return;
         }
-        else if (part != null)
+        else if (tipText != null)
         {
           SolidBrush b = new SolidBrush(Color.Black);
           // Drawing into ClientRectangle wraps the text to the form's client area.
-          e.Graphics.DrawString(this.part, this.font, b, this.ClientRectangle);
+          e.Graphics.DrawString(this.tipText, this.font, b, this.ClientRectangle);
           b.Dispose();
         }
       } // ends ToolTip_Paint
@@ -350,7 +350,7 @@ namespace PritaVia
       {
         set
         {
-          this.part = value;
+          this.tipText = value;
         }
       } // ends SetShipDescPart accessor
 
@@ -361,7 +361,7 @@ namespace PritaVia
       {
         System.Drawing.Graphics graphics = this.CreateGraphics();
         // The tip is a single 15 px line whose width is the text width plus 5.
-        System.Drawing.SizeF textSize = graphics.MeasureString(this.part, this.font);
+        System.Drawing.SizeF textSize = graphics.MeasureString(this.tipText, this.font);
 
         this.Width = (int)textSize.Width + 5;
         this.Height = 15;
@@ -389,7 +389,7 @@ namespace PritaVia
         this.ShipNameIndex = 0;
 
         // The list or the part text must be set before Show, because the mode is chosen once here.
-        if ((this.ListOfShippingNames.Count == 0) && (this.part != null))
+        if ((this.ListOfShippingNames.Count == 0) && (this.tipText != null))
         {
           this.DrawTip();
         }

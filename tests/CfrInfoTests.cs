@@ -88,7 +88,7 @@ namespace Tests
 				Assert.StartsWith("172.202(a)(1)", text.Text);
 
 				var tip = Click(f, "Sub Numeric");
-				Assert.Equal("Subsidiary: 5.1,8", Ui.Get<string>(tip, "part"));
+				Assert.Equal("Subsidiary: 5.1,8", Ui.Get<string>(tip, "tipText"));
 				CloseTip(f, tip);
 				f.Close();
 			});
@@ -133,10 +133,10 @@ namespace Tests
 			{
 				f.Refresh();
 				var tip = Click(f, "PG Name");
-				Assert.Equal("The word PG is optional", Ui.Get<string>(tip, "part"));
+				Assert.Equal("The word PG is optional", Ui.Get<string>(tip, "tipText"));
 				CloseTip(f, tip);
 				tip = Click(f, "PG Number");
-				Assert.Equal("Packaging Group: III", Ui.Get<string>(tip, "part"));
+				Assert.Equal("Packaging Group: III", Ui.Get<string>(tip, "tipText"));
 				CloseTip(f, tip);
 
 				// The names DrawHMDescription gives its parts: one without a text in either view

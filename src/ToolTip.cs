@@ -35,7 +35,7 @@ namespace PritaVia
       /// would pass 220.
       /// </summary>
       private int MaxWidth = 220; // max width of the form allowed
-      private string[] ArrayName = null;
+      private string[] NameWords = null;
       /// <summary>
       /// SetFormSize writes width and height. Callers copy them to Width and Height and then zero
       /// them.
@@ -173,11 +173,11 @@ namespace PritaVia
           Part part = (Part)this.ShippingName[n];
           // Split() with no arguments breaks on any whitespace. Repeated spaces give empty words
           // that still add a 5 px gap.
-          this.ArrayName = part.ShippingName.Split();
+          this.NameWords = part.ShippingName.Split();
 
-          for (int m = 0; m < this.ArrayName.Length; m++)
+          for (int m = 0; m < this.NameWords.Length; m++)
           {
-            textSize = g.MeasureString(this.ArrayName[m], this.font);
+            textSize = g.MeasureString(this.NameWords[m], this.font);
 
             // A word wider than the limit on its own still starts a fresh line and is never
             // broken, so LongestLine can exceed MaxWidth.
@@ -193,11 +193,11 @@ namespace PritaVia
 
               if (part.Roman == true)
               {
-                g.DrawString(this.ArrayName[m], this.font, redBrush, xspacer, yspacer);
+                g.DrawString(this.NameWords[m], this.font, redBrush, xspacer, yspacer);
               }
               else if (part.Roman == false)
               {
-                g.DrawString(this.ArrayName[m], this.font, blueBrush, xspacer, yspacer);
+                g.DrawString(this.NameWords[m], this.font, blueBrush, xspacer, yspacer);
               }  
   
               xspacer = xspacer + textSize.Width + 5;
@@ -211,11 +211,11 @@ namespace PritaVia
             {
               if (part.Roman == true)
               {
-                g.DrawString(this.ArrayName[m], this.font, redBrush, xspacer, yspacer);
+                g.DrawString(this.NameWords[m], this.font, redBrush, xspacer, yspacer);
               }
               else if (part.Roman == false)
               {
-                g.DrawString(this.ArrayName[m], this.font, blueBrush, xspacer, yspacer);
+                g.DrawString(this.NameWords[m], this.font, blueBrush, xspacer, yspacer);
               }  
   
               xspacer = xspacer + textSize.Width + 5;
@@ -304,11 +304,11 @@ namespace PritaVia
         for (int n = 0; n < this.ShippingName.Count; n++)
         {
           Part part = (Part)this.ShippingName[n];
-          this.ArrayName = part.ShippingName.Split();
+          this.NameWords = part.ShippingName.Split();
 
-          for (int m = 0; m < this.ArrayName.Length; m++)
+          for (int m = 0; m < this.NameWords.Length; m++)
           {
-            textSize = g.MeasureString(this.ArrayName[m], this.font);
+            textSize = g.MeasureString(this.NameWords[m], this.font);
 
             if ((xspacer + textSize.Width + 5) > this.MaxWidth)
             {

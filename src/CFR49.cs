@@ -157,7 +157,6 @@ namespace PritaVia
 									foreach(string spo in splits)
 									{
 										wordToSearch = spo.ToUpper().Trim();
-										string[] splitted=wordToSearch.Split(new char[]{',', '.', '-'});        
 										// Matching is by whole token. Punctuation is not stripped,
 										// so "ACID," does not match "ACID". A word that appears
 										// twice in a field adds that field twice.

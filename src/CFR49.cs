@@ -113,16 +113,16 @@ namespace PritaVia
 				string str = null;
 
 				string[] key = null;
-				string value = null;
+				string query = null;
 				string line = null;
-				string value2 = null;
+				string fieldText = null;
 				string[] splits = null;
 				string[] splits2 = null;
 				string wordToSearch = null;
 				
 				// The query is upper-cased and trimmed, and field words get the same treatment, so
 				// matching ignores case.
-				value = textBox.Text.ToUpper().Trim();
+				query = textBox.Text.ToUpper().Trim();
 
 				try
 				{
@@ -152,15 +152,15 @@ namespace PritaVia
 							{
 								if(i2 > 0)
 								{
-									value2 = sp[i2].ToUpper().Trim();
-									splits = value2.Split();
+									fieldText = sp[i2].ToUpper().Trim();
+									splits = fieldText.Split();
 									foreach(string spo in splits)
 									{
 										wordToSearch = spo.ToUpper().Trim();
 										// Matching is by whole token. Punctuation is not stripped,
 										// so "ACID," does not match "ACID". A word that appears
 										// twice in a field adds that field twice.
-										if(wordToSearch == value)
+										if(wordToSearch == query)
 										{
 											richTextBox.Text = (richTextBox.Text + str + sp[i2] + '\r' + '\r');
 										}

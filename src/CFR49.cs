@@ -117,7 +117,6 @@ namespace PritaVia
 				string line = null;
 				string fieldText = null;
 				string[] splits = null;
-				string[] splits2 = null;
 				string wordToSearch = null;
 				
 				// The query is upper-cased and trimmed, and field words get the same treatment, so

@@ -69,7 +69,7 @@ namespace PritaVia
 		private string _172_430_b =
 			"172.430(b)In addition to complying with §172.407, the background on the POISON label must be white. The word \"TOXIC\" may be used in lieu of the word \"POISON.\"";
 
-		private int Y = 0;
+		private int LabelYPos = 0;
 	
 		/// <summary>
 		/// Required designer variable.
@@ -321,7 +321,7 @@ namespace PritaVia
 			ShipName = this.ProperName;
 			ShippingPaperRadioButton.Checked = true;
 			MarkingRadioButton.Checked = false;
-			// This needs hm to be set through GetHM before the form loads, since the alternatives
+			// This needs hm to be set through SetHM before the form loads, since the alternatives
 			// are split from its shipping name.
 			ListOfShippingNames = SplitShippingName();
 			// Shipping papers is the first view, so its regulation resource is loaded first.
@@ -339,7 +339,7 @@ namespace PritaVia
 		}
 
 
-		public SelectedHM GetHM
+		public SelectedHM SetHM
 		{
 			set
 			{
@@ -347,7 +347,7 @@ namespace PritaVia
 			}
 		}
 
-		public string GetProperShipName
+		public string SetProperShipName
 		{
 			set
 			{
@@ -419,7 +419,7 @@ namespace PritaVia
 			{
 				for (int i = 0; i < strArray.Length;i++)
 				{
-					SizeF size = g.MeasureString(strArray[i].ToString(), font);
+					SizeF size = g.MeasureString(strArray[i], font);
 					sizeValue = sizeValue + size.Width;
 					// sizeValue is the right edge the word would reach. When it passes the client
 					// width, the word starts a new line 22 pixels lower at x = 0. A single word
@@ -428,16 +428,16 @@ namespace PritaVia
 					{
 						x = 0;
 						y += 22;
-						g.DrawString(strArray[i].ToString(), font, c, x, y);
-						wordArray.Add(strArray[i].ToString());
+						g.DrawString(strArray[i], font, c, x, y);
+						wordArray.Add(strArray[i]);
 						recArray.Add(new Rectangle((int)x, (int)y, (int)size.Width, (int)size.Height));
 						x += size.Width;
 						sizeValue = x;
 					}
 					else
 					{
-						g.DrawString(strArray[i].ToString(), font, c, x, y);
-						wordArray.Add(strArray[i].ToString());
+						g.DrawString(strArray[i], font, c, x, y);
+						wordArray.Add(strArray[i]);
 						recArray.Add(new Rectangle((int)x, (int)y, (int)size.Width, (int)size.Height));
 						x += size.Width;
 						sizeValue = x;
@@ -474,11 +474,11 @@ namespace PritaVia
 			HighlightsArray.Clear();
 			index = 0;
 			
-				string cTemp = null;
+				string partCode = null;
 				for (int i = 0; i < orderList.Count; i++)
 				{
-					cTemp = (string)orderList[i];
-					switch (cTemp)
+					partCode = (string)orderList[i];
+					switch (partCode)
 					{
 						case "#":
 							if (!this.ShippingPaperRadioButton.Checked) continue;
@@ -755,7 +755,7 @@ namespace PritaVia
 						case "G":
 							// The technical-name group is drawn only when the material's symbols
 							// contain "G".
-							if (!GetSymbols("G", hm.Hm.Symbols))
+							if (!HasSymbol("G", hm.Hm.Symbols))
 								continue;
 							if (ShippingPaperRadioButton.Checked)
 							{
@@ -974,7 +974,7 @@ namespace PritaVia
 			return list;
 		}
 
-		private bool GetSymbols(string symbol, string hmSymbol)
+		private bool HasSymbol(string symbol, string hmSymbol)
 		{
 			string sym = null;
 			// The check is on single characters, case-insensitive after ToUpper. For example, "g"
@@ -1002,7 +1002,7 @@ namespace PritaVia
 			CFRArray.Clear();
 			SolidBrush c = null; 
 			Rectangle rec;
-			ArrayList recArray = new ArrayList();
+			ArrayList recArray;
 			PartStruct part = (PartStruct)HighlightsArray[HighlightIndex];
 			recArray = part.RecArray;
 			SolidBrush s = new SolidBrush(Color.Silver);
@@ -1053,9 +1053,8 @@ namespace PritaVia
 
 			GetCFR(part, part.PartName);
 		}
-		private void GetCFR(PartStruct part, string fileName)
+		private void GetCFR(PartStruct part, string partName)
 		{
-			int indexNum = 0;
 				GetCFRPart(part.PartName);
 			if (CFRArray.Count > 0)
 			{
@@ -1068,8 +1067,7 @@ namespace PritaVia
 				this.CFRTextBox.Text = "";
 			}
 			this.numOfEntries = CFRArray.Count;
-			indexNum = index + 1;
-			this.xOfyLabel.Text = indexNum.ToString() + " of " + CFRArray.Count.ToString();
+			this.xOfyLabel.Text = (index + 1).ToString() + " of " + CFRArray.Count.ToString();
 			// A newly loaded list always starts at its first entry, so Previous starts disabled.
 			this.PreviousButton.Enabled =  false;
 			if (CFRArray.Count > 1)
@@ -1161,7 +1159,6 @@ namespace PritaVia
 			string shipName = null;
 			ArrayList shippingNamesAL = new ArrayList();
 			ArrayList aNameArrayList = new ArrayList();
-			aNameArrayList = new ArrayList();
 			string[] strArray = null;
 			// Brackets mark alternative wordings in the proper shipping name. Splitting on '[' and
 			// ']' gives the plain prefix, then the pieces inside and between the brackets.
@@ -1236,7 +1233,7 @@ namespace PritaVia
 		private PartStruct GetPartSelectedByTap(int x, int y)
 		{
 			PartStruct part = new PartStruct();
-			PartStruct originalPart = new PartStruct();
+			PartStruct selectedPart = new PartStruct();
 			// Every part is scanned and the last one containing the point wins. If none contains
 			// it, the default PartStruct is returned.
 			for (int i=0; i < this.HighlightsArray.Count; i++)
@@ -1248,11 +1245,11 @@ namespace PritaVia
 					Rectangle rec = (Rectangle)part.RecArray[j];
 					if (rec.Contains(x,y))
 					{
-						originalPart = part;
+						selectedPart = part;
 					}
 				}
 			}
-			return originalPart;
+			return selectedPart;
 		}
 		/// <summary>
 		/// The label list is split on commas and trimmed, for example "2.3, 8" gives "2.3" and "8".
@@ -1301,10 +1298,10 @@ namespace PritaVia
 			SolidBrush c = null; 
 			Graphics g = this.CreateGraphics();
 
-			ArrayList recArray = new ArrayList();
+			ArrayList recArray;
 			PartStruct part;
 			Rectangle r;
-			int hIndex = this.HighlightsArray.Count;
+			int partCount = this.HighlightsArray.Count;
 			if (IsTipDrawn)
 			{				
 				this.Invalidate(this.TipRect);
@@ -1339,17 +1336,17 @@ namespace PritaVia
 				this.Invalidate(r);
 			}
 
-			// HighlightIndex wraps to 0 after the last part. hIndex is the count taken before any
-			// change.
+			// HighlightIndex wraps to 0 after the last part. partCount is the count taken before
+			// any change.
 			this.HighlightIndex++;
-			if (this.HighlightIndex == hIndex)
+			if (this.HighlightIndex == partCount)
 				this.HighlightIndex = 0;
 			part = (PartStruct)this.HighlightsArray[this.HighlightIndex];
 			// skip the next ( and the next )
 			if (part.PartName == "(" || part.PartName == ")")
 			{
 				this.HighlightIndex = this.HighlightIndex + 1;
-				if (this.HighlightIndex == hIndex)
+				if (this.HighlightIndex == partCount)
 					this.HighlightIndex = 0;
 				part = (PartStruct)this.HighlightsArray[this.HighlightIndex];
 			}
@@ -1357,7 +1354,7 @@ namespace PritaVia
 			if (part.PartName == ",")
 			{
 				this.HighlightIndex = this.HighlightIndex + 1;
-				if (HighlightIndex == hIndex)
+				if (HighlightIndex == partCount)
 					HighlightIndex = 0;
 				part = (PartStruct)this.HighlightsArray[this.HighlightIndex];
 			}
@@ -1480,7 +1477,6 @@ namespace PritaVia
 
 		private void PreviousButton_Click_1(object sender, System.EventArgs e)
 		{
-			int indexNum = 0;
 			// Previous is enabled only after Next has moved past the first entry, so index stays
 			// at 0 or above here.
 			index--;
@@ -1494,14 +1490,12 @@ namespace PritaVia
 			{
 				this.NextButton.Enabled = true;
 			}
-			indexNum = index + 1;
 			
-			this.xOfyLabel.Text = indexNum.ToString() + " of " + CFRArray.Count.ToString();
+			this.xOfyLabel.Text = (index + 1).ToString() + " of " + CFRArray.Count.ToString();
 		}
 
 		private void NextButton_Click_1(object sender, System.EventArgs e)
 		{
-			int indexNum = 0;
 			index++;
 			this.CFRTextBox.Text = CFRArray[index].ToString();
 			// Next is disabled on reaching the last of numOfEntries. numOfEntries is set when the
@@ -1514,8 +1508,7 @@ namespace PritaVia
 			{
 				this.PreviousButton.Enabled = true;
 			}
-			indexNum = index + 1;
-			this.xOfyLabel.Text = indexNum.ToString() + " of " + CFRArray.Count.ToString();
+			this.xOfyLabel.Text = (index + 1).ToString() + " of " + CFRArray.Count.ToString();
 		}
 
 		private void CFRInfoForm_MouseDown_1(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -2245,7 +2238,6 @@ namespace PritaVia
 		private void DisplayLabel(Graphics g)
 		{
 			this.CFRArray.Clear();
-			int indexNum = 0;
 			this.LabelXPos = 0; // for Placement: POISON_GAS
 			string placardID = null;
 			string label = null;
@@ -2394,19 +2386,19 @@ namespace PritaVia
 									Font myFont = new System.Drawing.Font("Arial", 13, System.Drawing.FontStyle.Bold);
 									SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 									// Two organic peroxide images are drawn, one 120 pixels below
-									// the other with "OR" between them. Y is set back to 0 so
+									// the other with "OR" between them. LabelYPos is set back to 0 so
 									// later labels stay on the top row.
-									g.DrawString("OR", myFont,b, this.LabelXPos + 35, this.Y + 100);
-									this.Y = 120;
+									g.DrawString("OR", myFont,b, this.LabelXPos + 35, this.LabelYPos + 100);
+									this.LabelYPos = 120;
 									this.DrawLabel(g, "PritaVia.ORGANIC_PEROXIDE_NEW_WID.bmp", false, null);
 									if (hm.Hm.ID.Length == 6)
 									{
 										// For 6-character IDs the first two characters are
 										// dropped, so "UN3101" gives "3101" for the panel.
 										placardID = hm.Hm.ID.Substring(2,4);
-										g.DrawString(placardID, myFont,b, 30, this.Y + 40);
+										g.DrawString(placardID, myFont,b, 30, this.LabelYPos + 40);
 									}
-									this.Y = 0;
+									this.LabelYPos = 0;
 									myFont.Dispose();
 									b.Dispose();
 								}
@@ -2415,13 +2407,13 @@ namespace PritaVia
 									this.DrawLabel(g, "PritaVia.ORGANIC_PEROXIDE_LABEL.bmp", false, null);
 									Font myFont = new System.Drawing.Font("Arial", 13, System.Drawing.FontStyle.Bold);
 									SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
-									g.DrawString("OR", myFont,b, this.LabelXPos + 35, this.Y + 100);
+									g.DrawString("OR", myFont,b, this.LabelXPos + 35, this.LabelYPos + 100);
 									myFont.Dispose();
 									b.Dispose();
-									this.Y = 120;
+									this.LabelYPos = 120;
 									this.DrawLabel(g, "PritaVia.ORGANIC_PEROXIDE_LABEL_NEW.bmp", false, null);
 									// this seems needed inside this switch statement
-									this.Y = 0;
+									this.LabelYPos = 0;
 								}
 								break;
 							case "6.1":
@@ -2594,8 +2586,7 @@ namespace PritaVia
 				this.CFRTextBox.Text = "";
 			}
 			this.numOfEntries = CFRArray.Count;
-			indexNum = index + 1;
-			this.xOfyLabel.Text = indexNum.ToString() + " of " + CFRArray.Count.ToString();
+			this.xOfyLabel.Text = (index + 1).ToString() + " of " + CFRArray.Count.ToString();
 			this.PreviousButton.Enabled =  false;
 			if (CFRArray.Count > 1)
 			{
@@ -2608,10 +2599,10 @@ namespace PritaVia
 		}
 
 		/// <summary>
-		/// blk draws the ID in a white box on bulk images. GroupLetter carries the explosive class
-		/// ID used for the compatibility letter.
+		/// blk draws the ID in a white box on bulk images. classID carries the explosive class ID
+		/// used for the compatibility letter.
 		/// </summary>
-		private void DrawLabel(Graphics g, string labelFile, bool blk, string GroupLetter)
+		private void DrawLabel(Graphics g, string labelFile, bool blk, string classID)
 		{
 			Bitmap image;
 			Assembly asmb = this.GetType().Assembly;
@@ -2619,7 +2610,7 @@ namespace PritaVia
 			// read into a Bitmap, drawn, then closed.
 			Stream stream = asmb.GetManifestResourceStream(labelFile);
 			image = new Bitmap(stream);
-			g.DrawImage(image, this.LabelXPos, this.Y);
+			g.DrawImage(image, this.LabelXPos, this.LabelYPos);
 			if (blk)
 			{
 				SolidBrush whiteB = new SolidBrush(Color.White);
@@ -2631,27 +2622,18 @@ namespace PritaVia
 				placardID = placardID.Remove(0, 2);
 				Font myFont = new System.Drawing.Font("Arial", 13, System.Drawing.FontStyle.Bold);
 				SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
-				int x = 0;
-				int y = 0;
-				x = 30;
-				y = 46;
-				g.DrawString(placardID, myFont,b, x, y);
+				g.DrawString(placardID, myFont,b, 30, 46);
 				myFont.Dispose();
 				b.Dispose();
 			}
 			// Only a 4-character class ID such as "1.4G" carries a letter. It is taken from index
 			// 3 and drawn inside the current label.
-			if (GroupLetter != null && GroupLetter.Length == 4)
+			if (classID != null && classID.Length == 4)
 			{
-				string groupStr = null;
-				groupStr = GroupLetter.Substring(3,1);
+				string groupLetter = classID.Substring(3,1);
 				Font myFont = new System.Drawing.Font("Arial", 15, System.Drawing.FontStyle.Bold);
 				SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
-				int x = 0;
-				int y = 0;
-				x = 40;
-				y = 56;
-				g.DrawString(groupStr, myFont,b, this.LabelXPos + x, y);
+				g.DrawString(groupLetter, myFont,b, this.LabelXPos + 40, 56);
 				myFont.Dispose();
 				b.Dispose();
 			}

@@ -24,7 +24,7 @@ namespace PritaVia
       /// <summary>
       /// This single text is drawn only when ListOfShippingNames is empty.
       /// </summary>
-      private string part = null; // selected shipping name from short list
+      private string tipText = null; // text of a single description part
       private int RectYPos = 0; // rect's Y position
       /// <summary>
       /// Widest line in pixels from the last layout pass. It becomes the form width.
@@ -35,7 +35,7 @@ namespace PritaVia
       /// would pass 220.
       /// </summary>
       private int MaxWidth = 220; // max width of the form allowed
-      private string[] ArrayName = null;
+      private string[] NameWords = null;
       /// <summary>
       /// SetFormSize writes width and height. Callers copy them to Width and Height and then zero
       /// them.
@@ -158,13 +158,10 @@ namespace PritaVia
         str += ")";
         str += " Shipping name: ";
 
-        // redBrush holds blue and blueBrush holds red, so parts with Roman true draw red, the
-        // others draw blue, and the header draws black.
-        System.Drawing.SolidBrush redBrush = new System.Drawing.SolidBrush(Color.Blue);
-        System.Drawing.SolidBrush blueBrush = new System.Drawing.SolidBrush(Color.Red);
-        System.Drawing.SolidBrush salmonBrush = new System.Drawing.SolidBrush(Color.Salmon);
+        // Parts with Roman true draw red, the others draw blue, and the header draws black.
+        System.Drawing.SolidBrush blueBrush = new System.Drawing.SolidBrush(Color.Blue);
+        System.Drawing.SolidBrush redBrush = new System.Drawing.SolidBrush(Color.Red);
         System.Drawing.SolidBrush blackBrush = new System.Drawing.SolidBrush(Color.Black);
-        System.Drawing.Pen blackpen = new Pen(Color.Black);
         System.Drawing.SizeF textSize = g.MeasureString(str, this.font);
 
         g.DrawString(str, this.font, blackBrush, xspacer, yspacer);
@@ -176,11 +173,11 @@ namespace PritaVia
           Part part = (Part)this.ShippingName[n];
           // Split() with no arguments breaks on any whitespace. Repeated spaces give empty words
           // that still add a 5 px gap.
-          this.ArrayName = part.ShippingName.Split();
+          this.NameWords = part.ShippingName.Split();
 
-          for (int m = 0; m < this.ArrayName.Length; m++)
+          for (int m = 0; m < this.NameWords.Length; m++)
           {
-            textSize = g.MeasureString(this.ArrayName[m].ToString(), this.font);
+            textSize = g.MeasureString(this.NameWords[m], this.font);
 
             // A word wider than the limit on its own still starts a fresh line and is never
             // broken, so LongestLine can exceed MaxWidth.
@@ -196,14 +193,14 @@ namespace PritaVia
 
               if (part.Roman == true)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, blueBrush, xspacer, yspacer);
+                g.DrawString(this.NameWords[m], this.font, redBrush, xspacer, yspacer);
               }
               else if (part.Roman == false)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, redBrush, xspacer, yspacer);
+                g.DrawString(this.NameWords[m], this.font, blueBrush, xspacer, yspacer);
               }  
   
-              xspacer = xspacer + (float)textSize.Width + 5;
+              xspacer = xspacer + textSize.Width + 5;
               
               if (this.LongestLine < xspacer)
               {
@@ -214,14 +211,14 @@ namespace PritaVia
             {
               if (part.Roman == true)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, blueBrush, xspacer, yspacer);
+                g.DrawString(this.NameWords[m], this.font, redBrush, xspacer, yspacer);
               }
               else if (part.Roman == false)
               {
-                g.DrawString(this.ArrayName[m].ToString(), this.font, redBrush, xspacer, yspacer);
+                g.DrawString(this.NameWords[m], this.font, blueBrush, xspacer, yspacer);
               }  
   
-              xspacer = xspacer + (float)textSize.Width + 5;
+              xspacer = xspacer + textSize.Width + 5;
               
               if (this.LongestLine < xspacer)
               {
@@ -234,8 +231,6 @@ namespace PritaVia
         redBrush.Dispose();
         blackBrush.Dispose();
         blueBrush.Dispose();
-        salmonBrush.Dispose();
-        blackpen.Dispose();
       } // ends DrawShippingNameTip
 
       //******************************************************
@@ -259,11 +254,11 @@ namespace PritaVia
           this.DrawShippingNameTip(e.Graphics);
           return;
         }
-        else if (part != null)
+        else if (tipText != null)
         {
           SolidBrush b = new SolidBrush(Color.Black);
           // Drawing into ClientRectangle wraps the text to the form's client area.
-          e.Graphics.DrawString(this.part, this.font, b, this.ClientRectangle);
+          e.Graphics.DrawString(this.tipText, this.font, b, this.ClientRectangle);
           b.Dispose();
         }
       } // ends ToolTip_Paint
@@ -303,17 +298,17 @@ namespace PritaVia
         str += " Shipping name: ";
 
         System.Drawing.SizeF textSize = g.MeasureString(str, this.font);
-        xspacer += (float)textSize.Width + 5;
+        xspacer += textSize.Width + 5;
         this.LongestLine = xspacer;
 
         for (int n = 0; n < this.ShippingName.Count; n++)
         {
           Part part = (Part)this.ShippingName[n];
-          this.ArrayName = part.ShippingName.Split();
+          this.NameWords = part.ShippingName.Split();
 
-          for (int m = 0; m < this.ArrayName.Length; m++)
+          for (int m = 0; m < this.NameWords.Length; m++)
           {
-            textSize = g.MeasureString(this.ArrayName[m].ToString(), this.font);
+            textSize = g.MeasureString(this.NameWords[m], this.font);
 
             if ((xspacer + textSize.Width + 5) > this.MaxWidth)
             {
@@ -326,7 +321,7 @@ namespace PritaVia
               // height counts wrapped lines only, and the +15 below adds the first line. For
               // example, two wraps give 2*15 + 15 = 45 px.
               height += 15;
-              xspacer = xspacer + (float)textSize.Width + 5;
+              xspacer = xspacer + textSize.Width + 5;
               
               if (this.LongestLine < xspacer)
               {
@@ -335,7 +330,7 @@ namespace PritaVia
             }
             else
             {
-              xspacer = xspacer + (float)textSize.Width + 5;
+              xspacer = xspacer + textSize.Width + 5;
               
               if (this.LongestLine < xspacer)
               {
@@ -355,7 +350,7 @@ namespace PritaVia
       {
         set
         {
-          this.part = value;
+          this.tipText = value;
         }
       } // ends SetShipDescPart accessor
 
@@ -366,7 +361,7 @@ namespace PritaVia
       {
         System.Drawing.Graphics graphics = this.CreateGraphics();
         // The tip is a single 15 px line whose width is the text width plus 5.
-        System.Drawing.SizeF textSize = graphics.MeasureString(this.part, this.font);
+        System.Drawing.SizeF textSize = graphics.MeasureString(this.tipText, this.font);
 
         this.Width = (int)textSize.Width + 5;
         this.Height = 15;
@@ -394,7 +389,7 @@ namespace PritaVia
         this.ShipNameIndex = 0;
 
         // The list or the part text must be set before Show, because the mode is chosen once here.
-        if ((this.ListOfShippingNames.Count == 0) && (this.part != null))
+        if ((this.ListOfShippingNames.Count == 0) && (this.tipText != null))
         {
           this.DrawTip();
         }

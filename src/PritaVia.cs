@@ -89,7 +89,7 @@ namespace PritaVia{
 		public ArrayList a_HmList;
 		public bool b_Marked;
 		public bool b_Sub;
-		public string b_PIH;
+		public string s_PIH;
 		public string s_ID;
 		public string s_ClassID;
 		public string s_ClassName;
@@ -103,7 +103,7 @@ namespace PritaVia{
 		{
 			// Shallow copy of the caller's list, as in SelectedHM. A null hmList throws.
 			a_HmList = new ArrayList(hmList);
-			b_Marked = marked; b_Sub = sub; b_PIH = pih;
+			b_Marked = marked; b_Sub = sub; s_PIH = pih;
 			s_ID = id; s_ClassID = classID; s_ClassName = className;
 			f_TotalWeight = totalWeight; p_Coordinates = point;
 			s_Msgs = msgs;

@@ -507,24 +507,24 @@ namespace PritaVia
 								}
 								break;
 							case "6.1":
-								if(p.b_PIH != null && p.b_Marked != true)
+								if(p.s_PIH != null && p.b_Marked != true)
 								{
 									DrawPlacard(
 										g, p.a_HmList, p, "PIH");
 								}
-								else if(p.b_PIH != null 
+								else if(p.s_PIH != null 
 									&& p.b_Marked == true)
 								{
 									DrawPlacard(
 										g, p.a_HmList, p, "PIH_WID");
 								}
-								else if(p.b_PIH == null 
+								else if(p.s_PIH == null 
 									&& p.b_Marked == true)
 								{
 									DrawPlacard(
 										g, p.a_HmList, p, "POISON_WID");
 								}
-								else if(p.b_PIH == null && p.b_Marked != true)
+								else if(p.s_PIH == null && p.b_Marked != true)
 								{
 									DrawPlacard(
 										g, p.a_HmList, p, "POISON");

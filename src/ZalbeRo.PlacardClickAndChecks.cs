@@ -318,7 +318,7 @@ namespace PritaVia
 						}
 						
 
-						else if(tempPlacard.s_ClassName	== "Poison" && tempPlacard.b_Marked == false && tempPlacard.b_PIH == null)
+						else if(tempPlacard.s_ClassName	== "Poison" && tempPlacard.b_Marked == false && tempPlacard.s_PIH == null)
 						{
 							
 							string PG = null;

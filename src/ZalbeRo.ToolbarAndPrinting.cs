@@ -1035,21 +1035,21 @@ namespace PritaVia
 					
 				case "6.1":
 				{
-					// For class 6.1, whether b_PIH is null selects the PIH image or the POISON
+					// For class 6.1, whether s_PIH is null selects the PIH image or the POISON
 					// image. b_Marked then picks the variant with the ID.
-					if(placard.b_PIH != null && placard.b_Marked==false)
+					if(placard.s_PIH != null && placard.b_Marked==false)
 					{
 						this.PrintSinglePlacard(g, placard.a_HmList, placard, "PIH", Y);
 					}
-					else if(placard.b_PIH != null && placard.b_Marked==true)
+					else if(placard.s_PIH != null && placard.b_Marked==true)
 					{
 						this.PrintSinglePlacard(g, placard.a_HmList, placard, "PIH_WID", Y);
 					}
-					else if(placard.b_PIH == null && placard.b_Marked==true)
+					else if(placard.s_PIH == null && placard.b_Marked==true)
 					{
 						this.PrintSinglePlacard(g, placard.a_HmList, placard, "POISON_WID", Y);
 					}
-					else if(placard.b_PIH == null && placard.b_Marked==false)
+					else if(placard.s_PIH == null && placard.b_Marked==false)
 					{
 						this.PrintSinglePlacard(g, placard.a_HmList, placard, "POISON", Y);
 					}

@@ -38,7 +38,7 @@ namespace Tests
 			return string.Join("; ", Ui.Get<ArrayList>(z, "g_PlacardList").Cast<object>().Select(p =>
 			{
 				Func<string, object> f = n => p.GetType().GetField(n).GetValue(p);
-				return f("s_ClassID") + ((bool)f("b_Marked") ? " " + f("s_ID") : "") + (f("b_PIH") != null ? " PIH" + f("b_PIH") : "");
+				return f("s_ClassID") + ((bool)f("b_Marked") ? " " + f("s_ID") : "") + (f("s_PIH") != null ? " PIH" + f("s_PIH") : "");
 			}));
 		}
 

@@ -713,22 +713,22 @@ namespace PritaVia
 				// Fixed-width columns, in the order of the HM constructor: 0-7 symbols, 8-457
 				// shipping name, 458-472 class, 473-482 ID, 483-487 packing group, 488-517 labels,
 				// 518-607 special provisions. A line shorter than 608 characters makes Substring throw.
-				string Id = Line.Substring(0, 8);
-				string Name = Line.Substring(8, 450);
-				string Class = Line.Substring(458, 15);
-				string PolZone = Line.Substring(473, 10);
-				string PackageGroup = Line.Substring(483, 5);
+				string Symbols = Line.Substring(0, 8);
+				string ShippingName = Line.Substring(8, 450);
+				string ClassID = Line.Substring(458, 15);
+				string ID = Line.Substring(473, 10);
+				string PG = Line.Substring(483, 5);
 				string Label = Line.Substring(488, 30);
-				string IDMenu = Line.Substring(518, 90);
-				Id = Id.Trim();
-				Name = Name.Trim();
-				Class = Class.Trim();
-				PolZone = PolZone.Trim();
-				PackageGroup = PackageGroup.Trim();
+				string Provisions = Line.Substring(518, 90);
+				Symbols = Symbols.Trim();
+				ShippingName = ShippingName.Trim();
+				ClassID = ClassID.Trim();
+				ID = ID.Trim();
+				PG = PG.Trim();
 				Label = Label.Trim();
-                IDMenu = IDMenu.Trim();
+                Provisions = Provisions.Trim();
 				//Add hazmat data to ArrayList
-				HMTableList.Add(new HM(Id, Name, Class, PolZone, PackageGroup, Label, IDMenu));
+				HMTableList.Add(new HM(Symbols, ShippingName, ClassID, ID, PG, Label, Provisions));
               
 			}
 			input.Close();

@@ -741,8 +741,8 @@ namespace PritaVia
 
 			Bitmap logoImg;
 			string logoImgFile = "PritaVia.ZalbeRoLogoFinalPNG.png";
-			System.Reflection.Assembly bthis = this.GetType().Assembly;
-			System.IO.Stream myStream = bthis.GetManifestResourceStream(logoImgFile);
+			System.Reflection.Assembly myAssembly = this.GetType().Assembly;
+			System.IO.Stream myStream = myAssembly.GetManifestResourceStream(logoImgFile);
 
 			logoImg= new Bitmap(myStream);
 			e.Graphics.DrawImage(logoImg,printDocument.DefaultPageSettings.Bounds.Width-100, printDocument.DefaultPageSettings.Bounds.Height-27);
@@ -753,17 +753,17 @@ namespace PritaVia
 			//For example space between the bmp and strings.
 			float vSpace = 5;
 			float hSpace = 10;
-			float x = 0;
+			float y = 0;
 
 			System.Drawing.Font HeaderFont = new System.Drawing.Font("arial", 10);
 			SolidBrush myBrush = new SolidBrush(Color.Black);
 
 			//Load name header
-			x+=HeaderFont.Height+20;
-			e.Graphics.DrawString(LoadName.Text, HeaderFont, myBrush, hSpace, x);
-			x+=vSpace+hSpace;
+			y+=HeaderFont.Height+20;
+			e.Graphics.DrawString(LoadName.Text, HeaderFont, myBrush, hSpace, y);
+			y+=vSpace+hSpace;
 			//Prints the entire HMList
-			this.PrintHMLoad(e.Graphics, HeaderFont, myBrush, pageHeight, x, vSpace, hSpace, e);
+			this.PrintHMLoad(e.Graphics, HeaderFont, myBrush, pageHeight, y, vSpace, hSpace, e);
 
 			myBrush.Dispose();
 			HeaderFont.Dispose();

@@ -79,7 +79,7 @@ namespace PritaVia
 						TreeNode TN;
 						WeightBulk Weight = new WeightBulk();
 						Weight.ShowDialog();
-						SelectedHM HM;
+						SelectedHM selectedHM;
 						int indexPosition = 0;
 						double newWeight;
 						newWeight = Weight.GetWeight;
@@ -107,15 +107,15 @@ namespace PritaVia
 							//Gets current the SelectedHM object from the SelectedHMList
 							//Deletes the current object from the SelectedHMList
 							//Inserts a new SelectedHM object with the updated weight
-							HM = (SelectedHM)SelectedHMList[indexPosition];
+							selectedHM = (SelectedHM)SelectedHMList[indexPosition];
 							SelectedHMList.RemoveAt(indexPosition);
 							SelectedHMList.Insert(indexPosition, new 
-								SelectedHM(HM.Hm, HM.ClassName, HM.Bulk, HM.RQ, HM.LastContained, 
-								HM.MarinePollutant, HM.LimitedQuantity, newWeight, HM.PIH, HM.IsFivePIH, 
-								HM.DWW, HM.Table1, HM.ListOfSubs, HM.Liquid, HM.Toxic, HM.Poison, 
-								HM.SecondaryPoison, HM.MixtureOrSolution, HM.Acid, HM.Cyan, HM.Water));		
+								SelectedHM(selectedHM.Hm, selectedHM.ClassName, selectedHM.Bulk, selectedHM.RQ, selectedHM.LastContained, 
+								selectedHM.MarinePollutant, selectedHM.LimitedQuantity, newWeight, selectedHM.PIH, selectedHM.IsFivePIH, 
+								selectedHM.DWW, selectedHM.Table1, selectedHM.ListOfSubs, selectedHM.Liquid, selectedHM.Toxic, selectedHM.Poison, 
+								selectedHM.SecondaryPoison, selectedHM.MixtureOrSolution, selectedHM.Acid, selectedHM.Cyan, selectedHM.Water));		
 
-							HM.Weight = newWeight;
+							selectedHM.Weight = newWeight;
 							this.LoadPlacards();	
 							this.GetMessages();
 						}
@@ -496,9 +496,7 @@ namespace PritaVia
 						{
 							try
 							{
-								System.String path = null;
-								path = FileFullPath;
-								System.IO.File.Delete(path);
+								System.IO.File.Delete(FileFullPath);
 								SelectedHMList.Clear();
 								if(this.HMTreeView.Nodes.Count > 0)
 									this.HMTreeView.Nodes.Clear();
@@ -553,10 +551,9 @@ namespace PritaVia
 							//Gets the selected HM object
 							SelectedHM selectedHM = (SelectedHM)SelectedHMList[indexPosition];
 
-							object clipBoardSring = GetDesc(selectedHM);
 							// Passing true keeps the description on the clipboard after the
 							// application exits.
-							System.Windows.Forms.Clipboard.SetDataObject(clipBoardSring, true);	
+							System.Windows.Forms.Clipboard.SetDataObject(GetDesc(selectedHM), true);	
 					}
 					}
 					break;
@@ -941,8 +938,7 @@ namespace PritaVia
 				return;
 			}
 
-			string classID=placard.s_ClassID;
-			switch(classID)
+			switch(placard.s_ClassID)
 			{
 					
 				case "2":
@@ -1107,10 +1103,9 @@ namespace PritaVia
 
 		private void PrintDrawID(System.Drawing.Graphics g, string ID, float Y)
 		{
-			string PrintID = ID;
 			// Drops the first two characters of the ID. For example, "UN1203" prints as "1203".
 			// The ID must be at least two characters long.
-			PrintID = ID.Remove(0, 2);
+			string PrintID = ID.Remove(0, 2);
 
 			System.Drawing.Font myfont = new System.Drawing.Font("Arial", 13, FontStyle.Bold);
 			SolidBrush myBrush = new SolidBrush(Color.Black);

@@ -21,7 +21,7 @@ namespace PritaVia
           // The path is relative, so the file lands in the process's current directory; false
           // means an existing file of that name is overwritten.
           StreamWriter mySave = new StreamWriter(autoName,false);
-          try{ParseSaveFile(ref mySave);}
+          try{WriteSaveFile(ref mySave);}
           finally{mySave.Close();}
           MessageBox.Show("Your current load has been saved","Message!",MessageBoxButtons.OK,MessageBoxIcon.Warning);
         }
@@ -42,8 +42,8 @@ namespace PritaVia
     private string SetFileName(bool type)
     {
       string tempName= null;
-      char[] getip={'.','\\','/'};
-      string[] tempip = null;
+      char[] nameSeparators={'.','\\','/'};
+      string[] nameParts = null;
 
       //0==openFileDialog
       if(type == true)
@@ -59,11 +59,11 @@ namespace PritaVia
       // Splitting on '.', '\\' and '/' and taking the second-to-last piece yields the bare name
       // only when the file name holds a single dot. Example: "C:\\loads\\trip.ezh" splits to
       // {"C:","loads","trip","ezh"}, giving "trip"; "trip.v2.ezh" would give "v2".
-      tempip = tempName.Split(getip);
+      nameParts = tempName.Split(nameSeparators);
       // Fewer than two pieces means there was no separator at all, and an empty name is returned.
-      if(tempip.Length >= 2)
+      if(nameParts.Length >= 2)
       {
-        tempName = tempip[tempip.Length-2];
+        tempName = nameParts[nameParts.Length-2];
         return tempName;
       }//end if
       else
@@ -99,7 +99,7 @@ namespace PritaVia
           {
               //save operation
               StreamWriter mySave = new StreamWriter(saveFileDialog.FileName,false);
-              try{ParseSaveFile(ref mySave);}
+              try{WriteSaveFile(ref mySave);}
               finally{mySave.Close();}
               //Set name of File
               this.LoadName.Text = SetFileName(false);
@@ -114,7 +114,7 @@ namespace PritaVia
       return false;
     }//end SaveFile Function//////
 
-    private void ParseSaveFile(ref StreamWriter str)
+    private void WriteSaveFile(ref StreamWriter str)
     {
       string temp = null;
 
@@ -186,7 +186,7 @@ namespace PritaVia
 
         str.WriteLine(temp);
       }//end for loop:::::::::
-    }//end ParseSaveFile/////////
+    }//end WriteSaveFile/////////
     
     private bool OpenFile()
     {
@@ -250,7 +250,7 @@ namespace PritaVia
           //parses line into parts separated by |
           tempArray = null;
           tempArray = temp.Split('|');
-          // Each record must split into exactly 26 fields, the count ParseSaveFile writes (25
+          // Each record must split into exactly 26 fields, the count WriteSaveFile writes (25
           // separators). Any other count rejects the whole file, and records already read are
           // cleared so no partial load remains in SelectedHMList or the tree.
           if(tempArray.Length != 26)

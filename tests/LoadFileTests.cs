@@ -12,7 +12,7 @@ namespace Tests
 	/// <summary>Save, open and delete loads (.ezh), the load named on the command line, save on close.</summary>
 	public class LoadFileTests : IDisposable
 	{
-		// Records as ParseSaveFile writes them: 26 fields, field 24 is Acid.
+		// Records as WriteSaveFile writes them: 26 fields, field 24 is Acid.
 		internal const string Gasoline = "|Gasoline|3|UN1203|II|3|B33, IB2, T4, TP1|Flammable|false|false|false|false|false|1000||false|false|false|true|false|false|false|false|false|false|false";
 		const string Acid = "|Hydrochloric acid|8|UN1789|II|8|A3, B3, B15, IB2, N41, T8, TP2, TP12|Corrosive|false|false|false|false|false|500||false|false|false|true|false|false|false|false|false|true|false";
 
@@ -257,7 +257,7 @@ namespace Tests
 			var z = Ui.Start();
 			Ui.Set(z, "SelectedHMList", written.Clone());
 			var writer = new StreamWriter(path, false);
-			Ui.Call(z, "ParseSaveFile", writer);
+			Ui.Call(z, "WriteSaveFile", writer);
 			writer.Close();
 
 			Ui.Call(z, "OpenLoadFileArgument", path);

@@ -39,19 +39,19 @@ namespace PritaVia
     }//function::Auto save/////
 
     //Function helps set Filename from the saveFileDialog...  
-    private string SetFileName(bool type)
+    private string GetDialogLoadName(bool openDialog)
     {
       string tempName= null;
       char[] nameSeparators={'.','\\','/'};
       string[] nameParts = null;
 
       //0==openFileDialog
-      if(type == true)
+      if(openDialog == true)
       {
         tempName = this.openFileDialog.FileName;
       }
       //1==saveFileDialog
-      if(type == false)
+      if(openDialog == false)
       {
         tempName = this.saveFileDialog.FileName;
       }
@@ -102,7 +102,7 @@ namespace PritaVia
               try{WriteSaveFile(ref mySave);}
               finally{mySave.Close();}
               //Set name of File
-              this.LoadName.Text = SetFileName(false);
+              this.LoadName.Text = GetDialogLoadName(false);
               //Set file path name for removal
               this.FileFullPath = saveFileDialog.FileName;
               return true;
@@ -387,9 +387,9 @@ namespace PritaVia
         
         //set loadname
         this.LoadName.Enabled = true;
-        // OpenFile takes the load name from the dialog path via SetFileName; OpenLoadFileArgument
+        // OpenFile takes the load name from the dialog path via GetDialogLoadName; OpenLoadFileArgument
         // below parses its own path instead.
-        this.LoadName.Text = SetFileName(true);
+        this.LoadName.Text = GetDialogLoadName(true);
         FileFullPath = this.openFileDialog.FileName;
 
         //close file

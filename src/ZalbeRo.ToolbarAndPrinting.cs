@@ -271,7 +271,7 @@ namespace PritaVia
 
 								if(this.OpenFile())
 								{
-									LoadName.Text = this.SetFileName(true);
+									LoadName.Text = this.GetDialogLoadName(true);
 									this.FileFullPath = openFileDialog.FileName;
 								}
 							}
@@ -291,7 +291,7 @@ namespace PritaVia
 
 							if(this.OpenFile())
 							{
-								LoadName.Text = this.SetFileName(true);
+								LoadName.Text = this.GetDialogLoadName(true);
 								this.FileFullPath = openFileDialog.FileName;
 							}
 						}
@@ -323,7 +323,7 @@ namespace PritaVia
 						{
 							this.LoadPlacards();	
 							this.GetMessages();
-							LoadName.Text = SetFileName(true);
+							LoadName.Text = GetDialogLoadName(true);
 							this.FileFullPath = openFileDialog.FileName;
 							this.ZalbeRoToolBar.Buttons[0].Visible = true;
 							this.ZalbeRoToolBar.Buttons[6].Visible = true;
@@ -335,7 +335,7 @@ namespace PritaVia
 					{
 						if(this.OpenFile())
 						{
-							this.LoadName.Text = SetFileName(true);
+							this.LoadName.Text = GetDialogLoadName(true);
 							this.FileFullPath = openFileDialog.FileName;
 
 							if(this.LoadName.Text != "")

@@ -633,7 +633,6 @@ namespace PritaVia
         
         //check for poison AND segregation
         ArrayList tempSelectedHMList = new ArrayList();
-        tempSelectedHMList.Clear();
         // Segregation is checked pairwise by feeding each material against those already accepted;
         // a material that fails is left out of the comparison list, so later materials are not
         // checked against it. A single material needs no check.
@@ -739,9 +738,8 @@ namespace PritaVia
       this.ZalbeRoToolBar.Buttons[10].Visible = false;
 
       //find out which are the parent and leaf nodes or special provisions parent
-      TreeNode tempNode = new TreeNode();
       // A null selection throws inside the try, and the empty catch leaves all buttons hidden.
-      tempNode = this.HMTreeView.SelectedNode;
+      TreeNode tempNode = this.HMTreeView.SelectedNode;
 
       try
       {
@@ -891,7 +889,7 @@ namespace PritaVia
         bool MarinePollutant = false;
         bool LimitedQuantity = false;
 
-        string PIH = null;;
+        string PIH = null;
         bool FivePIH = false;
         bool DWW = false;
         bool Cyan = false;

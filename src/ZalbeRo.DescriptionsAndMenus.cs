@@ -250,9 +250,7 @@ namespace PritaVia
 		private string[] GetSPList(string SP)
 		{
 
-			string []arrayList=new string[]{};
-			arrayList=SP.Split(',');
-			return arrayList;
+			return SP.Split(',');
 		}
 		/// <summary>
 		/// Get the subs of the hm ,this fuction is used when a user selects the node in the tree view
@@ -554,8 +552,7 @@ namespace PritaVia
 			{
 				int index=0;
 
-				System.Windows.Forms.TreeNode currentNode=new TreeNode();
-				currentNode=AlternatePlacardTreeView.SelectedNode;
+				System.Windows.Forms.TreeNode currentNode=AlternatePlacardTreeView.SelectedNode;
 				index=currentNode.SelectedImageIndex;
 				string classID=null;
 				string mirrorClassID=null;
@@ -941,8 +938,7 @@ namespace PritaVia
 				ZalbeRoToolBar.Buttons[3].Visible=false;
 				ZalbeRoToolBar.Buttons[10].Visible=false;
 
-				System.Windows.Forms.TreeNode currentNode=new TreeNode();
-				currentNode=HMTreeView.SelectedNode;
+				System.Windows.Forms.TreeNode currentNode=HMTreeView.SelectedNode;
 				// With no node selected, reading Parent throws, and the catch leaves buttons 1, 2,
 				// 3 and 10 hidden.
 				try

@@ -655,7 +655,7 @@ namespace PritaVia
 		/// </summary>
 		private string GetDesc(SelectedHM hm)
 		{
-			bool IsGasPresent=false;
+			bool needsTechnicalName=false;
 			char[] symbolsCharArray;
 			string pIH=null;
 			string[] labels=null;
@@ -688,11 +688,11 @@ namespace PritaVia
 					// get room for two names.
 					if(symbolsCharArray[i]=='G' || symbolsCharArray[i]=='g')
 					{
-						IsGasPresent=true;
+						needsTechnicalName=true;
 					}
 				}
 			}
-			if(IsGasPresent)
+			if(needsTechnicalName)
 			{
 				if(hm.MixtureOrSolution)
 				{

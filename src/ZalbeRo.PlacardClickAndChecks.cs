@@ -196,10 +196,10 @@ namespace PritaVia
 									// entry was recorded, so the image list holds the class
 									// placard at index j.
 									Stream myFile = assem.GetManifestResourceStream(pString);
-									Bitmap pMyDogImage = new Bitmap(myFile);
+									Bitmap placardImage = new Bitmap(myFile);
 
 
-									this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+									this.AlternatePlacardImageList.Images.Add(placardImage);
 
 									this.MirrorAltrntImageList.Add(pString);
 									
@@ -225,8 +225,8 @@ namespace PritaVia
 							pString = "PritaVia.";
 							pString = pString + "OXYGEN1072.bmp";
 							Stream myFile = assem.GetManifestResourceStream(pString);
-							Bitmap pMyDogImage = new Bitmap(myFile);
-							AlternatePlacardImageList.Images.Add(pMyDogImage);
+							Bitmap placardImage = new Bitmap(myFile);
+							AlternatePlacardImageList.Images.Add(placardImage);
 							myFile.Close();
 							this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 						}
@@ -239,8 +239,8 @@ namespace PritaVia
 							pString = "PritaVia.";
 							pString = pString + "OXYGEN1073.bmp";
 							Stream myFile = assem.GetManifestResourceStream(pString);
-							Bitmap pMyDogImage = new Bitmap(myFile);
-							AlternatePlacardImageList.Images.Add(pMyDogImage);
+							Bitmap placardImage = new Bitmap(myFile);
+							AlternatePlacardImageList.Images.Add(placardImage);
 							myFile.Close();
 							this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 						}
@@ -309,8 +309,8 @@ namespace PritaVia
 									AlternatePlacardLabel.Text = "1 alternate placard";
 									Assembly assem = this.GetType().Assembly;
 									Stream myFile = assem.GetManifestResourceStream(pString);
-									Bitmap pMyDogImage = new Bitmap(myFile);
-									this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+									Bitmap placardImage = new Bitmap(myFile);
+									this.AlternatePlacardImageList.Images.Add(placardImage);
 									myFile.Close();
 									this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 								}
@@ -352,8 +352,8 @@ namespace PritaVia
 									AlternatePlacardLabel.Text = "1 alternate placard";
 									Assembly assem = this.GetType().Assembly;
 									Stream myFile = assem.GetManifestResourceStream(pString);
-									Bitmap pMyDogImage = new Bitmap(myFile);
-									this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+									Bitmap placardImage = new Bitmap(myFile);
+									this.AlternatePlacardImageList.Images.Add(placardImage);
 									myFile.Close();
 									this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 								}
@@ -369,8 +369,8 @@ namespace PritaVia
 								AlternatePlacardLabel.Text = "1 alternate placard";
 								Assembly assem = this.GetType().Assembly;
 								Stream myFile = assem.GetManifestResourceStream(pString);
-								Bitmap pMyDogImage = new Bitmap(myFile);
-								this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+								Bitmap placardImage = new Bitmap(myFile);
+								this.AlternatePlacardImageList.Images.Add(placardImage);
 								myFile.Close();
 								this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 							}
@@ -392,11 +392,11 @@ namespace PritaVia
 								pString = "PritaVia.ORGANIC_PEROXIDE_NEW_WID.bmp";
 								Assembly assem = this.GetType().Assembly;
 								Stream myFile = assem.GetManifestResourceStream(pString);
-								Bitmap pMyDogImage = new Bitmap(myFile);
+								Bitmap placardImage = new Bitmap(myFile);
 								SolidBrush tempBrush = new SolidBrush(Color.Black);
 								// The resource bitmap is drawn onto a blank 100 by 100 canvas and
 								// the four-digit ID is written over it at (28,45).
-								cg.DrawImage(pMyDogImage, 0,0);
+								cg.DrawImage(placardImage, 0,0);
 								Pen p = new Pen(Color.Black, (float)9);
 								Font drawFont = new Font("arial",12,FontStyle.Bold);
 								cg.DrawString(un_id,drawFont,tempBrush,28,45);
@@ -530,22 +530,22 @@ namespace PritaVia
 							}
 
 							Stream myFile = assem.GetManifestResourceStream(pString);
-							Bitmap pMyDogImage = new Bitmap(myFile);
-							this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+							Bitmap placardImage = new Bitmap(myFile);
+							this.AlternatePlacardImageList.Images.Add(placardImage);
 							this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 
 
-							pMyDogImage = new Bitmap(100,100);
+							placardImage = new Bitmap(100,100);
 							
 							cg.Dispose();
-							cg = Graphics.FromImage(pMyDogImage);
+							cg = Graphics.FromImage(placardImage);
 							cg.DrawRectangle(p,30,20,40,20);
 							SolidBrush tempBrush = new SolidBrush(Color.Orange);
 							cg.FillRectangle(tempBrush,30,20,40,20);
 							tempBrush.Dispose();
 							tempBrush = new SolidBrush(Color.Black);
 							cg.DrawString(un_id,drawFont,tempBrush,28,20);
-							this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+							this.AlternatePlacardImageList.Images.Add(placardImage);
 							this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,1,1));
 							p.Dispose();
 							tempBrush.Dispose();

@@ -259,7 +259,7 @@ namespace PritaVia
 							cg.Dispose();
 							cg = Graphics.FromImage(pBitmap);
 
-							Pen p = new Pen(Color.Black, (float)9);
+							Pen p = new Pen(Color.Black, 9);
 							Font drawFont = new Font("arial",12,FontStyle.Bold);
 							// The thick border is drawn first and the orange fill then covers its
 							// inner half, leaving a black frame around a 40 by 20 panel.
@@ -397,7 +397,7 @@ namespace PritaVia
 								// The resource bitmap is drawn onto a blank 100 by 100 canvas and
 								// the four-digit ID is written over it at (28,45).
 								cg.DrawImage(placardImage, 0,0);
-								Pen p = new Pen(Color.Black, (float)9);
+								Pen p = new Pen(Color.Black, 9);
 								Font drawFont = new Font("arial",12,FontStyle.Bold);
 								cg.DrawString(un_id,drawFont,tempBrush,28,45);
 								AlternatePlacardImageList.Images.Add(pBitmap);
@@ -508,7 +508,7 @@ namespace PritaVia
 							if(tempPlacard.s_ID.Length == 6)
 								un_id = tempPlacard.s_ID.Substring(2,4);
 
-							Pen p = new Pen(Color.Black, (float)9);
+							Pen p = new Pen(Color.Black, 9);
 							Font drawFont = new Font("arial",12,FontStyle.Bold);
 
 
@@ -589,7 +589,6 @@ namespace PritaVia
 		/// </summary>
 		private void PlacardingvScrollBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
 		{
-			int cValue = this.PlacardingvScrollBar.Value;
 			if(this.IsSelectedRectDrawn == true)
 			{
 				TreeNodeCollection tnc;
@@ -624,8 +623,7 @@ namespace PritaVia
 				isCorr = true;
 			else
 			{
-				ArrayList SubList = new ArrayList();
-				SubList = GetListOfSubs(hm);
+				ArrayList SubList = GetListOfSubs(hm);
 				string sub = null;
 				if(SubList.Count > 0)
 				{
@@ -655,8 +653,7 @@ namespace PritaVia
 				isPoison = true;
 			else 
 			{
-				ArrayList SubList = new ArrayList();
-				SubList = GetListOfSubs(hm);
+				ArrayList SubList = GetListOfSubs(hm);
 				string sub = null;
 				if(SubList.Count > 0)
 				{
@@ -741,8 +738,7 @@ namespace PritaVia
 		private bool IsPoison(SelectedHM hm)
 		{
 			string sub = null;	
-			ArrayList SubList = new ArrayList();
-			SubList = GetListOfSubs(hm.Hm);
+			ArrayList SubList = GetListOfSubs(hm.Hm);
 			bool isPoison = false;
 			if(hm.PIH != null  || hm.Hm.ClassID == "6.1" || hm.Hm.ClassID == "2.3")
 				isPoison = true;
@@ -849,8 +845,6 @@ namespace PritaVia
 		/// </summary>
 		private string IsToxicOrPoison(string shipName)
 		{
-			string placardLabel = null;
-			string[] propName = null;
 			string word = null;
 			char[] newTrim = {'.',','};
 			foreach (string s in shipName.Split()) 
@@ -870,7 +864,7 @@ namespace PritaVia
 				}
 			}
 			
-			return placardLabel;
+			return null;
 		}
 
 

@@ -577,7 +577,7 @@ namespace PritaVia
 		private void ZalbeRo_Load_1(object sender, System.EventArgs e)
 		{
 		    
-			string ItemEnteredValue = null;
+			string loadFilePath = null;
 			string Version;
 			RegistryKey KeyKey;
 
@@ -632,10 +632,10 @@ namespace PritaVia
 			ZalbeRoToolBar.Buttons[3].Visible = false;
 			ZalbeRoToolBar.Buttons[10].Visible = false;
 			ZalbeRoToolBar.Focus();
-			ItemEnteredValue = GetArgumentLoadFileName();
-			if (ItemEnteredValue != null)
+			loadFilePath = GetArgumentLoadFileName();
+			if (loadFilePath != null)
 			{
-				OpenLoadFileArgument(ItemEnteredValue);
+				OpenLoadFileArgument(loadFilePath);
 				LoadPlacards();
 				GetMessages();
 				// Indices 0, 6 and 8 are LoadHM, OpenLoad and DeleteLoad.
@@ -652,8 +652,8 @@ namespace PritaVia
 		public string GetArgumentLoadFileName()
 		{
 			
-			string FileFullPath_obj = null;
-			string LastLine;
+			string loadFilePath = null;
+			string pathPart;
 
 			
 			try
@@ -666,8 +666,8 @@ namespace PritaVia
 					eachArg = args[i].Split('\\');
 					for (int j = 0; j < eachArg.Length; j++)
 					{
-						LastLine = eachArg[j];
-						if (LastLine.EndsWith(".ezh") == true)
+						pathPart = eachArg[j];
+						if (pathPart.EndsWith(".ezh") == true)
 						{
 							// For example, C:\loads\a.ezh is rebuilt here as "C:\loads\a.ezh\" and
 							// the trim below drops the trailing backslash. Leading backslashes, as
@@ -675,11 +675,11 @@ namespace PritaVia
 							for (int k = 0; k < eachArg.Length; k++)
 							{
 								
-								FileFullPath_obj = FileFullPath_obj + eachArg[k] + '\\';
+								loadFilePath = loadFilePath + eachArg[k] + '\\';
 														
 							}
-							FileFullPath_obj = FileFullPath_obj.TrimEnd('\\');
-							return FileFullPath_obj;
+							loadFilePath = loadFilePath.TrimEnd('\\');
+							return loadFilePath;
 						}
 					}
 				}

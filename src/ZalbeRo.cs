@@ -746,7 +746,7 @@ namespace PritaVia
 				if Filter returns an AL with more than 1 index then the user is directed to the haz mat table to highlight the desired hazmat
 				unless it only has one index.  If this is the case then AddToSelectedHMList is called. 
 			*/
-			ArrayList ArrayLst = new ArrayList();
+			ArrayList sameIDList = new ArrayList();
 			ArrayList GoodList = new ArrayList();
 						
 			// A null ID passes this check and ends at "Invalid ID number", since table rows hold
@@ -766,19 +766,18 @@ namespace PritaVia
 				// make it invalid.
 				if (hm.ID == SelectedIdentificationNumber)
 				{
-					ArrayLst.Add(hm);
+					sameIDList.Add(hm);
 					
 				}
 				
 			}
 			
-			if (ArrayLst.Count > 0)
+			if (sameIDList.Count > 0)
 			{
-				HM hm2 = (HM)ArrayLst[0];
 	
-				if (ArrayLst.Count > 1)
+				if (sameIDList.Count > 1)
 				{
-					GoodList = Filter(ArrayLst);
+					GoodList = Filter(sameIDList);
 					// If Filter returns no rows, nothing is added and no message is shown.
 					if (GoodList.Count > 1)
 					{
@@ -791,13 +790,13 @@ namespace PritaVia
 						return;
 					}
 				}
-				else if (ArrayLst.Count == 1)
+				else if (sameIDList.Count == 1)
 				{
-					AddToSelectedHMList((HM)ArrayLst[0]);
+					AddToSelectedHMList((HM)sameIDList[0]);
 					return;
 				}
 			}
-			else if (ArrayLst.Count == 0)
+			else if (sameIDList.Count == 0)
 			{
 				MessageBox.Show("Invalid ID number","Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return;

@@ -406,8 +406,8 @@ namespace PritaVia
     /// </summary>
     private bool OpenLoadFileArgument(string file)
     {
-      string[] fileSeparator = null;
-      string[] fileName = null;
+      string[] pathParts = null;
+      string[] nameParts = null;
 
       string symbols=null;
       string shippingName=null;
@@ -585,15 +585,14 @@ namespace PritaVia
         this.LoadName.Enabled = true;
         // The load name is set only when the path has a directory part and the file name has
         // exactly one dot; otherwise the previous LoadName text is kept.
-        fileSeparator = file.Split('\\','/');
-        if(fileSeparator.Length > 1)
+        pathParts = file.Split('\\','/');
+        if(pathParts.Length > 1)
         {
-          string temp1 = fileSeparator[fileSeparator.Length-1];
-          fileName = temp1.Split('.');
+          nameParts = pathParts[pathParts.Length-1].Split('.');
       
-          if(fileName.Length ==2)
+          if(nameParts.Length ==2)
           {
-            this.LoadName.Text = fileName[0];
+            this.LoadName.Text = nameParts[0];
           }
         }
         FileFullPath = file;

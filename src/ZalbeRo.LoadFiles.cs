@@ -880,7 +880,7 @@ namespace PritaVia
           }//end for loop:::::::
         }//end if:::::::::
         
-        bool Poison = false;
+        bool isPIH = false;
         double weight = 0;
         bool Bulk = false;
         bool RQ = false;
@@ -924,7 +924,7 @@ namespace PritaVia
         // when the user answers yes.
         if(PIH== "1" || PIH == "2" || PIH == "3" || PIH == "4" || PIH == "6" ||PIH =="13" || FivePIH == true)
         {
-          Poison = true;
+          isPIH = true;
         }
 
         temp = IsToxicOrPoison(hm.ShippingName);
@@ -950,7 +950,7 @@ namespace PritaVia
 
 
         /////send values thru addInfo
-        AddInfo.SetPIH = Poison; //true if ("pih" = poison or 5)
+        AddInfo.SetPIH = isPIH; //true if ("pih" = poison or 5)
         AddInfo.SetTableI = IsTable1(hm);
 
         AddInfo.ShowDialog();

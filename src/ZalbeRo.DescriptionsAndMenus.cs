@@ -18,7 +18,6 @@ namespace PritaVia
 		/// </summary>
 		private bool HasCyan(string ShipName)
 		{
-			bool res=false;
 			int cyanMatchCount=0;
 			char []spaceSeperator=null;
 			string []strArray=null;
@@ -55,14 +54,13 @@ namespace PritaVia
 					}
 				}
 			}
-			return res;
+			return false;
 		}
 		/// <summary>
 		/// Uses the same matching rule as HasCyan, looking for "acid".
 		/// </summary>
 		private bool HasAcid(string ShipName)
 		{
-			bool res=false;
 			int acidMatchCount=0;
 			char []spaceSeperator=null;
 			string []strArray=null;
@@ -95,7 +93,7 @@ namespace PritaVia
 					}
 				}
 			}
-			return res;
+			return false;
 		}
 		/// <summary>
 		/// True when two or more hazard-class words appear. For example, "Flammable liquid,

@@ -761,9 +761,8 @@ namespace PritaVia
 		{
 			bool isDWW = false;
 			string[] secSub = null;
-			string LABEL = hm.Label;
 			int i;
-			secSub = LABEL.Split(',');
+			secSub = hm.Label.Split(',');
 			for (i = 0; i < secSub.Length; i++)
 			{
 				secSub[i] = secSub[i].Trim();
@@ -785,9 +784,8 @@ namespace PritaVia
 		private string IsSecondaryPoison(HM hm)
 		{
 			string[] secSub = null;
-			string LABEL = hm.Label;
 			int i;
-			secSub = LABEL.Split(',');
+			secSub = hm.Label.Split(',');
 			for (i = 0; i < secSub.Length; i++)
 			{
 				secSub[i] = secSub[i].Trim();

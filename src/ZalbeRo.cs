@@ -577,7 +577,7 @@ namespace PritaVia
 		private void ZalbeRo_Load_1(object sender, System.EventArgs e)
 		{
 		    
-			string ItemEnteredValue = null;
+			string loadFilePath = null;
 			string Version;
 			RegistryKey KeyKey;
 
@@ -632,10 +632,10 @@ namespace PritaVia
 			ZalbeRoToolBar.Buttons[3].Visible = false;
 			ZalbeRoToolBar.Buttons[10].Visible = false;
 			ZalbeRoToolBar.Focus();
-			ItemEnteredValue = GetArgumentLoadFileName();
-			if (ItemEnteredValue != null)
+			loadFilePath = GetArgumentLoadFileName();
+			if (loadFilePath != null)
 			{
-				OpenLoadFileArgument(ItemEnteredValue);
+				OpenLoadFileArgument(loadFilePath);
 				LoadPlacards();
 				GetMessages();
 				// Indices 0, 6 and 8 are LoadHM, OpenLoad and DeleteLoad.
@@ -652,8 +652,8 @@ namespace PritaVia
 		public string GetArgumentLoadFileName()
 		{
 			
-			string FileFullPath_obj = null;
-			string LastLine;
+			string loadFilePath = null;
+			string pathPart;
 
 			
 			try
@@ -666,8 +666,8 @@ namespace PritaVia
 					eachArg = args[i].Split('\\');
 					for (int j = 0; j < eachArg.Length; j++)
 					{
-						LastLine = eachArg[j];
-						if (LastLine.EndsWith(".ezh") == true)
+						pathPart = eachArg[j];
+						if (pathPart.EndsWith(".ezh") == true)
 						{
 							// For example, C:\loads\a.ezh is rebuilt here as "C:\loads\a.ezh\" and
 							// the trim below drops the trailing backslash. Leading backslashes, as
@@ -675,11 +675,11 @@ namespace PritaVia
 							for (int k = 0; k < eachArg.Length; k++)
 							{
 								
-								FileFullPath_obj = FileFullPath_obj + eachArg[k] + '\\';
+								loadFilePath = loadFilePath + eachArg[k] + '\\';
 														
 							}
-							FileFullPath_obj = FileFullPath_obj.TrimEnd('\\');
-							return FileFullPath_obj;
+							loadFilePath = loadFilePath.TrimEnd('\\');
+							return loadFilePath;
 						}
 					}
 				}
@@ -713,22 +713,22 @@ namespace PritaVia
 				// Fixed-width columns, in the order of the HM constructor: 0-7 symbols, 8-457
 				// shipping name, 458-472 class, 473-482 ID, 483-487 packing group, 488-517 labels,
 				// 518-607 special provisions. A line shorter than 608 characters makes Substring throw.
-				string Id = Line.Substring(0, 8);
-				string Name = Line.Substring(8, 450);
-				string Class = Line.Substring(458, 15);
-				string PolZone = Line.Substring(473, 10);
-				string PackageGroup = Line.Substring(483, 5);
+				string Symbols = Line.Substring(0, 8);
+				string ShippingName = Line.Substring(8, 450);
+				string ClassID = Line.Substring(458, 15);
+				string ID = Line.Substring(473, 10);
+				string PG = Line.Substring(483, 5);
 				string Label = Line.Substring(488, 30);
-				string IDMenu = Line.Substring(518, 90);
-				Id = Id.Trim();
-				Name = Name.Trim();
-				Class = Class.Trim();
-				PolZone = PolZone.Trim();
-				PackageGroup = PackageGroup.Trim();
+				string Provisions = Line.Substring(518, 90);
+				Symbols = Symbols.Trim();
+				ShippingName = ShippingName.Trim();
+				ClassID = ClassID.Trim();
+				ID = ID.Trim();
+				PG = PG.Trim();
 				Label = Label.Trim();
-                IDMenu = IDMenu.Trim();
+                Provisions = Provisions.Trim();
 				//Add hazmat data to ArrayList
-				HMTableList.Add(new HM(Id, Name, Class, PolZone, PackageGroup, Label, IDMenu));
+				HMTableList.Add(new HM(Symbols, ShippingName, ClassID, ID, PG, Label, Provisions));
               
 			}
 			input.Close();
@@ -746,7 +746,7 @@ namespace PritaVia
 				if Filter returns an AL with more than 1 index then the user is directed to the haz mat table to highlight the desired hazmat
 				unless it only has one index.  If this is the case then AddToSelectedHMList is called. 
 			*/
-			ArrayList ArrayLst = new ArrayList();
+			ArrayList sameIDList = new ArrayList();
 			ArrayList GoodList = new ArrayList();
 						
 			// A null ID passes this check and ends at "Invalid ID number", since table rows hold
@@ -766,19 +766,18 @@ namespace PritaVia
 				// make it invalid.
 				if (hm.ID == SelectedIdentificationNumber)
 				{
-					ArrayLst.Add(hm);
+					sameIDList.Add(hm);
 					
 				}
 				
 			}
 			
-			if (ArrayLst.Count > 0)
+			if (sameIDList.Count > 0)
 			{
-				HM hm2 = (HM)ArrayLst[0];
 	
-				if (ArrayLst.Count > 1)
+				if (sameIDList.Count > 1)
 				{
-					GoodList = Filter(ArrayLst);
+					GoodList = Filter(sameIDList);
 					// If Filter returns no rows, nothing is added and no message is shown.
 					if (GoodList.Count > 1)
 					{
@@ -791,13 +790,13 @@ namespace PritaVia
 						return;
 					}
 				}
-				else if (ArrayLst.Count == 1)
+				else if (sameIDList.Count == 1)
 				{
-					AddToSelectedHMList((HM)ArrayLst[0]);
+					AddToSelectedHMList((HM)sameIDList[0]);
 					return;
 				}
 			}
-			else if (ArrayLst.Count == 0)
+			else if (sameIDList.Count == 0)
 			{
 				MessageBox.Show("Invalid ID number","Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return;

@@ -21,7 +21,7 @@ namespace PritaVia
           // The path is relative, so the file lands in the process's current directory; false
           // means an existing file of that name is overwritten.
           StreamWriter mySave = new StreamWriter(autoName,false);
-          try{ParseSaveFile(ref mySave);}
+          try{WriteSaveFile(ref mySave);}
           finally{mySave.Close();}
           MessageBox.Show("Your current load has been saved","Message!",MessageBoxButtons.OK,MessageBoxIcon.Warning);
         }
@@ -39,19 +39,19 @@ namespace PritaVia
     }//function::Auto save/////
 
     //Function helps set Filename from the saveFileDialog...  
-    private string SetFileName(bool type)
+    private string GetDialogLoadName(bool openDialog)
     {
       string tempName= null;
-      char[] getip={'.','\\','/'};
-      string[] tempip = null;
+      char[] nameSeparators={'.','\\','/'};
+      string[] nameParts = null;
 
       //0==openFileDialog
-      if(type == true)
+      if(openDialog == true)
       {
         tempName = this.openFileDialog.FileName;
       }
       //1==saveFileDialog
-      if(type == false)
+      if(openDialog == false)
       {
         tempName = this.saveFileDialog.FileName;
       }
@@ -59,11 +59,11 @@ namespace PritaVia
       // Splitting on '.', '\\' and '/' and taking the second-to-last piece yields the bare name
       // only when the file name holds a single dot. Example: "C:\\loads\\trip.ezh" splits to
       // {"C:","loads","trip","ezh"}, giving "trip"; "trip.v2.ezh" would give "v2".
-      tempip = tempName.Split(getip);
+      nameParts = tempName.Split(nameSeparators);
       // Fewer than two pieces means there was no separator at all, and an empty name is returned.
-      if(tempip.Length >= 2)
+      if(nameParts.Length >= 2)
       {
-        tempName = tempip[tempip.Length-2];
+        tempName = nameParts[nameParts.Length-2];
         return tempName;
       }//end if
       else
@@ -99,10 +99,10 @@ namespace PritaVia
           {
               //save operation
               StreamWriter mySave = new StreamWriter(saveFileDialog.FileName,false);
-              try{ParseSaveFile(ref mySave);}
+              try{WriteSaveFile(ref mySave);}
               finally{mySave.Close();}
               //Set name of File
-              this.LoadName.Text = SetFileName(false);
+              this.LoadName.Text = GetDialogLoadName(false);
               //Set file path name for removal
               this.FileFullPath = saveFileDialog.FileName;
               return true;
@@ -114,7 +114,7 @@ namespace PritaVia
       return false;
     }//end SaveFile Function//////
 
-    private void ParseSaveFile(ref StreamWriter str)
+    private void WriteSaveFile(ref StreamWriter str)
     {
       string temp = null;
 
@@ -186,7 +186,7 @@ namespace PritaVia
 
         str.WriteLine(temp);
       }//end for loop:::::::::
-    }//end ParseSaveFile/////////
+    }//end WriteSaveFile/////////
     
     private bool OpenFile()
     {
@@ -250,7 +250,7 @@ namespace PritaVia
           //parses line into parts separated by |
           tempArray = null;
           tempArray = temp.Split('|');
-          // Each record must split into exactly 26 fields, the count ParseSaveFile writes (25
+          // Each record must split into exactly 26 fields, the count WriteSaveFile writes (25
           // separators). Any other count rejects the whole file, and records already read are
           // cleared so no partial load remains in SelectedHMList or the tree.
           if(tempArray.Length != 26)
@@ -387,9 +387,9 @@ namespace PritaVia
         
         //set loadname
         this.LoadName.Enabled = true;
-        // OpenFile takes the load name from the dialog path via SetFileName; OpenLoadFileArgument
+        // OpenFile takes the load name from the dialog path via GetDialogLoadName; OpenLoadFileArgument
         // below parses its own path instead.
-        this.LoadName.Text = SetFileName(true);
+        this.LoadName.Text = GetDialogLoadName(true);
         FileFullPath = this.openFileDialog.FileName;
 
         //close file
@@ -406,8 +406,8 @@ namespace PritaVia
     /// </summary>
     private bool OpenLoadFileArgument(string file)
     {
-      string[] fileSeparator = null;
-      string[] fileName = null;
+      string[] pathParts = null;
+      string[] nameParts = null;
 
       string symbols=null;
       string shippingName=null;
@@ -585,15 +585,14 @@ namespace PritaVia
         this.LoadName.Enabled = true;
         // The load name is set only when the path has a directory part and the file name has
         // exactly one dot; otherwise the previous LoadName text is kept.
-        fileSeparator = file.Split('\\','/');
-        if(fileSeparator.Length > 1)
+        pathParts = file.Split('\\','/');
+        if(pathParts.Length > 1)
         {
-          string temp1 = fileSeparator[fileSeparator.Length-1];
-          fileName = temp1.Split('.');
+          nameParts = pathParts[pathParts.Length-1].Split('.');
       
-          if(fileName.Length ==2)
+          if(nameParts.Length ==2)
           {
-            this.LoadName.Text = fileName[0];
+            this.LoadName.Text = nameParts[0];
           }
         }
         FileFullPath = file;
@@ -633,7 +632,6 @@ namespace PritaVia
         
         //check for poison AND segregation
         ArrayList tempSelectedHMList = new ArrayList();
-        tempSelectedHMList.Clear();
         // Segregation is checked pairwise by feeding each material against those already accepted;
         // a material that fails is left out of the comparison list, so later materials are not
         // checked against it. A single material needs no check.
@@ -739,9 +737,8 @@ namespace PritaVia
       this.ZalbeRoToolBar.Buttons[10].Visible = false;
 
       //find out which are the parent and leaf nodes or special provisions parent
-      TreeNode tempNode = new TreeNode();
       // A null selection throws inside the try, and the empty catch leaves all buttons hidden.
-      tempNode = this.HMTreeView.SelectedNode;
+      TreeNode tempNode = this.HMTreeView.SelectedNode;
 
       try
       {
@@ -883,7 +880,7 @@ namespace PritaVia
           }//end for loop:::::::
         }//end if:::::::::
         
-        bool Poison = false;
+        bool isPIH = false;
         double weight = 0;
         bool Bulk = false;
         bool RQ = false;
@@ -891,7 +888,7 @@ namespace PritaVia
         bool MarinePollutant = false;
         bool LimitedQuantity = false;
 
-        string PIH = null;;
+        string PIH = null;
         bool FivePIH = false;
         bool DWW = false;
         bool Cyan = false;
@@ -927,7 +924,7 @@ namespace PritaVia
         // when the user answers yes.
         if(PIH== "1" || PIH == "2" || PIH == "3" || PIH == "4" || PIH == "6" ||PIH =="13" || FivePIH == true)
         {
-          Poison = true;
+          isPIH = true;
         }
 
         temp = IsToxicOrPoison(hm.ShippingName);
@@ -953,7 +950,7 @@ namespace PritaVia
 
 
         /////send values thru addInfo
-        AddInfo.SetPIH = Poison; //true if ("pih" = poison or 5)
+        AddInfo.SetPIH = isPIH; //true if ("pih" = poison or 5)
         AddInfo.SetTableI = IsTable1(hm);
 
         AddInfo.ShowDialog();

@@ -79,7 +79,7 @@ namespace PritaVia
 						TreeNode TN;
 						WeightBulk Weight = new WeightBulk();
 						Weight.ShowDialog();
-						SelectedHM HM;
+						SelectedHM selectedHM;
 						int indexPosition = 0;
 						double newWeight;
 						newWeight = Weight.GetWeight;
@@ -107,15 +107,15 @@ namespace PritaVia
 							//Gets current the SelectedHM object from the SelectedHMList
 							//Deletes the current object from the SelectedHMList
 							//Inserts a new SelectedHM object with the updated weight
-							HM = (SelectedHM)SelectedHMList[indexPosition];
+							selectedHM = (SelectedHM)SelectedHMList[indexPosition];
 							SelectedHMList.RemoveAt(indexPosition);
 							SelectedHMList.Insert(indexPosition, new 
-								SelectedHM(HM.Hm, HM.ClassName, HM.Bulk, HM.RQ, HM.LastContained, 
-								HM.MarinePollutant, HM.LimitedQuantity, newWeight, HM.PIH, HM.IsFivePIH, 
-								HM.DWW, HM.Table1, HM.ListOfSubs, HM.Liquid, HM.Toxic, HM.Poison, 
-								HM.SecondaryPoison, HM.MixtureOrSolution, HM.Acid, HM.Cyan, HM.Water));		
+								SelectedHM(selectedHM.Hm, selectedHM.ClassName, selectedHM.Bulk, selectedHM.RQ, selectedHM.LastContained, 
+								selectedHM.MarinePollutant, selectedHM.LimitedQuantity, newWeight, selectedHM.PIH, selectedHM.IsFivePIH, 
+								selectedHM.DWW, selectedHM.Table1, selectedHM.ListOfSubs, selectedHM.Liquid, selectedHM.Toxic, selectedHM.Poison, 
+								selectedHM.SecondaryPoison, selectedHM.MixtureOrSolution, selectedHM.Acid, selectedHM.Cyan, selectedHM.Water));		
 
-							HM.Weight = newWeight;
+							selectedHM.Weight = newWeight;
 							this.LoadPlacards();	
 							this.GetMessages();
 						}
@@ -271,7 +271,7 @@ namespace PritaVia
 
 								if(this.OpenFile())
 								{
-									LoadName.Text = this.SetFileName(true);
+									LoadName.Text = this.GetDialogLoadName(true);
 									this.FileFullPath = openFileDialog.FileName;
 								}
 							}
@@ -291,7 +291,7 @@ namespace PritaVia
 
 							if(this.OpenFile())
 							{
-								LoadName.Text = this.SetFileName(true);
+								LoadName.Text = this.GetDialogLoadName(true);
 								this.FileFullPath = openFileDialog.FileName;
 							}
 						}
@@ -323,7 +323,7 @@ namespace PritaVia
 						{
 							this.LoadPlacards();	
 							this.GetMessages();
-							LoadName.Text = SetFileName(true);
+							LoadName.Text = GetDialogLoadName(true);
 							this.FileFullPath = openFileDialog.FileName;
 							this.ZalbeRoToolBar.Buttons[0].Visible = true;
 							this.ZalbeRoToolBar.Buttons[6].Visible = true;
@@ -335,7 +335,7 @@ namespace PritaVia
 					{
 						if(this.OpenFile())
 						{
-							this.LoadName.Text = SetFileName(true);
+							this.LoadName.Text = GetDialogLoadName(true);
 							this.FileFullPath = openFileDialog.FileName;
 
 							if(this.LoadName.Text != "")
@@ -496,9 +496,7 @@ namespace PritaVia
 						{
 							try
 							{
-								System.String path = null;
-								path = FileFullPath;
-								System.IO.File.Delete(path);
+								System.IO.File.Delete(FileFullPath);
 								SelectedHMList.Clear();
 								if(this.HMTreeView.Nodes.Count > 0)
 									this.HMTreeView.Nodes.Clear();
@@ -553,10 +551,9 @@ namespace PritaVia
 							//Gets the selected HM object
 							SelectedHM selectedHM = (SelectedHM)SelectedHMList[indexPosition];
 
-							object clipBoardSring = GetDesc(selectedHM);
 							// Passing true keeps the description on the clipboard after the
 							// application exits.
-							System.Windows.Forms.Clipboard.SetDataObject(clipBoardSring, true);	
+							System.Windows.Forms.Clipboard.SetDataObject(GetDesc(selectedHM), true);	
 					}
 					}
 					break;
@@ -741,8 +738,8 @@ namespace PritaVia
 
 			Bitmap logoImg;
 			string logoImgFile = "PritaVia.ZalbeRoLogoFinalPNG.png";
-			System.Reflection.Assembly bthis = this.GetType().Assembly;
-			System.IO.Stream myStream = bthis.GetManifestResourceStream(logoImgFile);
+			System.Reflection.Assembly myAssembly = this.GetType().Assembly;
+			System.IO.Stream myStream = myAssembly.GetManifestResourceStream(logoImgFile);
 
 			logoImg= new Bitmap(myStream);
 			e.Graphics.DrawImage(logoImg,printDocument.DefaultPageSettings.Bounds.Width-100, printDocument.DefaultPageSettings.Bounds.Height-27);
@@ -753,17 +750,17 @@ namespace PritaVia
 			//For example space between the bmp and strings.
 			float vSpace = 5;
 			float hSpace = 10;
-			float x = 0;
+			float y = 0;
 
 			System.Drawing.Font HeaderFont = new System.Drawing.Font("arial", 10);
 			SolidBrush myBrush = new SolidBrush(Color.Black);
 
 			//Load name header
-			x+=HeaderFont.Height+20;
-			e.Graphics.DrawString(LoadName.Text, HeaderFont, myBrush, hSpace, x);
-			x+=vSpace+hSpace;
+			y+=HeaderFont.Height+20;
+			e.Graphics.DrawString(LoadName.Text, HeaderFont, myBrush, hSpace, y);
+			y+=vSpace+hSpace;
 			//Prints the entire HMList
-			this.PrintHMLoad(e.Graphics, HeaderFont, myBrush, pageHeight, x, vSpace, hSpace, e);
+			this.PrintHMLoad(e.Graphics, HeaderFont, myBrush, pageHeight, y, vSpace, hSpace, e);
 
 			myBrush.Dispose();
 			HeaderFont.Dispose();
@@ -941,8 +938,7 @@ namespace PritaVia
 				return;
 			}
 
-			string classID=placard.s_ClassID;
-			switch(classID)
+			switch(placard.s_ClassID)
 			{
 					
 				case "2":
@@ -1035,21 +1031,21 @@ namespace PritaVia
 					
 				case "6.1":
 				{
-					// For class 6.1, whether b_PIH is null selects the PIH image or the POISON
+					// For class 6.1, whether s_PIH is null selects the PIH image or the POISON
 					// image. b_Marked then picks the variant with the ID.
-					if(placard.b_PIH != null && placard.b_Marked==false)
+					if(placard.s_PIH != null && placard.b_Marked==false)
 					{
 						this.PrintSinglePlacard(g, placard.a_HmList, placard, "PIH", Y);
 					}
-					else if(placard.b_PIH != null && placard.b_Marked==true)
+					else if(placard.s_PIH != null && placard.b_Marked==true)
 					{
 						this.PrintSinglePlacard(g, placard.a_HmList, placard, "PIH_WID", Y);
 					}
-					else if(placard.b_PIH == null && placard.b_Marked==true)
+					else if(placard.s_PIH == null && placard.b_Marked==true)
 					{
 						this.PrintSinglePlacard(g, placard.a_HmList, placard, "POISON_WID", Y);
 					}
-					else if(placard.b_PIH == null && placard.b_Marked==false)
+					else if(placard.s_PIH == null && placard.b_Marked==false)
 					{
 						this.PrintSinglePlacard(g, placard.a_HmList, placard, "POISON", Y);
 					}
@@ -1107,10 +1103,9 @@ namespace PritaVia
 
 		private void PrintDrawID(System.Drawing.Graphics g, string ID, float Y)
 		{
-			string PrintID = ID;
 			// Drops the first two characters of the ID. For example, "UN1203" prints as "1203".
 			// The ID must be at least two characters long.
-			PrintID = ID.Remove(0, 2);
+			string PrintID = ID.Remove(0, 2);
 
 			System.Drawing.Font myfont = new System.Drawing.Font("Arial", 13, FontStyle.Bold);
 			SolidBrush myBrush = new SolidBrush(Color.Black);

@@ -18,7 +18,6 @@ namespace PritaVia
 		/// </summary>
 		private bool HasCyan(string ShipName)
 		{
-			bool res=false;
 			int cyanMatchCount=0;
 			char []spaceSeperator=null;
 			string []strArray=null;
@@ -55,14 +54,13 @@ namespace PritaVia
 					}
 				}
 			}
-			return res;
+			return false;
 		}
 		/// <summary>
 		/// Uses the same matching rule as HasCyan, looking for "acid".
 		/// </summary>
 		private bool HasAcid(string ShipName)
 		{
-			bool res=false;
 			int acidMatchCount=0;
 			char []spaceSeperator=null;
 			string []strArray=null;
@@ -95,7 +93,7 @@ namespace PritaVia
 					}
 				}
 			}
-			return res;
+			return false;
 		}
 		/// <summary>
 		/// True when two or more hazard-class words appear. For example, "Flammable liquid,
@@ -250,9 +248,7 @@ namespace PritaVia
 		private string[] GetSPList(string SP)
 		{
 
-			string []arrayList=new string[]{};
-			arrayList=SP.Split(',');
-			return arrayList;
+			return SP.Split(',');
 		}
 		/// <summary>
 		/// Get the subs of the hm ,this fuction is used when a user selects the node in the tree view
@@ -554,8 +550,7 @@ namespace PritaVia
 			{
 				int index=0;
 
-				System.Windows.Forms.TreeNode currentNode=new TreeNode();
-				currentNode=AlternatePlacardTreeView.SelectedNode;
+				System.Windows.Forms.TreeNode currentNode=AlternatePlacardTreeView.SelectedNode;
 				index=currentNode.SelectedImageIndex;
 				string classID=null;
 				string mirrorClassID=null;
@@ -658,7 +653,7 @@ namespace PritaVia
 		/// </summary>
 		private string GetDesc(SelectedHM hm)
 		{
-			bool IsGasPresent=false;
+			bool needsTechnicalName=false;
 			char[] symbolsCharArray;
 			string pIH=null;
 			string[] labels=null;
@@ -691,11 +686,11 @@ namespace PritaVia
 					// get room for two names.
 					if(symbolsCharArray[i]=='G' || symbolsCharArray[i]=='g')
 					{
-						IsGasPresent=true;
+						needsTechnicalName=true;
 					}
 				}
 			}
-			if(IsGasPresent)
+			if(needsTechnicalName)
 			{
 				if(hm.MixtureOrSolution)
 				{
@@ -941,8 +936,7 @@ namespace PritaVia
 				ZalbeRoToolBar.Buttons[3].Visible=false;
 				ZalbeRoToolBar.Buttons[10].Visible=false;
 
-				System.Windows.Forms.TreeNode currentNode=new TreeNode();
-				currentNode=HMTreeView.SelectedNode;
+				System.Windows.Forms.TreeNode currentNode=HMTreeView.SelectedNode;
 				// With no node selected, reading Parent throws, and the catch leaves buttons 1, 2,
 				// 3 and 10 hidden.
 				try

@@ -196,10 +196,10 @@ namespace PritaVia
 									// entry was recorded, so the image list holds the class
 									// placard at index j.
 									Stream myFile = assem.GetManifestResourceStream(pString);
-									Bitmap pMyDogImage = new Bitmap(myFile);
+									Bitmap placardImage = new Bitmap(myFile);
 
 
-									this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+									this.AlternatePlacardImageList.Images.Add(placardImage);
 
 									this.MirrorAltrntImageList.Add(pString);
 									
@@ -225,8 +225,8 @@ namespace PritaVia
 							pString = "PritaVia.";
 							pString = pString + "OXYGEN1072.bmp";
 							Stream myFile = assem.GetManifestResourceStream(pString);
-							Bitmap pMyDogImage = new Bitmap(myFile);
-							AlternatePlacardImageList.Images.Add(pMyDogImage);
+							Bitmap placardImage = new Bitmap(myFile);
+							AlternatePlacardImageList.Images.Add(placardImage);
 							myFile.Close();
 							this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 						}
@@ -239,8 +239,8 @@ namespace PritaVia
 							pString = "PritaVia.";
 							pString = pString + "OXYGEN1073.bmp";
 							Stream myFile = assem.GetManifestResourceStream(pString);
-							Bitmap pMyDogImage = new Bitmap(myFile);
-							AlternatePlacardImageList.Images.Add(pMyDogImage);
+							Bitmap placardImage = new Bitmap(myFile);
+							AlternatePlacardImageList.Images.Add(placardImage);
 							myFile.Close();
 							this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 						}
@@ -259,7 +259,7 @@ namespace PritaVia
 							cg.Dispose();
 							cg = Graphics.FromImage(pBitmap);
 
-							Pen p = new Pen(Color.Black, (float)9);
+							Pen p = new Pen(Color.Black, 9);
 							Font drawFont = new Font("arial",12,FontStyle.Bold);
 							// The thick border is drawn first and the orange fill then covers its
 							// inner half, leaving a black frame around a 40 by 20 panel.
@@ -309,8 +309,8 @@ namespace PritaVia
 									AlternatePlacardLabel.Text = "1 alternate placard";
 									Assembly assem = this.GetType().Assembly;
 									Stream myFile = assem.GetManifestResourceStream(pString);
-									Bitmap pMyDogImage = new Bitmap(myFile);
-									this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+									Bitmap placardImage = new Bitmap(myFile);
+									this.AlternatePlacardImageList.Images.Add(placardImage);
 									myFile.Close();
 									this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 								}
@@ -318,7 +318,7 @@ namespace PritaVia
 						}
 						
 
-						else if(tempPlacard.s_ClassName	== "Poison" && tempPlacard.b_Marked == false && tempPlacard.b_PIH == null)
+						else if(tempPlacard.s_ClassName	== "Poison" && tempPlacard.b_Marked == false && tempPlacard.s_PIH == null)
 						{
 							
 							string PG = null;
@@ -352,8 +352,8 @@ namespace PritaVia
 									AlternatePlacardLabel.Text = "1 alternate placard";
 									Assembly assem = this.GetType().Assembly;
 									Stream myFile = assem.GetManifestResourceStream(pString);
-									Bitmap pMyDogImage = new Bitmap(myFile);
-									this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+									Bitmap placardImage = new Bitmap(myFile);
+									this.AlternatePlacardImageList.Images.Add(placardImage);
 									myFile.Close();
 									this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 								}
@@ -369,8 +369,8 @@ namespace PritaVia
 								AlternatePlacardLabel.Text = "1 alternate placard";
 								Assembly assem = this.GetType().Assembly;
 								Stream myFile = assem.GetManifestResourceStream(pString);
-								Bitmap pMyDogImage = new Bitmap(myFile);
-								this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+								Bitmap placardImage = new Bitmap(myFile);
+								this.AlternatePlacardImageList.Images.Add(placardImage);
 								myFile.Close();
 								this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 							}
@@ -392,12 +392,12 @@ namespace PritaVia
 								pString = "PritaVia.ORGANIC_PEROXIDE_NEW_WID.bmp";
 								Assembly assem = this.GetType().Assembly;
 								Stream myFile = assem.GetManifestResourceStream(pString);
-								Bitmap pMyDogImage = new Bitmap(myFile);
+								Bitmap placardImage = new Bitmap(myFile);
 								SolidBrush tempBrush = new SolidBrush(Color.Black);
 								// The resource bitmap is drawn onto a blank 100 by 100 canvas and
 								// the four-digit ID is written over it at (28,45).
-								cg.DrawImage(pMyDogImage, 0,0);
-								Pen p = new Pen(Color.Black, (float)9);
+								cg.DrawImage(placardImage, 0,0);
+								Pen p = new Pen(Color.Black, 9);
 								Font drawFont = new Font("arial",12,FontStyle.Bold);
 								cg.DrawString(un_id,drawFont,tempBrush,28,45);
 								AlternatePlacardImageList.Images.Add(pBitmap);
@@ -508,7 +508,7 @@ namespace PritaVia
 							if(tempPlacard.s_ID.Length == 6)
 								un_id = tempPlacard.s_ID.Substring(2,4);
 
-							Pen p = new Pen(Color.Black, (float)9);
+							Pen p = new Pen(Color.Black, 9);
 							Font drawFont = new Font("arial",12,FontStyle.Bold);
 
 
@@ -530,22 +530,22 @@ namespace PritaVia
 							}
 
 							Stream myFile = assem.GetManifestResourceStream(pString);
-							Bitmap pMyDogImage = new Bitmap(myFile);
-							this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+							Bitmap placardImage = new Bitmap(myFile);
+							this.AlternatePlacardImageList.Images.Add(placardImage);
 							this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,0,0));
 
 
-							pMyDogImage = new Bitmap(100,100);
+							placardImage = new Bitmap(100,100);
 							
 							cg.Dispose();
-							cg = Graphics.FromImage(pMyDogImage);
+							cg = Graphics.FromImage(placardImage);
 							cg.DrawRectangle(p,30,20,40,20);
 							SolidBrush tempBrush = new SolidBrush(Color.Orange);
 							cg.FillRectangle(tempBrush,30,20,40,20);
 							tempBrush.Dispose();
 							tempBrush = new SolidBrush(Color.Black);
 							cg.DrawString(un_id,drawFont,tempBrush,28,20);
-							this.AlternatePlacardImageList.Images.Add(pMyDogImage);
+							this.AlternatePlacardImageList.Images.Add(placardImage);
 							this.AlternatePlacardTreeView.Nodes.Add(new TreeNode(null,1,1));
 							p.Dispose();
 							tempBrush.Dispose();
@@ -589,7 +589,6 @@ namespace PritaVia
 		/// </summary>
 		private void PlacardingvScrollBar_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
 		{
-			int cValue = this.PlacardingvScrollBar.Value;
 			if(this.IsSelectedRectDrawn == true)
 			{
 				TreeNodeCollection tnc;
@@ -624,8 +623,7 @@ namespace PritaVia
 				isCorr = true;
 			else
 			{
-				ArrayList SubList = new ArrayList();
-				SubList = GetListOfSubs(hm);
+				ArrayList SubList = GetListOfSubs(hm);
 				string sub = null;
 				if(SubList.Count > 0)
 				{
@@ -655,8 +653,7 @@ namespace PritaVia
 				isPoison = true;
 			else 
 			{
-				ArrayList SubList = new ArrayList();
-				SubList = GetListOfSubs(hm);
+				ArrayList SubList = GetListOfSubs(hm);
 				string sub = null;
 				if(SubList.Count > 0)
 				{
@@ -741,8 +738,7 @@ namespace PritaVia
 		private bool IsPoison(SelectedHM hm)
 		{
 			string sub = null;	
-			ArrayList SubList = new ArrayList();
-			SubList = GetListOfSubs(hm.Hm);
+			ArrayList SubList = GetListOfSubs(hm.Hm);
 			bool isPoison = false;
 			if(hm.PIH != null  || hm.Hm.ClassID == "6.1" || hm.Hm.ClassID == "2.3")
 				isPoison = true;
@@ -765,9 +761,8 @@ namespace PritaVia
 		{
 			bool isDWW = false;
 			string[] secSub = null;
-			string LABEL = hm.Label;
 			int i;
-			secSub = LABEL.Split(',');
+			secSub = hm.Label.Split(',');
 			for (i = 0; i < secSub.Length; i++)
 			{
 				secSub[i] = secSub[i].Trim();
@@ -789,9 +784,8 @@ namespace PritaVia
 		private string IsSecondaryPoison(HM hm)
 		{
 			string[] secSub = null;
-			string LABEL = hm.Label;
 			int i;
-			secSub = LABEL.Split(',');
+			secSub = hm.Label.Split(',');
 			for (i = 0; i < secSub.Length; i++)
 			{
 				secSub[i] = secSub[i].Trim();
@@ -849,8 +843,6 @@ namespace PritaVia
 		/// </summary>
 		private string IsToxicOrPoison(string shipName)
 		{
-			string placardLabel = null;
-			string[] propName = null;
 			string word = null;
 			char[] newTrim = {'.',','};
 			foreach (string s in shipName.Split()) 
@@ -870,7 +862,7 @@ namespace PritaVia
 				}
 			}
 			
-			return placardLabel;
+			return null;
 		}
 
 

@@ -14,57 +14,50 @@ namespace PritaVia
         /// proper shipping name, then solid or liquid. It returns as soon as one candidate is left,
         /// and may return several if the questions never separate them.
         /// </summary>
-        public System.Collections.ArrayList Filter(System.Collections.ArrayList HMListTemp)
+        public System.Collections.ArrayList Filter(System.Collections.ArrayList candidates)
         {
-            System.Collections.ArrayList toBeDeletedAry = new System.Collections.ArrayList();
-
-            // This makes toBeDeletedAry the same list object as HMListTemp, so the RemoveAt calls
-            // further down shrink the caller's list as well. The empty list allocated above is
-            // dropped.
-            toBeDeletedAry = HMListTemp;
+            // candidates is the caller's list object, so the RemoveAt calls further down shrink the
+            // caller's list as well.
             //First, if there is only one product, return that product. 
-            if (HMListTemp.Count == 1)
+            if (candidates.Count == 1)
             {
-                return toBeDeletedAry;
+                return candidates;
             }
             //Second, check the PG's. 
-            if (!PGSame(toBeDeletedAry))
+            if (!PGSame(candidates))
             {
-                PGList = this.GetPGList(toBeDeletedAry);
+                PGList = this.GetPGList(candidates);
 
-                System.Collections.ArrayList fullHM = this.GetFullHM("pg", this.GetPGFromUser(), toBeDeletedAry);
-                toBeDeletedAry = fullHM;
-                if (toBeDeletedAry.Count == 1)
+                candidates = this.GetFullHM("pg", this.GetPGFromUser(), candidates);
+                if (candidates.Count == 1)
                 {
-                    return toBeDeletedAry;
+                    return candidates;
                 }
             }
             //Third, check the PIH's.
-            if (AllHmPIH(toBeDeletedAry))
+            if (AllHmPIH(candidates))
             {
                 // PoisonZoneList is a field, and GetPoisonZoneFromUser is called after it is
                 // filled, so the list has to be built before the prompt.
-                PoisonZoneList = GetPoisonZoneList(toBeDeletedAry);
-                System.Collections.ArrayList fullHM = this.GetFullHM("zone", this.GetPoisonZoneFromUser(), toBeDeletedAry);
-                toBeDeletedAry = fullHM;
-                if (toBeDeletedAry.Count == 1)
+                PoisonZoneList = GetPoisonZoneList(candidates);
+                candidates = this.GetFullHM("zone", this.GetPoisonZoneFromUser(), candidates);
+                if (candidates.Count == 1)
                 {
-                    return toBeDeletedAry;
+                    return candidates;
                 }
             }
             //Third, check the classes. 
-            if (!SameClass(toBeDeletedAry))
+            if (!SameClass(candidates))
             {
-                ClassList = GetClassList(toBeDeletedAry);
-                System.Collections.ArrayList fullHM = this.GetFullHM("classID", this.GetClassIDFromUser(), toBeDeletedAry);
-                toBeDeletedAry = fullHM;
-                if (toBeDeletedAry.Count == 1)
+                ClassList = GetClassList(candidates);
+                candidates = this.GetFullHM("classID", this.GetClassIDFromUser(), candidates);
+                if (candidates.Count == 1)
                 {
-                    return toBeDeletedAry;
+                    return candidates;
                 }
             }
             //Check pih
-            if (!AllHmPIH(toBeDeletedAry) && AtLeastOnePIH(toBeDeletedAry))
+            if (!AllHmPIH(candidates) && AtLeastOnePIH(candidates))
             {
                 System.Windows.Forms.DialogResult pihResult = System.Windows.Forms.MessageBox.Show("Is It a PIH?",
                    "PIH", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
@@ -73,22 +66,22 @@ namespace PritaVia
                 {
                     //Called again because PGsame check may have already been done. 
                     PoisonZoneList.Clear();
-                    PoisonZoneList = GetPoisonZoneList(toBeDeletedAry);
+                    PoisonZoneList = GetPoisonZoneList(candidates);
                     if (PoisonZoneList.Count == 1)
                     {
                         // With only one zone in the remaining candidates, that zone is applied
                         // directly and the user is not asked to pick.
-                        toBeDeletedAry = this.GetFullHM("zone", (string)PoisonZoneList[0], toBeDeletedAry);
+                        candidates = this.GetFullHM("zone", (string)PoisonZoneList[0], candidates);
                     }
                     else
                         if (PoisonZoneList.Count > 1)
                         {
-                            toBeDeletedAry = this.GetFullHM("zone", this.GetPoisonZoneFromUser(), toBeDeletedAry);
+                            candidates = this.GetFullHM("zone", this.GetPoisonZoneFromUser(), candidates);
                         }
 
-                    if (toBeDeletedAry.Count == 1)
+                    if (candidates.Count == 1)
                     {
-                        return toBeDeletedAry;
+                        return candidates;
                     }
                 }
                 else
@@ -102,14 +95,14 @@ namespace PritaVia
                         // the shortened list. Nothing is skipped, and the loop ends once no
                         // remaining entry is a PIH. If every candidate was a PIH, the list comes
                         // out empty.
-                        while (i < toBeDeletedAry.Count)
+                        while (i < candidates.Count)
                         {
-                            HM thisHM = (HM)toBeDeletedAry[i];
+                            HM thisHM = (HM)candidates[i];
 
                             if (IsPIH(thisHM.Provisions) != null)
                             {
-                                toBeDeletedAry.RemoveAt(i);
-                                //retry from begining of while loop, with new toBeDeletedAry
+                                candidates.RemoveAt(i);
+                                //retry from begining of while loop, with new candidates
                                 i = 0;
                             }
                             else
@@ -118,46 +111,44 @@ namespace PritaVia
                             }
                         }
 
-                        if (toBeDeletedAry.Count == 1)
+                        if (candidates.Count == 1)
                         {
-                            return toBeDeletedAry;
+                            return candidates;
                         }
                     }
             }
             //Fourth, check the proper shipping names. 
-            if (!ProperNameSame(toBeDeletedAry))
+            if (!ProperNameSame(candidates))
             {
-                ProperNameList = GetProperNameList(toBeDeletedAry);
-                System.Collections.ArrayList fullHM = this.GetFullHM("properName", this.GetProperNameFromUser(), toBeDeletedAry);
-                toBeDeletedAry = fullHM;
-                if (toBeDeletedAry.Count == 1)
+                ProperNameList = GetProperNameList(candidates);
+                candidates = this.GetFullHM("properName", this.GetProperNameFromUser(), candidates);
+                if (candidates.Count == 1)
                 {
-                    return toBeDeletedAry;
+                    return candidates;
                 }
             }
             //Fifth, check for like solids and liquids. 
-            if (toBeDeletedAry.Count == 2 && IsSolidOrLiquid(toBeDeletedAry))
+            if (candidates.Count == 2 && IsSolidOrLiquid(candidates))
             {
-                string state = null;
-                state = GetStateFromUser();
+                string state = GetStateFromUser();
 
-                HM thisHM = (HM)toBeDeletedAry[0];
+                HM thisHM = (HM)candidates[0];
                 if (Found(thisHM.ShippingName, state))
                 {
-                    toBeDeletedAry.RemoveAt(1);
-                    return toBeDeletedAry;
+                    candidates.RemoveAt(1);
+                    return candidates;
                 }
 
-                thisHM = (HM)toBeDeletedAry[1];
+                thisHM = (HM)candidates[1];
                 if (Found(thisHM.ShippingName, state))
                 {
-                    toBeDeletedAry.RemoveAt(0);
-                    return toBeDeletedAry;
+                    candidates.RemoveAt(0);
+                    return candidates;
                 }
             }
             // When neither shipping name contains the chosen state, both candidates are returned
             // unchanged.
-            return toBeDeletedAry;
+            return candidates;
         }
 
         /// <summary>

@@ -165,13 +165,13 @@ namespace PritaVia
             */
 
             //This HM
-            string matchingIndex = null;
-            string subNumber = null;
+            string hmClass = null;
+            string otherClass = null;
 
             /*This and the next HM that may, or may not match this HM.*/
-            ArrayList sendingArray = new System.Collections.ArrayList();
-            string loaded = null;
-            string requested = null;
+            ArrayList properNames = new System.Collections.ArrayList();
+            string hmName = null;
+            string otherName = null;
             string msg = null;
 
             //declared once for use in for-next loop two
@@ -181,30 +181,29 @@ namespace PritaVia
             int classColIndex = 0;
             int classRowIndex = 0;
 
-            bool aret = false;
             /* Matchup HM's to hmList member-by-member.
              */
-            System.Collections.ArrayList subClassOfIndex = new System.Collections.ArrayList();
-            System.Collections.ArrayList subClassOfIndex2 = new System.Collections.ArrayList();
+            System.Collections.ArrayList hmClasses = new System.Collections.ArrayList();
+            System.Collections.ArrayList otherClasses = new System.Collections.ArrayList();
 
-            subClassOfIndex = GetListOfAllSubs(hm);
-            if (subClassOfIndex.Count > 0)
+            hmClasses = GetListOfAllSubs(hm);
+            if (hmClasses.Count > 0)
             {
                 // The primary class is added to the subsidiary list so that every class hm
                 // carries, subsidiary or primary, is tested against the other load.
-                if (!HasClass(hm, subClassOfIndex))
+                if (!HasClass(hm, hmClasses))
                 {
-                    subClassOfIndex.Add(hm.ClassID);
+                    hmClasses.Add(hm.ClassID);
                 }
 
-                int subClassOfIndexIndex = 0;
+                int hmClassIndex = 0;
                 int i = 0;
                 int it = 0;
                 int itj = 0;
-                int subClassOfIndex2Index = 0;
-                for (subClassOfIndexIndex = 0; subClassOfIndexIndex < subClassOfIndex.Count; subClassOfIndexIndex++)
+                int otherClassIndex = 0;
+                for (hmClassIndex = 0; hmClassIndex < hmClasses.Count; hmClassIndex++)
                 {
-                    matchingIndex = (string)subClassOfIndex[subClassOfIndexIndex];
+                    hmClass = (string)hmClasses[hmClassIndex];
 
                     for (i = 0; i < hmList.Count; i++)
                     {
@@ -213,26 +212,26 @@ namespace PritaVia
                         // compared with itself or with a material of its own class.
                         if (selhm.Hm.ClassID != hm.ClassID)
                         {
-                            subClassOfIndex2 = GetListOfAllSubs(selhm.Hm);
-                            if (!HasClass(selhm.Hm, subClassOfIndex2))
+                            otherClasses = GetListOfAllSubs(selhm.Hm);
+                            if (!HasClass(selhm.Hm, otherClasses))
                             {
-                                subClassOfIndex2.Add((String)selhm.Hm.ClassID);
+                                otherClasses.Add(selhm.Hm.ClassID);
                             }
 
-                            int subClassOfIndex2Count = subClassOfIndex2.Count;
-                            for (subClassOfIndex2Index = 0; subClassOfIndex2Index < subClassOfIndex2Count; subClassOfIndex2Index++)
+                            int otherClassCount = otherClasses.Count;
+                            for (otherClassIndex = 0; otherClassIndex < otherClassCount; otherClassIndex++)
                             {
-                                subNumber = (string)subClassOfIndex2[subClassOfIndex2Index];
+                                otherClass = (string)otherClasses[otherClassIndex];
 
                                 // A cyanide and acid pairing is rejected in either direction,
                                 // before the segregation table is consulted, because that check
                                 // ignores class.
                                 if ((selhm.Cyan && this.HasAcid(hm.ShippingName)) || (selhm.Acid && this.HasCyan(hm.ShippingName)))
                                 {
-                                    loaded = (string)GetProper(hm.ShippingName)[0];
-                                    requested = (string)GetProper(selhm.Hm.ShippingName)[0];
-                                    msg = "INCOMPATIBILITY. CANNOT LOAD " + loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
-                                        + " with " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " +
+                                    hmName = (string)GetProper(hm.ShippingName)[0];
+                                    otherName = (string)GetProper(selhm.Hm.ShippingName)[0];
+                                    msg = "INCOMPATIBILITY. CANNOT LOAD " + hmName + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                        + " with " + otherName + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " +
                                         selhm.Hm.ID + ". " + _177_848_c;
                                     AddToWarningsList(msg);
                                     return true;
@@ -242,20 +241,20 @@ namespace PritaVia
                                 // liquid. Class 2.3 only takes part when the PIH zone is 1 or 2.
                                 // Class 6.1 only takes part for a liquid. Each condition is
                                 // applied to both sides of the pair.
-                                if (matchingIndex != "8" || liquid)
+                                if (hmClass != "8" || liquid)
                                 {
-                                    if (subNumber != "8" || selhm.Liquid)
+                                    if (otherClass != "8" || selhm.Liquid)
                                     {
-                                        if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
+                                        if (hmClass != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
                                         {
-                                            if (subNumber != "2.3" || selhm.PIH == "2" || selhm.PIH == "1")
+                                            if (otherClass != "2.3" || selhm.PIH == "2" || selhm.PIH == "1")
                                             {
-                                                if (matchingIndex != "6.1" || liquid)
+                                                if (hmClass != "6.1" || liquid)
                                                 {
-                                                    if (subNumber != "6.1" || selhm.Liquid)
+                                                    if (otherClass != "6.1" || selhm.Liquid)
                                                     {
-                                                        classColIndex = ClassToIndex(hm, matchingIndex);
-                                                        classRowIndex = ClassToIndex(selhm.Hm, subNumber);
+                                                        classColIndex = ClassToIndex(hm, hmClass);
+                                                        classRowIndex = ClassToIndex(selhm.Hm, otherClass);
                                                         // The table is indexed by hm's class as the column
                                                         // and the other material's class as the row.
                                                         // ClassToIndex returns 0 for anything it cannot map,
@@ -270,7 +269,7 @@ namespace PritaVia
                                                         // still examined.
                                                         if (hm.ID == "UN1942" || (this.Found(hm.ShippingName, "ammonium") && this.Found(hm.ShippingName, "nitrate") && this.Found(hm.ShippingName, "fertilizer")))
                                                         {
-                                                            if (subNumber.StartsWith("1.1") || subNumber.StartsWith("1.5"))
+                                                            if (otherClass.StartsWith("1.1") || otherClass.StartsWith("1.5"))
                                                             {
                                                                 msg = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded " +
                                                                     "or stored with Division 1.1 (explosive) or Division 1.5 materials.";
@@ -281,7 +280,7 @@ namespace PritaVia
 
                                                         if (selhm.Hm.ID == "UN1942" || (this.Found(selhm.Hm.ShippingName, "ammonium") && this.Found(selhm.Hm.ShippingName, "nitrate") && this.Found(selhm.Hm.ShippingName, "fertilizer")))
                                                         {
-                                                            if (matchingIndex.StartsWith("1.1") || matchingIndex.StartsWith("1.5"))
+                                                            if (hmClass.StartsWith("1.1") || hmClass.StartsWith("1.5"))
                                                             {
                                                                 msg = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded " +
                                                                     "or stored with Division 1.1 (explosive) or Division 1.5 materials.";
@@ -295,15 +294,15 @@ namespace PritaVia
                                                             // GetProper is assumed to return at least one
                                                             // element, because element 0 is read without
                                                             // checking the count.
-                                                            sendingArray = GetProper(hm.ShippingName);
-                                                            loaded = (string)sendingArray[0];
-                                                            sendingArray.Clear();
-                                                            sendingArray = GetProper(selhm.Hm.ShippingName);
-                                                            requested = (string)sendingArray[0];
-                                                            sendingArray.Clear();
+                                                            properNames = GetProper(hm.ShippingName);
+                                                            hmName = (string)properNames[0];
+                                                            properNames.Clear();
+                                                            properNames = GetProper(selhm.Hm.ShippingName);
+                                                            otherName = (string)properNames[0];
+                                                            properNames.Clear();
 
-                                                            msg = "INCOMPATIBILITY. CANNOT LOAD " + loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
-                                                                 + " with " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
+                                                            msg = "INCOMPATIBILITY. CANNOT LOAD " + hmName + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                                                 + " with " + otherName + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
 
                                                             AddToWarningsList(msg);
                                                             return true;
@@ -316,19 +315,19 @@ namespace PritaVia
                                                         // matter which explosive code comes back.
                                                         if (segregationCode == "*")
                                                         {
-                                                            classColIndex = ClassToIndexX(GetExplosiveIndex(hm, matchingIndex));
-                                                            classRowIndex = ClassToIndexX(GetExplosiveIndex(selhm.Hm, subNumber));
+                                                            classColIndex = ClassToIndexX(GetExplosiveIndex(hm, hmClass));
+                                                            classRowIndex = ClassToIndexX(GetExplosiveIndex(selhm.Hm, otherClass));
                                                             segregationCode = ExplosiveSegTable[classColIndex, classRowIndex];
 
                                                             // A 4-character class string is a division plus a
                                                             // compatibility group letter, for example "1.4S".
-                                                            if (matchingIndex.Length == 4)
+                                                            if (hmClass.Length == 4)
                                                             {
-                                                                if (matchingIndex.StartsWith("1.4S"))
+                                                                if (hmClass.StartsWith("1.4S"))
                                                                 {
                                                                     if (this.Found(hm.ShippingName, "fireworks"))
                                                                     {
-                                                                        if (subNumber.StartsWith("1.1") || subNumber.StartsWith("1.2"))
+                                                                        if (otherClass.StartsWith("1.1") || otherClass.StartsWith("1.2"))
                                                                         {
                                                                             msg = "177.848(g)(3)(v)...Division 1.4S fireworks may not be loaded on the same transport vehicle with Division 1.1 or 1.2 (explosive) materials.";
                                                                             AddToWarningsList(msg);
@@ -337,11 +336,11 @@ namespace PritaVia
                                                                     }
                                                                 }
 
-                                                                if (subNumber.StartsWith("1.4S"))
+                                                                if (otherClass.StartsWith("1.4S"))
                                                                 {
                                                                     if (this.Found(selhm.Hm.ShippingName, "fireworks"))
                                                                     {
-                                                                        if (matchingIndex.StartsWith("1.1") || matchingIndex.StartsWith("1.2"))
+                                                                        if (hmClass.StartsWith("1.1") || hmClass.StartsWith("1.2"))
                                                                         {
                                                                             msg = "177.848(g)(3)(v)...Division 1.4S fireworks may not be loaded on the same transport vehicle with Division 1.1 or 1.2 (explosive) materials.";
                                                                             AddToWarningsList(msg);
@@ -394,16 +393,16 @@ namespace PritaVia
                                                                                 {
                                                                                     if (segregationCode == "X")
                                                                                     {
-                                                                                        sendingArray = GetProper(hm.ShippingName);
-                                                                                        loaded = (string)sendingArray[0];
-                                                                                        sendingArray.Clear();
+                                                                                        properNames = GetProper(hm.ShippingName);
+                                                                                        hmName = (string)properNames[0];
+                                                                                        properNames.Clear();
 
-                                                                                        sendingArray = GetProper(selhm.Hm.ShippingName);
-                                                                                        requested = (string)sendingArray[0];
-                                                                                        sendingArray.Clear();
+                                                                                        properNames = GetProper(selhm.Hm.ShippingName);
+                                                                                        otherName = (string)properNames[0];
+                                                                                        properNames.Clear();
 
-                                                                                        msg = "INCOMPATIBILITY. CANNOT LOAD " + loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
-                                                                                            + " with " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
+                                                                                        msg = "INCOMPATIBILITY. CANNOT LOAD " + hmName + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                                                                            + " with " + otherName + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
 
                                                                                         AddToWarningsList(msg);
                                                                                         return true;
@@ -423,10 +422,10 @@ namespace PritaVia
 
                 // The second pass goes over the same pairs again looking for separation code "O".
                 // It runs only if the first pass did not return.
-                int subClassOfIndexCount = subClassOfIndex.Count;
-                for (it = 0; it < subClassOfIndexCount; it++)
+                int hmClassCount = hmClasses.Count;
+                for (it = 0; it < hmClassCount; it++)
                 {
-                    matchingIndex = (string)subClassOfIndex[it];
+                    hmClass = (string)hmClasses[it];
 
                     for (itj = 0; itj < hmList.Count; itj++)
                     {
@@ -434,48 +433,48 @@ namespace PritaVia
                         if (selhm.Hm.ClassID != hm.ClassID)
                         {
 
-                            subClassOfIndex2 = GetListOfAllSubs(selhm.Hm);
-                            if (!HasClass(selhm.Hm, subClassOfIndex2))
+                            otherClasses = GetListOfAllSubs(selhm.Hm);
+                            if (!HasClass(selhm.Hm, otherClasses))
                             {
-                                subClassOfIndex2.Add((String)selhm.Hm.ClassID);
+                                otherClasses.Add(selhm.Hm.ClassID);
                             }
 
 
-                            for (subClassOfIndex2Index = 0; subClassOfIndex2Index < subClassOfIndex2.Count; subClassOfIndex2Index++)
+                            for (otherClassIndex = 0; otherClassIndex < otherClasses.Count; otherClassIndex++)
                             {
-                                subNumber = (string)subClassOfIndex2[subClassOfIndex2Index];
+                                otherClass = (string)otherClasses[otherClassIndex];
 
-                                if (matchingIndex != "8" || liquid)
+                                if (hmClass != "8" || liquid)
                                 {
-                                    if (subNumber != "8" || selhm.Liquid)
+                                    if (otherClass != "8" || selhm.Liquid)
                                     {
                                         // The same test as the next line: a 2.3 on hm's side takes
                                         // part in zone 1 or 2, as on the other side.
-                                        if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
+                                        if (hmClass != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
                                         {
-                                            if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
+                                            if (hmClass != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
                                             {
-                                                if (subNumber != "2.3" || selhm.PIH == "2" || selhm.PIH == "1")
+                                                if (otherClass != "2.3" || selhm.PIH == "2" || selhm.PIH == "1")
                                                 {
-                                                    if (matchingIndex != "6.1" || liquid || hm.PG == "I" || IsPIH(hm.Provisions) == "1")
+                                                    if (hmClass != "6.1" || liquid || hm.PG == "I" || IsPIH(hm.Provisions) == "1")
                                                     {
-                                                        if (subNumber != "6.1" || selhm.Liquid || selhm.Hm.PG == "I" || selhm.PIH == "1")
+                                                        if (otherClass != "6.1" || selhm.Liquid || selhm.Hm.PG == "I" || selhm.PIH == "1")
                                                         {
 
-                                                            classColIndex = this.ClassToIndex(hm, matchingIndex);
-                                                            classRowIndex = this.ClassToIndex(selhm.Hm, subNumber);
+                                                            classColIndex = this.ClassToIndex(hm, hmClass);
+                                                            classRowIndex = this.ClassToIndex(selhm.Hm, otherClass);
                                                             segregationCode = SegregationTable[classColIndex, classRowIndex];
 
                                                             if (segregationCode == "O")
                                                             {
-                                                                sendingArray = GetProper(hm.ShippingName);
-                                                                loaded = (string)sendingArray[0];
-                                                                sendingArray.Clear();
-                                                                sendingArray = GetProper(selhm.Hm.ShippingName);
-                                                                requested = (string)sendingArray[0];
-                                                                sendingArray.Clear();
-                                                                msg = loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
-                                                                    + " must be separated at least 4 feet from " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
+                                                                properNames = GetProper(hm.ShippingName);
+                                                                hmName = (string)properNames[0];
+                                                                properNames.Clear();
+                                                                properNames = GetProper(selhm.Hm.ShippingName);
+                                                                otherName = (string)properNames[0];
+                                                                properNames.Clear();
+                                                                msg = hmName + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                                                    + " must be separated at least 4 feet from " + otherName + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
 
                                                                 AddToWarningsList(msg);
                                                             }
@@ -491,9 +490,9 @@ namespace PritaVia
                     }
                 }
             }
-            // aret is never set to true, so reaching this point always means no hard
-            // incompatibility was found. "O" warnings may still have been added.
-            return aret;
+            // Reaching this point always means no hard incompatibility was found. "O" warnings
+            // may still have been added.
+            return false;
         }
 
         /// <summary>

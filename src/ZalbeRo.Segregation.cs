@@ -315,8 +315,8 @@ namespace PritaVia
                                                         // matter which explosive code comes back.
                                                         if (segregationCode == "*")
                                                         {
-                                                            classColIndex = ClassToIndexX(GetExplosiveIndex(hm, hmClass));
-                                                            classRowIndex = ClassToIndexX(GetExplosiveIndex(selhm.Hm, otherClass));
+                                                            classColIndex = ClassToIndexX(GetCompatibilityGroup(hm, hmClass));
+                                                            classRowIndex = ClassToIndexX(GetCompatibilityGroup(selhm.Hm, otherClass));
                                                             segregationCode = ExplosiveSegTable[classColIndex, classRowIndex];
 
                                                             // A 4-character class string is a division plus a
@@ -656,25 +656,25 @@ namespace PritaVia
         /// selected load is scanned: if two or more of C, D and E are present, the group becomes E,
         /// or D when N is also present. Labels that are not 4 characters long give null.
         /// </summary>
-        private string GetExplosiveIndex(HM inHM, string label)
+        private string GetCompatibilityGroup(HM inHM, string label)
         {
-            bool found1 = false;
-            bool found2 = false;
-            bool found3 = false;
-            bool found4 = false;
-            string matchingIndex = null;
-            string subNumber = null;
-            System.Collections.ArrayList subClassOfIndex2 = new System.Collections.ArrayList();
-            string loaded = null;
+            bool foundC = false;
+            bool foundD = false;
+            bool foundE = false;
+            bool foundN = false;
+            string classID = null;
+            string otherGroup = null;
+            System.Collections.ArrayList classes = new System.Collections.ArrayList();
+            string group = null;
 
             if (label.Length == 4)
             {
                 try
                 {
-                    loaded = label.Substring(3, 1);
-                    if (loaded != "C" && loaded != "D" && loaded != "E" && loaded != "N")
+                    group = label.Substring(3, 1);
+                    if (group != "C" && group != "D" && group != "E" && group != "N")
                     {
-                        return loaded;
+                        return group;
                     }
 
                     SelectedHM selhm;
@@ -684,39 +684,39 @@ namespace PritaVia
                     {
                         selhm = (SelectedHM)SelectedHMList[i];
 
-                        subClassOfIndex2 = GetListOfAllSubs(selhm.Hm);
-                        if (!HasClass(selhm.Hm, subClassOfIndex2))
+                        classes = GetListOfAllSubs(selhm.Hm);
+                        if (!HasClass(selhm.Hm, classes))
                         {
-                            subClassOfIndex2.Add((String)selhm.Hm.ClassID);
+                            classes.Add(selhm.Hm.ClassID);
                         }
 
-                        for (j = 0; j < subClassOfIndex2.Count; j++)
+                        for (j = 0; j < classes.Count; j++)
                         {
-                            matchingIndex = (string)subClassOfIndex2[j];
-                            if (matchingIndex.Length == 4)
+                            classID = (string)classes[j];
+                            if (classID.Length == 4)
                             {
-                                subNumber = matchingIndex.Substring(3, 1);
+                                otherGroup = classID.Substring(3, 1);
                                 // The label's own letter is ORed into every flag test, so its own
                                 // group always counts as found, as long as at least one
                                 // 4-character class exists anywhere in the load.
-                                if (subNumber == "C" || loaded == "C")
+                                if (otherGroup == "C" || group == "C")
                                 {
-                                    found1 = true;
+                                    foundC = true;
                                 }
 
-                                if (subNumber == "D" || loaded == "D")
+                                if (otherGroup == "D" || group == "D")
                                 {
-                                    found2 = true;
+                                    foundD = true;
                                 }
 
-                                if (subNumber == "E" || loaded == "E")
+                                if (otherGroup == "E" || group == "E")
                                 {
-                                    found3 = true;
+                                    foundE = true;
                                 }
 
-                                if (subNumber == "N" || loaded == "N")
+                                if (otherGroup == "N" || group == "N")
                                 {
-                                    found4 = true;
+                                    foundN = true;
                                 }
                             }
                         }
@@ -725,21 +725,21 @@ namespace PritaVia
                     // The three-way case is already covered by the pairwise tests. The inner
                     // else-if is always true when reached, so the method never falls through to
                     // null from here.
-                    if ((found1 && found2) || (found1 && found3) || (found2 && found3) || (found1 && found2 && found3))
+                    if ((foundC && foundD) || (foundC && foundE) || (foundD && foundE) || (foundC && foundD && foundE))
                     {
-                        if (!found4)
+                        if (!foundN)
                         {
                             return "E";
                         }
                         else
-                            if (found4)
+                            if (foundN)
                             {
                                 return "D";
                             }
                     }
                     else
                     {
-                        return loaded;
+                        return group;
                     }
                 }
                 catch (Exception e)

@@ -205,7 +205,6 @@ namespace PritaVia
 		}
 		private void PlacardingvScrollBar_ValueChanged(object sender, System.EventArgs e)
 		{
-			int gMin = this.PlacardingvScrollBar.Value;
 			this.Invalidate();
 		}
 

@@ -98,8 +98,8 @@ namespace PritaVia
 			this.g_PlacardList.Clear();
 			// Containers are filled from this list, so it must be set before LoadContainers runs.
 			this.g_HMList=this.SelectedHMList;			
-			int numOfTens = 0;
-			int numOfOnes = 0;
+			int numOfPages = 0;
+			int numOnLastPage = 0;
 
 			// Containers must be filled before CheckAllContainers, which reads them to create the
 			// placards.
@@ -154,19 +154,19 @@ namespace PritaVia
 				this.NoPlcrdngRqrdMsg.Text = "No Placarding Required";
 			}
 
-			// Four placards fit in a row, and the scroll bar steps by whole rows. For example, 9
-			// placards give 9/4 = 2 full rows plus a remainder of 1, so 3 rows and a Maximum of 2.
-			// With 4 or fewer the bar stays hidden, back on the first row.
+			// Four placards fit on a page, and the scroll bar steps by whole pages. For example, 9
+			// placards give 9/4 = 2 full pages plus a remainder of 1, so 3 pages and a Maximum of 2.
+			// With 4 or fewer the bar stays hidden, back on the first page.
 			if(this.g_PlacardList.Count>4)
 			{
 				this.PlacardingvScrollBar.Visible=true;
-				numOfTens=this.g_PlacardList.Count/4;
-				numOfOnes=this.g_PlacardList.Count%4;
-				if(numOfOnes!=0)
+				numOfPages=this.g_PlacardList.Count/4;
+				numOnLastPage=this.g_PlacardList.Count%4;
+				if(numOnLastPage!=0)
 				{
-					numOfTens++;
+					numOfPages++;
 				}
-				this.PlacardingvScrollBar.Maximum=numOfTens-1;
+				this.PlacardingvScrollBar.Maximum=numOfPages-1;
 			}
 			else
 			{

@@ -104,8 +104,8 @@ namespace PritaVia
 		/// </summary>
 		private void CheckForDangerous()
 		{
-			bool NotSame = true;
-			string dwwClass = null;
+			bool sameClass = true;
+			string firstClass = null;
 			ArrayList temp = new ArrayList();
 			double TotalWeight = 0;
 			if (DangerousContainer.Count > 0)
@@ -150,7 +150,7 @@ namespace PritaVia
 					hm = (SelectedHM)idc.a_HM[0];
 					// The first remaining entry's class is the reference that every other entry is
 					// compared against.
-					dwwClass = hm.Hm.ClassID; 
+					firstClass = hm.Hm.ClassID; 
 					for (int i=0; i<DangerousContainer.Count; i++)
 					{
 						idc = (IDContainer)DangerousContainer[i];
@@ -159,30 +159,30 @@ namespace PritaVia
 							hm = (SelectedHM)idc.a_HM[j];
 							TotalWeight += hm.Weight;
 							temp.Add(hm);
-							if (dwwClass != hm.Hm.ClassID)
+							if (firstClass != hm.Hm.ClassID)
 							{
-								NotSame = false;
+								sameClass = false;
 							}
 						}
 					}
-					if (NotSame && TotalWeight >= 1001 && TableIIOver.Count == 0) 
+					if (sameClass && TotalWeight >= 1001 && TableIIOver.Count == 0) 
 					{
-						g_PlacardList.Add(new Placard(temp,false,false,null,null,dwwClass,GetClassName(dwwClass),TotalWeight,g_PNextPlacardPos,null));
+						g_PlacardList.Add(new Placard(temp,false,false,null,null,firstClass,GetClassName(firstClass),TotalWeight,g_PNextPlacardPos,null));
 					}
-					else if (!NotSame && ((TotalWeight >= 1001) && (TableIIOver.Count >= 0))) 
+					else if (!sameClass && ((TotalWeight >= 1001) && (TableIIOver.Count >= 0))) 
 					{
 		
 						g_PlacardList.Add(new Placard(temp,false,false,null,null,"DANGEROUS","Dangerous",TotalWeight,g_PNextPlacardPos,null));
 					}
-					else if (!NotSame && (TotalWeight < 1001 && TableIIOver.Count > 0)) 
+					else if (!sameClass && (TotalWeight < 1001 && TableIIOver.Count > 0)) 
 					{
 						g_PlacardList.Add(new Placard(temp,false,false,null,null,"DANGEROUS","Dangerous",TotalWeight,g_PNextPlacardPos,null));
 					}
-					else if (NotSame && TotalWeight < 1001 && TableIIOver.Count > 0)
+					else if (sameClass && TotalWeight < 1001 && TableIIOver.Count > 0)
 					{
 						g_PlacardList.Add(new Placard(temp,false,false,null,null,"DANGEROUS","Dangerous",TotalWeight,g_PNextPlacardPos,null));
 					}
-					else if (NotSame && TotalWeight >= 1001 && TableIIOver.Count > 0)
+					else if (sameClass && TotalWeight >= 1001 && TableIIOver.Count > 0)
 					{
 						g_PlacardList.Add(new Placard(temp,false,false,null,null,"DANGEROUS","Dangerous",TotalWeight,g_PNextPlacardPos,null));
 					}

@@ -730,7 +730,6 @@ namespace PritaVia
 		private bool NoOtherHM(SelectedHM hm)
 		{
 			SelectedHM currHM;
-			bool NotNonBulk = true;
 			if (SelectedHMList.Count > 0) 
 			{
 				for (int i = 0; i < SelectedHMList.Count; i++)
@@ -743,7 +742,7 @@ namespace PritaVia
 				}
 				
 			}
-			return NotNonBulk;
+			return true;
 		}
 
 		/// <summary>

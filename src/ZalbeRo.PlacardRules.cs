@@ -754,8 +754,8 @@ namespace PritaVia
 			//Remove ZoneB2Over containers < 2205 pounds
 			SelectedHM hm;
 			double TotalWeight = 0;
-			double TableII = 0;
-			double ZoneB = 0;
+			double heaviestWeight = 0;
+			double groupWeight = 0;
 			SubContainer sb;
 			SubContainer temp;
 			//Remove any sub container having weight < 2205
@@ -793,25 +793,25 @@ namespace PritaVia
 				for (int i = 0; i < sb.a_HM.Count; i++)
 				{
 					hm = (SelectedHM)sb.a_HM[i];
-					TableII += hm.Weight;
+					heaviestWeight += hm.Weight;
 				}
 				// Each later group is compared with the weight of the group now at index 0. A
 				// heavier group is swapped into index 0.
 				for (int i = 1; i < ZoneB2Over.Count; i++)
 				{
-					ZoneB = 0;
+					groupWeight = 0;
 					sb = (SubContainer)ZoneB2Over[i];
 					for (int j = 0; j < sb.a_HM.Count; j++)
 					{
 						hm = (SelectedHM)sb.a_HM[j];
-						ZoneB += hm.Weight;
+						groupWeight += hm.Weight;
 					}
-					if (TableII < ZoneB)
+					if (heaviestWeight < groupWeight)
 					{
 						temp = (SubContainer)ZoneB2Over[0];
 						ZoneB2Over[0] = ZoneB2Over[i];
 						ZoneB2Over[i] = temp;
-						TableII = ZoneB;
+						heaviestWeight = groupWeight;
 					}
 				}
 			}
@@ -826,8 +826,8 @@ namespace PritaVia
 			//Remove ZoneA2Over Sub Containers < 2205 pounds
 			SelectedHM hm;
 			double TotalWeight = 0;
-			double TableII = 0;
-			double ZoneA = 0;
+			double heaviestWeight = 0;
+			double groupWeight = 0;
 			SubContainer sb;
 			SubContainer temp;
 			if (ZoneA2Over.Count > 0) 
@@ -862,25 +862,25 @@ namespace PritaVia
 				for (int i = 0; i < sb.a_HM.Count; i++)
 				{
 					hm = (SelectedHM)sb.a_HM[i];
-					TableII += hm.Weight;
+					heaviestWeight += hm.Weight;
 				}
 				// Each later group is compared with the weight of the group now at index 0. A
 				// heavier group is swapped into index 0.
 				for (int i = 1; i < ZoneA2Over.Count; i++)
 				{
-					ZoneA = 0;
+					groupWeight = 0;
 					sb = (SubContainer)ZoneA2Over[i];
 					for (int j = 0; j < sb.a_HM.Count; j++)
 					{
 						hm = (SelectedHM)sb.a_HM[j];
-						ZoneA += hm.Weight;
+						groupWeight += hm.Weight;
 					}
-					if (TableII < ZoneA)
+					if (heaviestWeight < groupWeight)
 					{
 						temp = (SubContainer)ZoneA2Over[0];
 						ZoneA2Over[0] = ZoneA2Over[i];
 						ZoneA2Over[i] = temp;
-						TableII = ZoneA;
+						heaviestWeight = groupWeight;
 					}
 				}
 			}

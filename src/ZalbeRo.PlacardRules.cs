@@ -10,7 +10,7 @@ namespace PritaVia
 	{
 		#region Subsidiary Containers
 		/// <summary>
-		/// Adds one placard per subsidiary container whose class is listed below. Is8820 and ID
+		/// Adds one placard per subsidiary container whose class is listed below. marked and ID
 		/// stay false and null here, so these placards never carry an ID number. A class not listed
 		/// in either switch adds no placard.
 		/// </summary>
@@ -18,7 +18,7 @@ namespace PritaVia
 		{
 			if (Container.Count > 0) 
 			{
-				bool Is8820 = false; 
+				bool marked = false; 
 				string ID = null;
 				for(int i = 0; i < Container.Count; i++)
 				{
@@ -31,13 +31,13 @@ namespace PritaVia
 						switch (s.ClassID.Substring(0,3).ToUpper())
 						{
 							case "1.1":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"1.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"1.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "1.2":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"1.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"1.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "1.3":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"1.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"1.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 						}
 					}
@@ -46,47 +46,47 @@ namespace PritaVia
 						switch (s.ClassID)
 						{
 							case "2.1":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"2.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"2.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "2.2":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"2.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"2.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "2.3":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"2.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"2.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "3":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "4.1":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"4.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"4.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "4.2":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"4.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"4.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "4.3":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"4.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"4.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "5.1":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"5.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"5.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "5.2":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"5.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"5.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "6.1":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"6.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"6.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "7":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"7",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"7",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "8":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"8",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"8",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 						}					
 					}
 
 					// Reset per container so that a value set for one entry cannot carry over to
 					// the next.
-					Is8820 = false;
+					marked = false;
 					ID = null;
 				}
 			}
@@ -293,12 +293,12 @@ namespace PritaVia
 
 		#region Dangerous Container Functions
 		/// <summary>
-		/// Is8820 comes from the container's marked state, and every entry in that container is
+		/// marked comes from the container's marked state, and every entry in that container is
 		/// passed on with it.
 		/// </summary>
 		private void GetTableI(ArrayList container)
 		{
-			bool Is8820 = false;
+			bool marked = false;
 
 			if (container.Count > 0)
 			{
@@ -310,8 +310,8 @@ namespace PritaVia
 					for (int j = 0; j < idc.a_HM.Count; j++)
 					{
 						hm = (SelectedHM)idc.a_HM[j];
-						Is8820 = IsIDContainerMarked(idc);
-						LoadSubsidiaryContainerWithTableI(hm, Is8820);
+						marked = IsIDContainerMarked(idc);
+						LoadSubsidiaryContainerWithTableI(hm, marked);
 					}
 				}
 			}

@@ -781,21 +781,21 @@ namespace PritaVia
 					}
 					// That material is then removed from the subsidiary list and from every class
 					// container, so it is not placarded a second time by a later check.
-					this.DeleteZoneBFromSubsidiaryContainer(this.ZoneA2Over);
-					this.DeleteZoneBFromTableIContainers(this.PoisonGasContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIContainers(this.DangerousWhenWetContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIContainers(this.PIHContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIContainers(this.OrganicPeroxideTableIContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.CorrosiveContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.NonFlammableGasContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.OxidizerContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableGasContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableSolidContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.PoisonContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.OrganicPeroxideContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.Class_9_Container, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.SpontaneouslyCombustibleContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromSubsidiaryContainer(this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIContainers(this.PoisonGasContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIContainers(this.DangerousWhenWetContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIContainers(this.PIHContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIContainers(this.OrganicPeroxideTableIContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.CorrosiveContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.NonFlammableGasContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.OxidizerContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableGasContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableSolidContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.PoisonContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.OrganicPeroxideContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.Class_9_Container, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.SpontaneouslyCombustibleContainer, this.ZoneA2Over);
 				}
 			}
 			else if(this.ZoneB2Over.Count>0)
@@ -834,21 +834,21 @@ namespace PritaVia
 						}
 						this.g_PlacardList.Add(new Placard(hmList,true,true,sc.PIH,this.ZoneOverID,hm.Hm.ClassID,this.GetClassName(sc.ClassID), 0, this.g_PNextPlacardPos, null));
 					}
-					this.DeleteZoneBFromSubsidiaryContainer(this.ZoneB2Over);
-					this.DeleteZoneBFromTableIContainers(this.PoisonGasContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIContainers(this.DangerousWhenWetContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIContainers(this.PIHContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIContainers(this.OrganicPeroxideTableIContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.CorrosiveContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.NonFlammableGasContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.OxidizerContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableGasContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableSolidContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.PoisonContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.OrganicPeroxideContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.Class_9_Container, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.SpontaneouslyCombustibleContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromSubsidiaryContainer(this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIContainers(this.PoisonGasContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIContainers(this.DangerousWhenWetContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIContainers(this.PIHContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIContainers(this.OrganicPeroxideTableIContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.CorrosiveContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.NonFlammableGasContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.OxidizerContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableGasContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableSolidContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.PoisonContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.OrganicPeroxideContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.Class_9_Container, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.SpontaneouslyCombustibleContainer, this.ZoneB2Over);
 				}
 			}
 			

@@ -937,7 +937,7 @@ namespace PritaVia
 			}
 		}
 
-		private void DeleteZoneBFromSubsidiaryContainer(ArrayList zoneb)
+		private void DeleteZoneOverFromSubsidiaryContainer(ArrayList zoneOver)
 		{
 			bool ReStart = true;
 			SubContainer sc;
@@ -952,12 +952,12 @@ namespace PritaVia
 				{
 					ReStart = true;
 					hm = (SelectedHM)sc.a_HM[j];
-					if (zoneb.Count > 0)
+					if (zoneOver.Count > 0)
 					{	
-						subC = (SubContainer)zoneb[0];
+						subC = (SubContainer)zoneOver[0];
 						shm = (SelectedHM)subC.a_HM[0];
 						// A match needs the container class, the ID and the entry class to equal
-						// those of the first entry in the first zone B group. The shipping name is
+						// those of the first entry in the first zoneOver group. The shipping name is
 						// not compared.
 						if (sc.ClassID == shm.Hm.ClassID && shm.Hm.ID == hm.Hm.ID && shm.Hm.ClassID == hm.Hm.ClassID)
 						{
@@ -983,7 +983,7 @@ namespace PritaVia
 			}
 		}
 
-		private void DeleteZoneBFromTableIContainers(ArrayList container,ArrayList zoneb)
+		private void DeleteZoneOverFromTableIContainers(ArrayList container,ArrayList zoneOver)
 		{
 			bool ReStart = true;
 			IDContainer idc;
@@ -998,9 +998,9 @@ namespace PritaVia
 				{
 					ReStart = true;
 					hm = (SelectedHM)idc.a_HM[j];
-					if (zoneb.Count > 0)
+					if (zoneOver.Count > 0)
 					{	
-						subC = (SubContainer)zoneb[0];
+						subC = (SubContainer)zoneOver[0];
 						shm = (SelectedHM)subC.a_HM[0];
 						if (idc.ClassID == shm.Hm.ClassID && shm.Hm.ID == hm.Hm.ID && shm.Hm.ClassID == hm.Hm.ClassID)
 						{
@@ -1066,10 +1066,10 @@ namespace PritaVia
 		}
 
 		/// <summary>
-		/// Matches on ID and class only, against the first entry of the first zone B group. The
+		/// Matches on ID and class only, against the first entry of the first zoneOver group. The
 		/// container's own class is not compared.
 		/// </summary>
-		private void DeleteZoneBFromTableIIContainers(ArrayList container,ArrayList zoneb)
+		private void DeleteZoneOverFromTableIIContainers(ArrayList container,ArrayList zoneOver)
 		{
 			bool ReStart = true;
 			IDContainer idc;
@@ -1084,9 +1084,9 @@ namespace PritaVia
 				{
 					ReStart = true;
 					hm = (SelectedHM)idc.a_HM[j];
-					if (zoneb.Count > 0)
+					if (zoneOver.Count > 0)
 					{	
-						subC = (SubContainer)zoneb[0];
+						subC = (SubContainer)zoneOver[0];
 						shm = (SelectedHM)subC.a_HM[0];
 						// Every matching entry is removed, whatever its shipping name.
 						if (shm.Hm.ID == hm.Hm.ID && shm.Hm.ClassID == hm.Hm.ClassID)

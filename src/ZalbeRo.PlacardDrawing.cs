@@ -54,9 +54,9 @@ namespace PritaVia
 				= false;
 			int FlammableIndex
 				= 0;
-			int DangerIndex
+			int NonFlammableIndex
 				= 0;
-			int DangerIndex2
+			int DangerIndex
 				= 0;
 			bool HasNonFlammable
 				= false;
@@ -65,7 +65,7 @@ namespace PritaVia
 			bool RetainDanger
 				= false;
 
-			// FlammableIndex and DangerIndex end up on the last matching placard. Only an unmarked
+			// FlammableIndex and NonFlammableIndex end up on the last matching placard. Only an unmarked
 			// non-flammable gas placard can be merged.
 			for(int i = 0; i < g_PlacardList.Count; i++)
 			{
@@ -81,7 +81,7 @@ namespace PritaVia
 					if(PL.s_ClassName == "Nonflammable Gas")
 					{
 						HasNonFlammable = true;
-						DangerIndex = i;
+						NonFlammableIndex = i;
 					}
 				}
 				if(PL.s_ClassName == "Dangerous")
@@ -116,14 +116,14 @@ namespace PritaVia
 						//only contain class 2.2 hazmat then we need
 						//to remember. in the case of a flammable gas
 						//being the only other hazmat
-						DangerIndex2 = i;
+						DangerIndex = i;
 					}
 				}
 			}
 			if((HasFlammable) && (HasNonFlammable != false))
 			{
 				Placard NonFlamPL
-					= (Placard)g_PlacardList[DangerIndex];
+					= (Placard)g_PlacardList[NonFlammableIndex];
 				Placard FlamPL
 					= (Placard)g_PlacardList[FlammableIndex];
 				// The materials are copied onto the flammable gas placard before the non-flammable
@@ -134,7 +134,7 @@ namespace PritaVia
 						= (SelectedHM)NonFlamPL.a_HmList[k];
 					FlamPL.a_HmList.Add(TmpSel);
 				}
-				g_PlacardList.RemoveAt(DangerIndex);
+				g_PlacardList.RemoveAt(NonFlammableIndex);
 				PlacardingExFound = true;
 			}
 			else
@@ -144,7 +144,7 @@ namespace PritaVia
 					if(HasFlammable)
 					{
 						Placard TmpPL
-							= (Placard)g_PlacardList[DangerIndex2];
+							= (Placard)g_PlacardList[DangerIndex];
 						Placard FlamPL
 							= (Placard)g_PlacardList[FlammableIndex];
 						for(int k = 0; k < TmpPL.a_HmList.Count; k++)
@@ -153,7 +153,7 @@ namespace PritaVia
 								= (SelectedHM)TmpPL.a_HmList[k];
 							FlamPL.a_HmList.Add(TmpSel);
 						}
-						g_PlacardList.RemoveAt(DangerIndex2);
+						g_PlacardList.RemoveAt(DangerIndex);
 						PlacardingExFound = true;
 					}
 				}

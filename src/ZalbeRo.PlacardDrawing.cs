@@ -262,7 +262,7 @@ namespace PritaVia
 							= null;
 						string HazClass
 							= null;
-						string HazUN
+						string WeightText
 							= null;
 						Placard p
 							= (Placard)g_PlacardList[i];
@@ -308,9 +308,9 @@ namespace PritaVia
 								// A non-bulk material with zero weight gets no weight line.
 								if(sHm.Weight != 0.0f)
 								{
-									HazUN = "Weight: " + sHm.Weight.ToString();
+									WeightText = "Weight: " + sHm.Weight.ToString();
 									TreeNode Node3
-										= new TreeNode(HazUN);
+										= new TreeNode(WeightText);
 									Node2.Nodes.Add(Node3);
 								}
 							}

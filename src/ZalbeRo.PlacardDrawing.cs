@@ -321,7 +321,7 @@ namespace PritaVia
 			}
 			gphs.Dispose();
 		}
-		private System.Collections.ArrayList GetSelectedHMList
+		private System.Collections.ArrayList SetSelectedHMList
 		{
 			set
 			{

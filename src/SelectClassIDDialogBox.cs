@@ -19,7 +19,7 @@ namespace PritaVia
      /// </summary>
      private string classID = null;
      /// <summary>
-     /// Must be set through GetClassIDList before the form loads, because Load reads it once.
+     /// Must be set through SetClassIDList before the form loads, because Load reads it once.
      /// </summary>
      private ArrayList classIDList = new ArrayList();
      private System.ComponentModel.Container components = null;
@@ -133,14 +133,13 @@ namespace PritaVia
     //********************************************
     // accessor for class ID list
     //********************************************
-    public ArrayList GetClassIDList
+    public ArrayList SetClassIDList
     {
-      // This property can only be written, despite its name.
       set
       {
         this.classIDList = value;
       }
-    } // ends GetClassIDList accessor
+    } // ends SetClassIDList accessor
 
     //************************************************
     // method runs when form is loaded

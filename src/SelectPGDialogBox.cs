@@ -19,7 +19,7 @@ namespace PritaVia
      /// </summary>
      private string pg = null;
      /// <summary>
-     /// Must be set through GetPGList before the form loads, because Load reads it once.
+     /// Must be set through SetPGList before the form loads, because Load reads it once.
      /// </summary>
      private ArrayList pgList = new ArrayList();
      private System.ComponentModel.Container components = null;
@@ -133,14 +133,13 @@ namespace PritaVia
     //********************************************
     // accessor for packing group list
     //********************************************
-    public ArrayList GetPGList
+    public ArrayList SetPGList
     {
-      // This property can only be written, despite its name.
       set
       {
         this.pgList = value;
       }
-    } // ends GetPGList accessor
+    } // ends SetPGList accessor
 
     //************************************************
     // method runs when form is loaded

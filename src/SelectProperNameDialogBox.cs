@@ -19,7 +19,7 @@ namespace PritaVia
      /// </summary>
      private string proper = null;
      /// <summary>
-     /// Must be set through GetProperNameList before the form loads, because Load reads it once.
+     /// Must be set through SetProperNameList before the form loads, because Load reads it once.
      /// </summary>
      private ArrayList properNameList = new ArrayList();
      private System.ComponentModel.Container components = null;
@@ -133,14 +133,13 @@ namespace PritaVia
     //********************************************
     // accessor for proper name list
     //********************************************
-    public ArrayList GetProperNameList
+    public ArrayList SetProperNameList
     {
-      // This property can only be written, despite its name.
       set
       {
         this.properNameList = value;
       }
-    } // ends GetProperNameList accessor
+    } // ends SetProperNameList accessor
 
     //************************************************
     // method runs when form is loaded

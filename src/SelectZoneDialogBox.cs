@@ -22,7 +22,7 @@ namespace PritaVia
      /// </summary>
      private string zone = null;
      /// <summary>
-     /// Must be set through GetZoneList before the form loads, because Load reads it once. Only
+     /// Must be set through SetZoneList before the form loads, because Load reads it once. Only
      /// entries "1" to "4" have an effect, and duplicates do no harm.
      /// </summary>
      private ArrayList zoneList = new ArrayList();
@@ -205,14 +205,13 @@ namespace PritaVia
     //********************************************
     // accessor for zone list
     //********************************************
-    public ArrayList GetZoneList
+    public ArrayList SetZoneList
     {
-      // This property can only be written, despite its name.
       set
       {
         this.zoneList = value;
       }
-    } // ends GetZoneList accessor
+    } // ends SetZoneList accessor
 
     //************************************************
     // method runs when form is loaded

@@ -688,7 +688,7 @@ namespace PritaVia
     private string GetPoisonZoneFromUser()
     {
       SelectZoneDialogBox selectZoneDBox = new SelectZoneDialogBox();
-      selectZoneDBox.GetZoneList = PoisonZoneList;
+      selectZoneDBox.SetZoneList = PoisonZoneList;
       selectZoneDBox.ShowDialog();
       return(selectZoneDBox.GetZone);
     }//end GetPoisonZone
@@ -696,7 +696,7 @@ namespace PritaVia
     private string GetClassIDFromUser()
     {
       SelectClassIDDialogBox selectClassIDDBox = new SelectClassIDDialogBox();
-      selectClassIDDBox.GetClassIDList = ClassList;
+      selectClassIDDBox.SetClassIDList = ClassList;
       selectClassIDDBox.ShowDialog();
       return(selectClassIDDBox.GetClassID);
     }//end GetClassIDFromUser
@@ -704,7 +704,7 @@ namespace PritaVia
     private string GetPGFromUser()
     {
       SelectPGDialogBox selectPGDBox = new SelectPGDialogBox();
-      selectPGDBox.GetPGList = PGList;
+      selectPGDBox.SetPGList = PGList;
       selectPGDBox.ShowDialog();
       return(selectPGDBox.GetPG);
     }//end GetPGFromUser///
@@ -712,7 +712,7 @@ namespace PritaVia
     private string GetProperNameFromUser()
     {
       SelectProperNameDialogBox selectProperNameDBox = new SelectProperNameDialogBox();
-      selectProperNameDBox.GetProperNameList = ProperNameList;
+      selectProperNameDBox.SetProperNameList = ProperNameList;
       selectProperNameDBox.ShowDialog();
       return selectProperNameDBox.GetProper;
     }//end GetProperNameFromUser////

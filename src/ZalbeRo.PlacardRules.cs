@@ -271,8 +271,8 @@ namespace PritaVia
 					if (TotalWeight>=8820 && NoOtherHM(hm))
 					{
 						ID = hm.Hm.ID;
-						DialogResult OtherHM = MessageBox.Show("There are 8,820 pounds or more of a HM in non-bulk packaging having the same shipping name and ID#, was it loaded at one facility, and does the trailer contain NO other freight (HM or non-HM)?","PIH",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);
-						if (OtherHM == DialogResult.Yes)
+						DialogResult Answer = MessageBox.Show("There are 8,820 pounds or more of a HM in non-bulk packaging having the same shipping name and ID#, was it loaded at one facility, and does the trailer contain NO other freight (HM or non-HM)?","PIH",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);
+						if (Answer == DialogResult.Yes)
 						{
 							// This placard carries the ID number. Clearing TableIIOver stops
 							// CheckForTableIIOver from adding a second placard for the same

@@ -686,7 +686,7 @@ namespace PritaVia
     private string GetPoisonZoneFromUser()
     {
       SelectZoneDialogBox selectZoneDBox = new SelectZoneDialogBox();
-      selectZoneDBox.GetZoneList = PoisonZoneList;
+      selectZoneDBox.SetZoneList = PoisonZoneList;
       selectZoneDBox.ShowDialog();
       return(selectZoneDBox.GetZone);
     }//end GetPoisonZone
@@ -694,7 +694,7 @@ namespace PritaVia
     private string GetClassIDFromUser()
     {
       SelectClassIDDialogBox selectClassIDDBox = new SelectClassIDDialogBox();
-      selectClassIDDBox.GetClassIDList = ClassList;
+      selectClassIDDBox.SetClassIDList = ClassList;
       selectClassIDDBox.ShowDialog();
       return(selectClassIDDBox.GetClassID);
     }//end GetClassIDFromUser
@@ -702,7 +702,7 @@ namespace PritaVia
     private string GetPGFromUser()
     {
       SelectPGDialogBox selectPGDBox = new SelectPGDialogBox();
-      selectPGDBox.GetPGList = PGList;
+      selectPGDBox.SetPGList = PGList;
       selectPGDBox.ShowDialog();
       return(selectPGDBox.GetPG);
     }//end GetPGFromUser///
@@ -710,7 +710,7 @@ namespace PritaVia
     private string GetProperNameFromUser()
     {
       SelectProperNameDialogBox selectProperNameDBox = new SelectProperNameDialogBox();
-      selectProperNameDBox.GetProperNameList = ProperNameList;
+      selectProperNameDBox.SetProperNameList = ProperNameList;
       selectProperNameDBox.ShowDialog();
       return selectProperNameDBox.GetProper;
     }//end GetProperNameFromUser////

@@ -14,57 +14,50 @@ namespace PritaVia
         /// proper shipping name, then solid or liquid. It returns as soon as one candidate is left,
         /// and may return several if the questions never separate them.
         /// </summary>
-        public System.Collections.ArrayList Filter(System.Collections.ArrayList HMListTemp)
+        public System.Collections.ArrayList Filter(System.Collections.ArrayList candidates)
         {
-            System.Collections.ArrayList toBeDeletedAry = new System.Collections.ArrayList();
-
-            // This makes toBeDeletedAry the same list object as HMListTemp, so the RemoveAt calls
-            // further down shrink the caller's list as well. The empty list allocated above is
-            // dropped.
-            toBeDeletedAry = HMListTemp;
+            // candidates is the caller's list object, so the RemoveAt calls further down shrink the
+            // caller's list as well.
             //First, if there is only one product, return that product. 
-            if (HMListTemp.Count == 1)
+            if (candidates.Count == 1)
             {
-                return toBeDeletedAry;
+                return candidates;
             }
             //Second, check the PG's. 
-            if (!PGSame(toBeDeletedAry))
+            if (!PGSame(candidates))
             {
-                PGList = this.GetPGList(toBeDeletedAry);
+                PGList = this.GetPGList(candidates);
 
-                System.Collections.ArrayList fullHM = this.GetFullHM("pg", this.GetPGFromUser(), toBeDeletedAry);
-                toBeDeletedAry = fullHM;
-                if (toBeDeletedAry.Count == 1)
+                candidates = this.GetFullHM("pg", this.GetPGFromUser(), candidates);
+                if (candidates.Count == 1)
                 {
-                    return toBeDeletedAry;
+                    return candidates;
                 }
             }
             //Third, check the PIH's.
-            if (AllHmPIH(toBeDeletedAry))
+            if (AllHmPIH(candidates))
             {
                 // PoisonZoneList is a field, and GetPoisonZoneFromUser is called after it is
                 // filled, so the list has to be built before the prompt.
-                PoisonZoneList = GetPoisonZoneList(toBeDeletedAry);
-                System.Collections.ArrayList fullHM = this.GetFullHM("zone", this.GetPoisonZoneFromUser(), toBeDeletedAry);
-                toBeDeletedAry = fullHM;
-                if (toBeDeletedAry.Count == 1)
+                PoisonZoneList = GetPoisonZoneList(candidates);
+                candidates = this.GetFullHM("zone", this.GetPoisonZoneFromUser(), candidates);
+                if (candidates.Count == 1)
                 {
-                    return toBeDeletedAry;
+                    return candidates;
                 }
             }
             //Third, check the classes. 
-            if (!SameClass(toBeDeletedAry))
+            if (!SameClass(candidates))
             {
-                ClassList = GetClassList(toBeDeletedAry);
-                System.Collections.ArrayList fullHM = this.GetFullHM("classID", this.GetClassIDFromUser(), toBeDeletedAry);
-                toBeDeletedAry = fullHM;
-                if (toBeDeletedAry.Count == 1)
+                ClassList = GetClassList(candidates);
+                candidates = this.GetFullHM("classID", this.GetClassIDFromUser(), candidates);
+                if (candidates.Count == 1)
                 {
-                    return toBeDeletedAry;
+                    return candidates;
                 }
             }
             //Check pih
-            if (!AllHmPIH(toBeDeletedAry) && AtLeastOnePIH(toBeDeletedAry))
+            if (!AllHmPIH(candidates) && AtLeastOnePIH(candidates))
             {
                 System.Windows.Forms.DialogResult pihResult = System.Windows.Forms.MessageBox.Show("Is It a PIH?",
                    "PIH", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
@@ -73,22 +66,22 @@ namespace PritaVia
                 {
                     //Called again because PGsame check may have already been done. 
                     PoisonZoneList.Clear();
-                    PoisonZoneList = GetPoisonZoneList(toBeDeletedAry);
+                    PoisonZoneList = GetPoisonZoneList(candidates);
                     if (PoisonZoneList.Count == 1)
                     {
                         // With only one zone in the remaining candidates, that zone is applied
                         // directly and the user is not asked to pick.
-                        toBeDeletedAry = this.GetFullHM("zone", (string)PoisonZoneList[0], toBeDeletedAry);
+                        candidates = this.GetFullHM("zone", (string)PoisonZoneList[0], candidates);
                     }
                     else
                         if (PoisonZoneList.Count > 1)
                         {
-                            toBeDeletedAry = this.GetFullHM("zone", this.GetPoisonZoneFromUser(), toBeDeletedAry);
+                            candidates = this.GetFullHM("zone", this.GetPoisonZoneFromUser(), candidates);
                         }
 
-                    if (toBeDeletedAry.Count == 1)
+                    if (candidates.Count == 1)
                     {
-                        return toBeDeletedAry;
+                        return candidates;
                     }
                 }
                 else
@@ -102,14 +95,14 @@ namespace PritaVia
                         // the shortened list. Nothing is skipped, and the loop ends once no
                         // remaining entry is a PIH. If every candidate was a PIH, the list comes
                         // out empty.
-                        while (i < toBeDeletedAry.Count)
+                        while (i < candidates.Count)
                         {
-                            HM thisHM = (HM)toBeDeletedAry[i];
+                            HM thisHM = (HM)candidates[i];
 
                             if (IsPIH(thisHM.Provisions) != null)
                             {
-                                toBeDeletedAry.RemoveAt(i);
-                                //retry from begining of while loop, with new toBeDeletedAry
+                                candidates.RemoveAt(i);
+                                //retry from begining of while loop, with new candidates
                                 i = 0;
                             }
                             else
@@ -118,46 +111,44 @@ namespace PritaVia
                             }
                         }
 
-                        if (toBeDeletedAry.Count == 1)
+                        if (candidates.Count == 1)
                         {
-                            return toBeDeletedAry;
+                            return candidates;
                         }
                     }
             }
             //Fourth, check the proper shipping names. 
-            if (!ProperNameSame(toBeDeletedAry))
+            if (!ProperNameSame(candidates))
             {
-                ProperNameList = GetProperNameList(toBeDeletedAry);
-                System.Collections.ArrayList fullHM = this.GetFullHM("properName", this.GetProperNameFromUser(), toBeDeletedAry);
-                toBeDeletedAry = fullHM;
-                if (toBeDeletedAry.Count == 1)
+                ProperNameList = GetProperNameList(candidates);
+                candidates = this.GetFullHM("properName", this.GetProperNameFromUser(), candidates);
+                if (candidates.Count == 1)
                 {
-                    return toBeDeletedAry;
+                    return candidates;
                 }
             }
             //Fifth, check for like solids and liquids. 
-            if (toBeDeletedAry.Count == 2 && IsSolidOrLiquid(toBeDeletedAry))
+            if (candidates.Count == 2 && IsSolidOrLiquid(candidates))
             {
-                string state = null;
-                state = GetStateFromUser();
+                string state = GetStateFromUser();
 
-                HM thisHM = (HM)toBeDeletedAry[0];
+                HM thisHM = (HM)candidates[0];
                 if (Found(thisHM.ShippingName, state))
                 {
-                    toBeDeletedAry.RemoveAt(1);
-                    return toBeDeletedAry;
+                    candidates.RemoveAt(1);
+                    return candidates;
                 }
 
-                thisHM = (HM)toBeDeletedAry[1];
+                thisHM = (HM)candidates[1];
                 if (Found(thisHM.ShippingName, state))
                 {
-                    toBeDeletedAry.RemoveAt(0);
-                    return toBeDeletedAry;
+                    candidates.RemoveAt(0);
+                    return candidates;
                 }
             }
             // When neither shipping name contains the chosen state, both candidates are returned
             // unchanged.
-            return toBeDeletedAry;
+            return candidates;
         }
 
         /// <summary>
@@ -174,13 +165,13 @@ namespace PritaVia
             */
 
             //This HM
-            string matchingIndex = null;
-            string subNumber = null;
+            string hmClass = null;
+            string otherClass = null;
 
             /*This and the next HM that may, or may not match this HM.*/
-            ArrayList sendingArray = new System.Collections.ArrayList();
-            string loaded = null;
-            string requested = null;
+            ArrayList properNames = new System.Collections.ArrayList();
+            string hmName = null;
+            string otherName = null;
             string msg = null;
 
             //declared once for use in for-next loop two
@@ -190,30 +181,29 @@ namespace PritaVia
             int classColIndex = 0;
             int classRowIndex = 0;
 
-            bool aret = false;
             /* Matchup HM's to hmList member-by-member.
              */
-            System.Collections.ArrayList subClassOfIndex = new System.Collections.ArrayList();
-            System.Collections.ArrayList subClassOfIndex2 = new System.Collections.ArrayList();
+            System.Collections.ArrayList hmClasses = new System.Collections.ArrayList();
+            System.Collections.ArrayList otherClasses = new System.Collections.ArrayList();
 
-            subClassOfIndex = GetListOfAllSubs(hm);
-            if (subClassOfIndex.Count > 0)
+            hmClasses = GetListOfAllSubs(hm);
+            if (hmClasses.Count > 0)
             {
                 // The primary class is added to the subsidiary list so that every class hm
                 // carries, subsidiary or primary, is tested against the other load.
-                if (!HasClass(hm, subClassOfIndex))
+                if (!HasClass(hm, hmClasses))
                 {
-                    subClassOfIndex.Add(hm.ClassID);
+                    hmClasses.Add(hm.ClassID);
                 }
 
-                int subClassOfIndexIndex = 0;
+                int hmClassIndex = 0;
                 int i = 0;
                 int it = 0;
                 int itj = 0;
-                int subClassOfIndex2Index = 0;
-                for (subClassOfIndexIndex = 0; subClassOfIndexIndex < subClassOfIndex.Count; subClassOfIndexIndex++)
+                int otherClassIndex = 0;
+                for (hmClassIndex = 0; hmClassIndex < hmClasses.Count; hmClassIndex++)
                 {
-                    matchingIndex = (string)subClassOfIndex[subClassOfIndexIndex];
+                    hmClass = (string)hmClasses[hmClassIndex];
 
                     for (i = 0; i < hmList.Count; i++)
                     {
@@ -222,26 +212,26 @@ namespace PritaVia
                         // compared with itself or with a material of its own class.
                         if (selhm.Hm.ClassID != hm.ClassID)
                         {
-                            subClassOfIndex2 = GetListOfAllSubs(selhm.Hm);
-                            if (!HasClass(selhm.Hm, subClassOfIndex2))
+                            otherClasses = GetListOfAllSubs(selhm.Hm);
+                            if (!HasClass(selhm.Hm, otherClasses))
                             {
-                                subClassOfIndex2.Add((String)selhm.Hm.ClassID);
+                                otherClasses.Add(selhm.Hm.ClassID);
                             }
 
-                            int subClassOfIndex2Count = subClassOfIndex2.Count;
-                            for (subClassOfIndex2Index = 0; subClassOfIndex2Index < subClassOfIndex2Count; subClassOfIndex2Index++)
+                            int otherClassCount = otherClasses.Count;
+                            for (otherClassIndex = 0; otherClassIndex < otherClassCount; otherClassIndex++)
                             {
-                                subNumber = (string)subClassOfIndex2[subClassOfIndex2Index];
+                                otherClass = (string)otherClasses[otherClassIndex];
 
                                 // A cyanide and acid pairing is rejected in either direction,
                                 // before the segregation table is consulted, because that check
                                 // ignores class.
                                 if ((selhm.Cyan && this.HasAcid(hm.ShippingName)) || (selhm.Acid && this.HasCyan(hm.ShippingName)))
                                 {
-                                    loaded = (string)GetProper(hm.ShippingName)[0];
-                                    requested = (string)GetProper(selhm.Hm.ShippingName)[0];
-                                    msg = "INCOMPATIBILITY. CANNOT LOAD " + loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
-                                        + " with " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " +
+                                    hmName = (string)GetProper(hm.ShippingName)[0];
+                                    otherName = (string)GetProper(selhm.Hm.ShippingName)[0];
+                                    msg = "INCOMPATIBILITY. CANNOT LOAD " + hmName + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                        + " with " + otherName + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " +
                                         selhm.Hm.ID + ". " + _177_848_c;
                                     AddToWarningsList(msg);
                                     return true;
@@ -251,20 +241,20 @@ namespace PritaVia
                                 // liquid. Class 2.3 only takes part when the PIH zone is 1 or 2.
                                 // Class 6.1 only takes part for a liquid. Each condition is
                                 // applied to both sides of the pair.
-                                if (matchingIndex != "8" || liquid)
+                                if (hmClass != "8" || liquid)
                                 {
-                                    if (subNumber != "8" || selhm.Liquid)
+                                    if (otherClass != "8" || selhm.Liquid)
                                     {
-                                        if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
+                                        if (hmClass != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
                                         {
-                                            if (subNumber != "2.3" || selhm.PIH == "2" || selhm.PIH == "1")
+                                            if (otherClass != "2.3" || selhm.PIH == "2" || selhm.PIH == "1")
                                             {
-                                                if (matchingIndex != "6.1" || liquid)
+                                                if (hmClass != "6.1" || liquid)
                                                 {
-                                                    if (subNumber != "6.1" || selhm.Liquid)
+                                                    if (otherClass != "6.1" || selhm.Liquid)
                                                     {
-                                                        classColIndex = ClassToIndex(hm, matchingIndex);
-                                                        classRowIndex = ClassToIndex(selhm.Hm, subNumber);
+                                                        classColIndex = ClassToIndex(hm, hmClass);
+                                                        classRowIndex = ClassToIndex(selhm.Hm, otherClass);
                                                         // The table is indexed by hm's class as the column
                                                         // and the other material's class as the row.
                                                         // ClassToIndex returns 0 for anything it cannot map,
@@ -279,7 +269,7 @@ namespace PritaVia
                                                         // still examined.
                                                         if (hm.ID == "UN1942" || (this.Found(hm.ShippingName, "ammonium") && this.Found(hm.ShippingName, "nitrate") && this.Found(hm.ShippingName, "fertilizer")))
                                                         {
-                                                            if (subNumber.StartsWith("1.1") || subNumber.StartsWith("1.5"))
+                                                            if (otherClass.StartsWith("1.1") || otherClass.StartsWith("1.5"))
                                                             {
                                                                 msg = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded " +
                                                                     "or stored with Division 1.1 (explosive) or Division 1.5 materials.";
@@ -290,7 +280,7 @@ namespace PritaVia
 
                                                         if (selhm.Hm.ID == "UN1942" || (this.Found(selhm.Hm.ShippingName, "ammonium") && this.Found(selhm.Hm.ShippingName, "nitrate") && this.Found(selhm.Hm.ShippingName, "fertilizer")))
                                                         {
-                                                            if (matchingIndex.StartsWith("1.1") || matchingIndex.StartsWith("1.5"))
+                                                            if (hmClass.StartsWith("1.1") || hmClass.StartsWith("1.5"))
                                                             {
                                                                 msg = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded " +
                                                                     "or stored with Division 1.1 (explosive) or Division 1.5 materials.";
@@ -304,15 +294,15 @@ namespace PritaVia
                                                             // GetProper is assumed to return at least one
                                                             // element, because element 0 is read without
                                                             // checking the count.
-                                                            sendingArray = GetProper(hm.ShippingName);
-                                                            loaded = (string)sendingArray[0];
-                                                            sendingArray.Clear();
-                                                            sendingArray = GetProper(selhm.Hm.ShippingName);
-                                                            requested = (string)sendingArray[0];
-                                                            sendingArray.Clear();
+                                                            properNames = GetProper(hm.ShippingName);
+                                                            hmName = (string)properNames[0];
+                                                            properNames.Clear();
+                                                            properNames = GetProper(selhm.Hm.ShippingName);
+                                                            otherName = (string)properNames[0];
+                                                            properNames.Clear();
 
-                                                            msg = "INCOMPATIBILITY. CANNOT LOAD " + loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
-                                                                 + " with " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
+                                                            msg = "INCOMPATIBILITY. CANNOT LOAD " + hmName + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                                                 + " with " + otherName + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
 
                                                             AddToWarningsList(msg);
                                                             return true;
@@ -325,19 +315,19 @@ namespace PritaVia
                                                         // matter which explosive code comes back.
                                                         if (segregationCode == "*")
                                                         {
-                                                            classColIndex = ClassToIndexX(GetExplosiveIndex(hm, matchingIndex));
-                                                            classRowIndex = ClassToIndexX(GetExplosiveIndex(selhm.Hm, subNumber));
+                                                            classColIndex = ClassToIndexX(GetCompatibilityGroup(hm, hmClass));
+                                                            classRowIndex = ClassToIndexX(GetCompatibilityGroup(selhm.Hm, otherClass));
                                                             segregationCode = ExplosiveSegTable[classColIndex, classRowIndex];
 
                                                             // A 4-character class string is a division plus a
                                                             // compatibility group letter, for example "1.4S".
-                                                            if (matchingIndex.Length == 4)
+                                                            if (hmClass.Length == 4)
                                                             {
-                                                                if (matchingIndex.StartsWith("1.4S"))
+                                                                if (hmClass.StartsWith("1.4S"))
                                                                 {
                                                                     if (this.Found(hm.ShippingName, "fireworks"))
                                                                     {
-                                                                        if (subNumber.StartsWith("1.1") || subNumber.StartsWith("1.2"))
+                                                                        if (otherClass.StartsWith("1.1") || otherClass.StartsWith("1.2"))
                                                                         {
                                                                             msg = "177.848(g)(3)(v)...Division 1.4S fireworks may not be loaded on the same transport vehicle with Division 1.1 or 1.2 (explosive) materials.";
                                                                             AddToWarningsList(msg);
@@ -346,11 +336,11 @@ namespace PritaVia
                                                                     }
                                                                 }
 
-                                                                if (subNumber.StartsWith("1.4S"))
+                                                                if (otherClass.StartsWith("1.4S"))
                                                                 {
                                                                     if (this.Found(selhm.Hm.ShippingName, "fireworks"))
                                                                     {
-                                                                        if (matchingIndex.StartsWith("1.1") || matchingIndex.StartsWith("1.2"))
+                                                                        if (hmClass.StartsWith("1.1") || hmClass.StartsWith("1.2"))
                                                                         {
                                                                             msg = "177.848(g)(3)(v)...Division 1.4S fireworks may not be loaded on the same transport vehicle with Division 1.1 or 1.2 (explosive) materials.";
                                                                             AddToWarningsList(msg);
@@ -403,16 +393,16 @@ namespace PritaVia
                                                                                 {
                                                                                     if (segregationCode == "X")
                                                                                     {
-                                                                                        sendingArray = GetProper(hm.ShippingName);
-                                                                                        loaded = (string)sendingArray[0];
-                                                                                        sendingArray.Clear();
+                                                                                        properNames = GetProper(hm.ShippingName);
+                                                                                        hmName = (string)properNames[0];
+                                                                                        properNames.Clear();
 
-                                                                                        sendingArray = GetProper(selhm.Hm.ShippingName);
-                                                                                        requested = (string)sendingArray[0];
-                                                                                        sendingArray.Clear();
+                                                                                        properNames = GetProper(selhm.Hm.ShippingName);
+                                                                                        otherName = (string)properNames[0];
+                                                                                        properNames.Clear();
 
-                                                                                        msg = "INCOMPATIBILITY. CANNOT LOAD " + loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
-                                                                                            + " with " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
+                                                                                        msg = "INCOMPATIBILITY. CANNOT LOAD " + hmName + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                                                                            + " with " + otherName + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
 
                                                                                         AddToWarningsList(msg);
                                                                                         return true;
@@ -432,10 +422,10 @@ namespace PritaVia
 
                 // The second pass goes over the same pairs again looking for separation code "O".
                 // It runs only if the first pass did not return.
-                int subClassOfIndexCount = subClassOfIndex.Count;
-                for (it = 0; it < subClassOfIndexCount; it++)
+                int hmClassCount = hmClasses.Count;
+                for (it = 0; it < hmClassCount; it++)
                 {
-                    matchingIndex = (string)subClassOfIndex[it];
+                    hmClass = (string)hmClasses[it];
 
                     for (itj = 0; itj < hmList.Count; itj++)
                     {
@@ -443,48 +433,48 @@ namespace PritaVia
                         if (selhm.Hm.ClassID != hm.ClassID)
                         {
 
-                            subClassOfIndex2 = GetListOfAllSubs(selhm.Hm);
-                            if (!HasClass(selhm.Hm, subClassOfIndex2))
+                            otherClasses = GetListOfAllSubs(selhm.Hm);
+                            if (!HasClass(selhm.Hm, otherClasses))
                             {
-                                subClassOfIndex2.Add((String)selhm.Hm.ClassID);
+                                otherClasses.Add(selhm.Hm.ClassID);
                             }
 
 
-                            for (subClassOfIndex2Index = 0; subClassOfIndex2Index < subClassOfIndex2.Count; subClassOfIndex2Index++)
+                            for (otherClassIndex = 0; otherClassIndex < otherClasses.Count; otherClassIndex++)
                             {
-                                subNumber = (string)subClassOfIndex2[subClassOfIndex2Index];
+                                otherClass = (string)otherClasses[otherClassIndex];
 
-                                if (matchingIndex != "8" || liquid)
+                                if (hmClass != "8" || liquid)
                                 {
-                                    if (subNumber != "8" || selhm.Liquid)
+                                    if (otherClass != "8" || selhm.Liquid)
                                     {
                                         // The same test as the next line: a 2.3 on hm's side takes
                                         // part in zone 1 or 2, as on the other side.
-                                        if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
+                                        if (hmClass != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
                                         {
-                                            if (matchingIndex != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
+                                            if (hmClass != "2.3" || IsPIH(hm.Provisions) == "2" || IsPIH(hm.Provisions) == "1")
                                             {
-                                                if (subNumber != "2.3" || selhm.PIH == "2" || selhm.PIH == "1")
+                                                if (otherClass != "2.3" || selhm.PIH == "2" || selhm.PIH == "1")
                                                 {
-                                                    if (matchingIndex != "6.1" || liquid || hm.PG == "I" || IsPIH(hm.Provisions) == "1")
+                                                    if (hmClass != "6.1" || liquid || hm.PG == "I" || IsPIH(hm.Provisions) == "1")
                                                     {
-                                                        if (subNumber != "6.1" || selhm.Liquid || selhm.Hm.PG == "I" || selhm.PIH == "1")
+                                                        if (otherClass != "6.1" || selhm.Liquid || selhm.Hm.PG == "I" || selhm.PIH == "1")
                                                         {
 
-                                                            classColIndex = this.ClassToIndex(hm, matchingIndex);
-                                                            classRowIndex = this.ClassToIndex(selhm.Hm, subNumber);
+                                                            classColIndex = this.ClassToIndex(hm, hmClass);
+                                                            classRowIndex = this.ClassToIndex(selhm.Hm, otherClass);
                                                             segregationCode = SegregationTable[classColIndex, classRowIndex];
 
                                                             if (segregationCode == "O")
                                                             {
-                                                                sendingArray = GetProper(hm.ShippingName);
-                                                                loaded = (string)sendingArray[0];
-                                                                sendingArray.Clear();
-                                                                sendingArray = GetProper(selhm.Hm.ShippingName);
-                                                                requested = (string)sendingArray[0];
-                                                                sendingArray.Clear();
-                                                                msg = loaded + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
-                                                                    + " must be separated at least 4 feet from " + requested + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
+                                                                properNames = GetProper(hm.ShippingName);
+                                                                hmName = (string)properNames[0];
+                                                                properNames.Clear();
+                                                                properNames = GetProper(selhm.Hm.ShippingName);
+                                                                otherName = (string)properNames[0];
+                                                                properNames.Clear();
+                                                                msg = hmName + " " + hm.ClassID + " " + GetClassName(hm) + " " + hm.ID
+                                                                    + " must be separated at least 4 feet from " + otherName + " " + selhm.Hm.ClassID + " " + GetClassName(selhm.Hm) + " " + selhm.Hm.ID;
 
                                                                 AddToWarningsList(msg);
                                                             }
@@ -500,9 +490,9 @@ namespace PritaVia
                     }
                 }
             }
-            // aret is never set to true, so reaching this point always means no hard
-            // incompatibility was found. "O" warnings may still have been added.
-            return aret;
+            // Reaching this point always means no hard incompatibility was found. "O" warnings
+            // may still have been added.
+            return false;
         }
 
         /// <summary>
@@ -666,25 +656,25 @@ namespace PritaVia
         /// selected load is scanned: if two or more of C, D and E are present, the group becomes E,
         /// or D when N is also present. Labels that are not 4 characters long give null.
         /// </summary>
-        private string GetExplosiveIndex(HM inHM, string label)
+        private string GetCompatibilityGroup(HM inHM, string label)
         {
-            bool found1 = false;
-            bool found2 = false;
-            bool found3 = false;
-            bool found4 = false;
-            string matchingIndex = null;
-            string subNumber = null;
-            System.Collections.ArrayList subClassOfIndex2 = new System.Collections.ArrayList();
-            string loaded = null;
+            bool foundC = false;
+            bool foundD = false;
+            bool foundE = false;
+            bool foundN = false;
+            string classID = null;
+            string otherGroup = null;
+            System.Collections.ArrayList classes = new System.Collections.ArrayList();
+            string group = null;
 
             if (label.Length == 4)
             {
                 try
                 {
-                    loaded = label.Substring(3, 1);
-                    if (loaded != "C" && loaded != "D" && loaded != "E" && loaded != "N")
+                    group = label.Substring(3, 1);
+                    if (group != "C" && group != "D" && group != "E" && group != "N")
                     {
-                        return loaded;
+                        return group;
                     }
 
                     SelectedHM selhm;
@@ -694,39 +684,39 @@ namespace PritaVia
                     {
                         selhm = (SelectedHM)SelectedHMList[i];
 
-                        subClassOfIndex2 = GetListOfAllSubs(selhm.Hm);
-                        if (!HasClass(selhm.Hm, subClassOfIndex2))
+                        classes = GetListOfAllSubs(selhm.Hm);
+                        if (!HasClass(selhm.Hm, classes))
                         {
-                            subClassOfIndex2.Add((String)selhm.Hm.ClassID);
+                            classes.Add(selhm.Hm.ClassID);
                         }
 
-                        for (j = 0; j < subClassOfIndex2.Count; j++)
+                        for (j = 0; j < classes.Count; j++)
                         {
-                            matchingIndex = (string)subClassOfIndex2[j];
-                            if (matchingIndex.Length == 4)
+                            classID = (string)classes[j];
+                            if (classID.Length == 4)
                             {
-                                subNumber = matchingIndex.Substring(3, 1);
+                                otherGroup = classID.Substring(3, 1);
                                 // The label's own letter is ORed into every flag test, so its own
                                 // group always counts as found, as long as at least one
                                 // 4-character class exists anywhere in the load.
-                                if (subNumber == "C" || loaded == "C")
+                                if (otherGroup == "C" || group == "C")
                                 {
-                                    found1 = true;
+                                    foundC = true;
                                 }
 
-                                if (subNumber == "D" || loaded == "D")
+                                if (otherGroup == "D" || group == "D")
                                 {
-                                    found2 = true;
+                                    foundD = true;
                                 }
 
-                                if (subNumber == "E" || loaded == "E")
+                                if (otherGroup == "E" || group == "E")
                                 {
-                                    found3 = true;
+                                    foundE = true;
                                 }
 
-                                if (subNumber == "N" || loaded == "N")
+                                if (otherGroup == "N" || group == "N")
                                 {
-                                    found4 = true;
+                                    foundN = true;
                                 }
                             }
                         }
@@ -735,21 +725,21 @@ namespace PritaVia
                     // The three-way case is already covered by the pairwise tests. The inner
                     // else-if is always true when reached, so the method never falls through to
                     // null from here.
-                    if ((found1 && found2) || (found1 && found3) || (found2 && found3) || (found1 && found2 && found3))
+                    if ((foundC && foundD) || (foundC && foundE) || (foundD && foundE) || (foundC && foundD && foundE))
                     {
-                        if (!found4)
+                        if (!foundN)
                         {
                             return "E";
                         }
                         else
-                            if (found4)
+                            if (foundN)
                             {
                                 return "D";
                             }
                     }
                     else
                     {
-                        return loaded;
+                        return group;
                     }
                 }
                 catch (Exception e)

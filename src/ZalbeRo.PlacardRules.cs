@@ -10,7 +10,7 @@ namespace PritaVia
 	{
 		#region Subsidiary Containers
 		/// <summary>
-		/// Adds one placard per subsidiary container whose class is listed below. Is8820 and ID
+		/// Adds one placard per subsidiary container whose class is listed below. marked and ID
 		/// stay false and null here, so these placards never carry an ID number. A class not listed
 		/// in either switch adds no placard.
 		/// </summary>
@@ -18,7 +18,7 @@ namespace PritaVia
 		{
 			if (Container.Count > 0) 
 			{
-				bool Is8820 = false; 
+				bool marked = false; 
 				string ID = null;
 				for(int i = 0; i < Container.Count; i++)
 				{
@@ -31,13 +31,13 @@ namespace PritaVia
 						switch (s.ClassID.Substring(0,3).ToUpper())
 						{
 							case "1.1":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"1.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"1.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "1.2":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"1.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"1.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "1.3":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"1.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"1.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 						}
 					}
@@ -46,47 +46,47 @@ namespace PritaVia
 						switch (s.ClassID)
 						{
 							case "2.1":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"2.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"2.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "2.2":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"2.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"2.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "2.3":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"2.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"2.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "3":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "4.1":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"4.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"4.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "4.2":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"4.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"4.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "4.3":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"4.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"4.3",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "5.1":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"5.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"5.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "5.2":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"5.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"5.2",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "6.1":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"6.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"6.1",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "7":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"7",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"7",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 							case "8":
-								g_PlacardList.Add(new Placard(s.a_HM,Is8820,true,s.PIH,ID,"8",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
+								g_PlacardList.Add(new Placard(s.a_HM,marked,true,s.PIH,ID,"8",GetClassName(s.ClassID),0,g_PNextPlacardPos,null)); 
 								break;
 						}					
 					}
 
 					// Reset per container so that a value set for one entry cannot carry over to
 					// the next.
-					Is8820 = false;
+					marked = false;
 					ID = null;
 				}
 			}
@@ -104,8 +104,8 @@ namespace PritaVia
 		/// </summary>
 		private void CheckForDangerous()
 		{
-			bool NotSame = true;
-			string dwwClass = null;
+			bool sameClass = true;
+			string firstClass = null;
 			ArrayList temp = new ArrayList();
 			double TotalWeight = 0;
 			if (DangerousContainer.Count > 0)
@@ -150,7 +150,7 @@ namespace PritaVia
 					hm = (SelectedHM)idc.a_HM[0];
 					// The first remaining entry's class is the reference that every other entry is
 					// compared against.
-					dwwClass = hm.Hm.ClassID; 
+					firstClass = hm.Hm.ClassID; 
 					for (int i=0; i<DangerousContainer.Count; i++)
 					{
 						idc = (IDContainer)DangerousContainer[i];
@@ -159,30 +159,30 @@ namespace PritaVia
 							hm = (SelectedHM)idc.a_HM[j];
 							TotalWeight += hm.Weight;
 							temp.Add(hm);
-							if (dwwClass != hm.Hm.ClassID)
+							if (firstClass != hm.Hm.ClassID)
 							{
-								NotSame = false;
+								sameClass = false;
 							}
 						}
 					}
-					if (NotSame && TotalWeight >= 1001 && TableIIOver.Count == 0) 
+					if (sameClass && TotalWeight >= 1001 && TableIIOver.Count == 0) 
 					{
-						g_PlacardList.Add(new Placard(temp,false,false,null,null,dwwClass,GetClassName(dwwClass),TotalWeight,g_PNextPlacardPos,null));
+						g_PlacardList.Add(new Placard(temp,false,false,null,null,firstClass,GetClassName(firstClass),TotalWeight,g_PNextPlacardPos,null));
 					}
-					else if (!NotSame && ((TotalWeight >= 1001) && (TableIIOver.Count >= 0))) 
+					else if (!sameClass && ((TotalWeight >= 1001) && (TableIIOver.Count >= 0))) 
 					{
 		
 						g_PlacardList.Add(new Placard(temp,false,false,null,null,"DANGEROUS","Dangerous",TotalWeight,g_PNextPlacardPos,null));
 					}
-					else if (!NotSame && (TotalWeight < 1001 && TableIIOver.Count > 0)) 
+					else if (!sameClass && (TotalWeight < 1001 && TableIIOver.Count > 0)) 
 					{
 						g_PlacardList.Add(new Placard(temp,false,false,null,null,"DANGEROUS","Dangerous",TotalWeight,g_PNextPlacardPos,null));
 					}
-					else if (NotSame && TotalWeight < 1001 && TableIIOver.Count > 0)
+					else if (sameClass && TotalWeight < 1001 && TableIIOver.Count > 0)
 					{
 						g_PlacardList.Add(new Placard(temp,false,false,null,null,"DANGEROUS","Dangerous",TotalWeight,g_PNextPlacardPos,null));
 					}
-					else if (NotSame && TotalWeight >= 1001 && TableIIOver.Count > 0)
+					else if (sameClass && TotalWeight >= 1001 && TableIIOver.Count > 0)
 					{
 						g_PlacardList.Add(new Placard(temp,false,false,null,null,"DANGEROUS","Dangerous",TotalWeight,g_PNextPlacardPos,null));
 					}
@@ -271,8 +271,8 @@ namespace PritaVia
 					if (TotalWeight>=8820 && NoOtherHM(hm))
 					{
 						ID = hm.Hm.ID;
-						DialogResult OtherHM = MessageBox.Show("There are 8,820 pounds or more of a HM in non-bulk packaging having the same shipping name and ID#, was it loaded at one facility, and does the trailer contain NO other freight (HM or non-HM)?","PIH",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);
-						if (OtherHM == DialogResult.Yes)
+						DialogResult Answer = MessageBox.Show("There are 8,820 pounds or more of a HM in non-bulk packaging having the same shipping name and ID#, was it loaded at one facility, and does the trailer contain NO other freight (HM or non-HM)?","PIH",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1);
+						if (Answer == DialogResult.Yes)
 						{
 							// This placard carries the ID number. Clearing TableIIOver stops
 							// CheckForTableIIOver from adding a second placard for the same
@@ -293,12 +293,12 @@ namespace PritaVia
 
 		#region Dangerous Container Functions
 		/// <summary>
-		/// Is8820 comes from the container's marked state, and every entry in that container is
+		/// marked comes from the container's marked state, and every entry in that container is
 		/// passed on with it.
 		/// </summary>
 		private void GetTableI(ArrayList container)
 		{
-			bool Is8820 = false;
+			bool marked = false;
 
 			if (container.Count > 0)
 			{
@@ -310,8 +310,8 @@ namespace PritaVia
 					for (int j = 0; j < idc.a_HM.Count; j++)
 					{
 						hm = (SelectedHM)idc.a_HM[j];
-						Is8820 = IsIDContainerMarked(idc);
-						LoadSubsidiaryContainerWithTableI(hm, Is8820);
+						marked = IsIDContainerMarked(idc);
+						LoadSubsidiaryContainerWithTableI(hm, marked);
 					}
 				}
 			}
@@ -730,7 +730,6 @@ namespace PritaVia
 		private bool NoOtherHM(SelectedHM hm)
 		{
 			SelectedHM currHM;
-			bool NotNonBulk = true;
 			if (SelectedHMList.Count > 0) 
 			{
 				for (int i = 0; i < SelectedHMList.Count; i++)
@@ -743,7 +742,7 @@ namespace PritaVia
 				}
 				
 			}
-			return NotNonBulk;
+			return true;
 		}
 
 		/// <summary>
@@ -755,8 +754,8 @@ namespace PritaVia
 			//Remove ZoneB2Over containers < 2205 pounds
 			SelectedHM hm;
 			double TotalWeight = 0;
-			double TableII = 0;
-			double ZoneB = 0;
+			double heaviestWeight = 0;
+			double groupWeight = 0;
 			SubContainer sb;
 			SubContainer temp;
 			//Remove any sub container having weight < 2205
@@ -794,25 +793,25 @@ namespace PritaVia
 				for (int i = 0; i < sb.a_HM.Count; i++)
 				{
 					hm = (SelectedHM)sb.a_HM[i];
-					TableII += hm.Weight;
+					heaviestWeight += hm.Weight;
 				}
 				// Each later group is compared with the weight of the group now at index 0. A
 				// heavier group is swapped into index 0.
 				for (int i = 1; i < ZoneB2Over.Count; i++)
 				{
-					ZoneB = 0;
+					groupWeight = 0;
 					sb = (SubContainer)ZoneB2Over[i];
 					for (int j = 0; j < sb.a_HM.Count; j++)
 					{
 						hm = (SelectedHM)sb.a_HM[j];
-						ZoneB += hm.Weight;
+						groupWeight += hm.Weight;
 					}
-					if (TableII < ZoneB)
+					if (heaviestWeight < groupWeight)
 					{
 						temp = (SubContainer)ZoneB2Over[0];
 						ZoneB2Over[0] = ZoneB2Over[i];
 						ZoneB2Over[i] = temp;
-						TableII = ZoneB;
+						heaviestWeight = groupWeight;
 					}
 				}
 			}
@@ -827,8 +826,8 @@ namespace PritaVia
 			//Remove ZoneA2Over Sub Containers < 2205 pounds
 			SelectedHM hm;
 			double TotalWeight = 0;
-			double TableII = 0;
-			double ZoneA = 0;
+			double heaviestWeight = 0;
+			double groupWeight = 0;
 			SubContainer sb;
 			SubContainer temp;
 			if (ZoneA2Over.Count > 0) 
@@ -863,25 +862,25 @@ namespace PritaVia
 				for (int i = 0; i < sb.a_HM.Count; i++)
 				{
 					hm = (SelectedHM)sb.a_HM[i];
-					TableII += hm.Weight;
+					heaviestWeight += hm.Weight;
 				}
 				// Each later group is compared with the weight of the group now at index 0. A
 				// heavier group is swapped into index 0.
 				for (int i = 1; i < ZoneA2Over.Count; i++)
 				{
-					ZoneA = 0;
+					groupWeight = 0;
 					sb = (SubContainer)ZoneA2Over[i];
 					for (int j = 0; j < sb.a_HM.Count; j++)
 					{
 						hm = (SelectedHM)sb.a_HM[j];
-						ZoneA += hm.Weight;
+						groupWeight += hm.Weight;
 					}
-					if (TableII < ZoneA)
+					if (heaviestWeight < groupWeight)
 					{
 						temp = (SubContainer)ZoneA2Over[0];
 						ZoneA2Over[0] = ZoneA2Over[i];
 						ZoneA2Over[i] = temp;
-						TableII = ZoneA;
+						heaviestWeight = groupWeight;
 					}
 				}
 			}
@@ -938,7 +937,7 @@ namespace PritaVia
 			}
 		}
 
-		private void DeleteZoneBFromSubsidiaryContainer(ArrayList zoneb)
+		private void DeleteZoneOverFromSubsidiaryContainer(ArrayList zoneOver)
 		{
 			bool ReStart = true;
 			SubContainer sc;
@@ -953,12 +952,12 @@ namespace PritaVia
 				{
 					ReStart = true;
 					hm = (SelectedHM)sc.a_HM[j];
-					if (zoneb.Count > 0)
+					if (zoneOver.Count > 0)
 					{	
-						subC = (SubContainer)zoneb[0];
+						subC = (SubContainer)zoneOver[0];
 						shm = (SelectedHM)subC.a_HM[0];
 						// A match needs the container class, the ID and the entry class to equal
-						// those of the first entry in the first zone B group. The shipping name is
+						// those of the first entry in the first zoneOver group. The shipping name is
 						// not compared.
 						if (sc.ClassID == shm.Hm.ClassID && shm.Hm.ID == hm.Hm.ID && shm.Hm.ClassID == hm.Hm.ClassID)
 						{
@@ -984,7 +983,7 @@ namespace PritaVia
 			}
 		}
 
-		private void DeleteZoneBFromTableIContainers(ArrayList container,ArrayList zoneb)
+		private void DeleteZoneOverFromTableIContainers(ArrayList container,ArrayList zoneOver)
 		{
 			bool ReStart = true;
 			IDContainer idc;
@@ -999,9 +998,9 @@ namespace PritaVia
 				{
 					ReStart = true;
 					hm = (SelectedHM)idc.a_HM[j];
-					if (zoneb.Count > 0)
+					if (zoneOver.Count > 0)
 					{	
-						subC = (SubContainer)zoneb[0];
+						subC = (SubContainer)zoneOver[0];
 						shm = (SelectedHM)subC.a_HM[0];
 						if (idc.ClassID == shm.Hm.ClassID && shm.Hm.ID == hm.Hm.ID && shm.Hm.ClassID == hm.Hm.ClassID)
 						{
@@ -1067,10 +1066,10 @@ namespace PritaVia
 		}
 
 		/// <summary>
-		/// Matches on ID and class only, against the first entry of the first zone B group. The
+		/// Matches on ID and class only, against the first entry of the first zoneOver group. The
 		/// container's own class is not compared.
 		/// </summary>
-		private void DeleteZoneBFromTableIIContainers(ArrayList container,ArrayList zoneb)
+		private void DeleteZoneOverFromTableIIContainers(ArrayList container,ArrayList zoneOver)
 		{
 			bool ReStart = true;
 			IDContainer idc;
@@ -1085,9 +1084,9 @@ namespace PritaVia
 				{
 					ReStart = true;
 					hm = (SelectedHM)idc.a_HM[j];
-					if (zoneb.Count > 0)
+					if (zoneOver.Count > 0)
 					{	
-						subC = (SubContainer)zoneb[0];
+						subC = (SubContainer)zoneOver[0];
 						shm = (SelectedHM)subC.a_HM[0];
 						// Every matching entry is removed, whatever its shipping name.
 						if (shm.Hm.ID == hm.Hm.ID && shm.Hm.ClassID == hm.Hm.ClassID)

@@ -98,8 +98,8 @@ namespace PritaVia
 			this.g_PlacardList.Clear();
 			// Containers are filled from this list, so it must be set before LoadContainers runs.
 			this.g_HMList=this.SelectedHMList;			
-			int numOfTens = 0;
-			int numOfOnes = 0;
+			int numOfPages = 0;
+			int numOnLastPage = 0;
 
 			// Containers must be filled before CheckAllContainers, which reads them to create the
 			// placards.
@@ -154,19 +154,19 @@ namespace PritaVia
 				this.NoPlcrdngRqrdMsg.Text = "No Placarding Required";
 			}
 
-			// Four placards fit in a row, and the scroll bar steps by whole rows. For example, 9
-			// placards give 9/4 = 2 full rows plus a remainder of 1, so 3 rows and a Maximum of 2.
-			// With 4 or fewer the bar stays hidden, back on the first row.
+			// Four placards fit on a page, and the scroll bar steps by whole pages. For example, 9
+			// placards give 9/4 = 2 full pages plus a remainder of 1, so 3 pages and a Maximum of 2.
+			// With 4 or fewer the bar stays hidden, back on the first page.
 			if(this.g_PlacardList.Count>4)
 			{
 				this.PlacardingvScrollBar.Visible=true;
-				numOfTens=this.g_PlacardList.Count/4;
-				numOfOnes=this.g_PlacardList.Count%4;
-				if(numOfOnes!=0)
+				numOfPages=this.g_PlacardList.Count/4;
+				numOnLastPage=this.g_PlacardList.Count%4;
+				if(numOnLastPage!=0)
 				{
-					numOfTens++;
+					numOfPages++;
 				}
-				this.PlacardingvScrollBar.Maximum=numOfTens-1;
+				this.PlacardingvScrollBar.Maximum=numOfPages-1;
 			}
 			else
 			{
@@ -205,7 +205,6 @@ namespace PritaVia
 		}
 		private void PlacardingvScrollBar_ValueChanged(object sender, System.EventArgs e)
 		{
-			int gMin = this.PlacardingvScrollBar.Value;
 			this.Invalidate();
 		}
 
@@ -782,21 +781,21 @@ namespace PritaVia
 					}
 					// That material is then removed from the subsidiary list and from every class
 					// container, so it is not placarded a second time by a later check.
-					this.DeleteZoneBFromSubsidiaryContainer(this.ZoneA2Over);
-					this.DeleteZoneBFromTableIContainers(this.PoisonGasContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIContainers(this.DangerousWhenWetContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIContainers(this.PIHContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIContainers(this.OrganicPeroxideTableIContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.CorrosiveContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.NonFlammableGasContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.OxidizerContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableGasContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableSolidContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.PoisonContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.OrganicPeroxideContainer, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.Class_9_Container, this.ZoneA2Over);
-					this.DeleteZoneBFromTableIIContainers(this.SpontaneouslyCombustibleContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromSubsidiaryContainer(this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIContainers(this.PoisonGasContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIContainers(this.DangerousWhenWetContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIContainers(this.PIHContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIContainers(this.OrganicPeroxideTableIContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.CorrosiveContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.NonFlammableGasContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.OxidizerContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableGasContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableSolidContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.PoisonContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.OrganicPeroxideContainer, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.Class_9_Container, this.ZoneA2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.SpontaneouslyCombustibleContainer, this.ZoneA2Over);
 				}
 			}
 			else if(this.ZoneB2Over.Count>0)
@@ -835,21 +834,21 @@ namespace PritaVia
 						}
 						this.g_PlacardList.Add(new Placard(hmList,true,true,sc.PIH,this.ZoneOverID,hm.Hm.ClassID,this.GetClassName(sc.ClassID), 0, this.g_PNextPlacardPos, null));
 					}
-					this.DeleteZoneBFromSubsidiaryContainer(this.ZoneB2Over);
-					this.DeleteZoneBFromTableIContainers(this.PoisonGasContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIContainers(this.DangerousWhenWetContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIContainers(this.PIHContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIContainers(this.OrganicPeroxideTableIContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.CorrosiveContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.NonFlammableGasContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.OxidizerContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableGasContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.FlammableSolidContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.PoisonContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.OrganicPeroxideContainer, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.Class_9_Container, this.ZoneB2Over);
-					this.DeleteZoneBFromTableIIContainers(this.SpontaneouslyCombustibleContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromSubsidiaryContainer(this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIContainers(this.PoisonGasContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIContainers(this.DangerousWhenWetContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIContainers(this.PIHContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIContainers(this.OrganicPeroxideTableIContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.CorrosiveContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.NonFlammableGasContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.OxidizerContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableGasContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.FlammableSolidContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.PoisonContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.OrganicPeroxideContainer, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.Class_9_Container, this.ZoneB2Over);
+					this.DeleteZoneOverFromTableIIContainers(this.SpontaneouslyCombustibleContainer, this.ZoneB2Over);
 				}
 			}
 			
